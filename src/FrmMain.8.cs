@@ -1,0 +1,1104 @@
+using RalbeTro.CommonForms;
+using BraviRiaApp._2._1._18_20180303.ZENVOTRO_Ancheng_WLW_Server;
+using RalbeTro.Communication;
+using RalbeTro.Communication.Handlers;
+using RalbeTro.CommunicationForm;
+using RalbeTro.Conctller;
+using RalbeTro.DataCache;
+using RalbeTro.Device;
+using RalbeTro.Pakge;
+using RalbeTro.settingForms;
+using RalbeTro.testForms;
+using RalbeTro.Viewer;
+using KS退役02.DataPath;
+using System;
+using System.Data;
+
+using System.Runtime.Remoting.Channels;
+using System.Timers;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+
+namespace RalbeTro
+{
+    public partial class FrmMain : System.Windows.Forms.Form
+    {
+        /// <summary>
+        /// 【工具】-【上传滑行自检数据】
+        /// </summary>
+        private void UpdateSelfCheckJZHX(object SelfCheckData)
+        {
+            string msg = "";
+            try
+            {
+                // The parameter is typed object so the method fits a thread-start delegate.
+                // Anything other than a DataRow throws InvalidCastException, and null throws when
+                // .Table is read. Both go to the catch, and the finally writes them to the log.
+                System.Data.DataRow dataRow = (System.Data.DataRow)SelfCheckData;
+                // Clone copies only the schema, so the worker gets a one-row table of its own and
+                // never reads or changes the table the row came from.
+                System.Data.DataTable dataTable = dataRow.Table.Clone();
+                // ImportRow copies the row's values and row state into the clone. Everything below
+                // reads from this copy, not from the passed-in row.
+                dataTable.ImportRow(dataRow);
+                // This check is the only guard for the case where the import adds no row.
+                // Returning here still runs the finally block, so the empty-input message is
+                // logged.
+                if (dataTable.Rows.Count <= 0)
+                {
+                    msg += "\r\n加载滑行自检上传线程执行错误：传入数据为空";
+                    return;
+                }
+                // JCGWH identifies the line. It is used both as the status-row key in UpdateStatus
+                // and in the log header.
+                string text = dataTable.Rows[0]["JCGWH"].ToString();
+                // The upload payload is built from the copied row before any send. A constructor
+                // exception skips sending altogether and is logged by the catch.
+                JZHXselfcheck jZHXself_check_data = new JZHXselfcheck(dataTable.Rows[0]);
+                msg = msg + "\r\n加载滑行自检上传线程开始：LINEID:" + text;
+                string str;
+                string str2;
+                this.InterfaceUpload.writeSelfCheckData(jZHXself_check_data.ht_self_check_data, out str, out str2);
+                // The platform returns "1" for success. Any other code, including null, counts as
+                // failure, and str2 carries the reason that is put into the log.
+                if (str == "1")
+                {
+                    this.UpdateStatus(text, "", "加载滑行检查", "已上传");
+                    // This counter goes up once per successful record, whether the first send or a
+                    // retry succeeded. Failures never decrement it.
+                    this.bdzj_ysc_num++;
+                            msg = msg + "\r\n设备编号：" + dataTable.Rows[0]["SBBH"].ToString() + "加载滑行自检数据已上传";
+                }
+                else if (this._failed_again_auto)
+                {
+                    msg = string.Concat(msg, "\r\n设备编号：", dataTable.Rows[0]["SBBH"].ToString(), "加载滑行自检数据上传失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString());
+                    bool flag = false;
+                    // The first send plus this loop makes at most 1 + failed_send_again_times
+                    // calls, with 500 ms between them. With 3, that is up to 4 calls and 1.5 s of
+                    // sleeping on this thread. With zero or a negative value the loop is skipped,
+                    // flag stays false, and the row is marked failed.
+                    for (int i = 0; i < this.failed_send_again_times; i++)
+                    {
+                        // The pause blocks the calling thread, so this method must not run on the
+                        // UI thread.
+                        System.Threading.Thread.Sleep(500);
+                        // The same prepared data is re-sent unchanged. The out values are
+                        // overwritten, so after the loop str2 holds the reason from the last
+                        // attempt.
+                        this.InterfaceUpload.writeSelfCheckData(jZHXself_check_data.ht_self_check_data, out str, out str2);
+                        if (str == "1")
+                        {
+                            flag = true;
+                            break;
+                        }
+                    }
+                    // A false flag after the loop means every attempt failed. The row is then
+                    // marked "-1" and the status shows "上传失败".
+                    if (!flag)
+                    {
+                        // The row's status is written as "-1" only on final failure. A successful
+                        // upload never touches this status, in either the first try or a retry.
+                        this.carinfodb.UpdateSelfCheckZT("-1", dataTable.Rows[0]["ID"].ToString());
+                        this.UpdateStatus(text, "", "加载滑行检查", "上传失败");
+                        msg = string.Concat(new string[]
+                        {
+                            msg,
+                            "\r\n加载滑行自检上传线程执行过程：重发设备编号：",
+                            dataTable.Rows[0]["SBBH"].ToString(),
+                            "自检数据写入平台失败，原因：",
+                            str2
+                        });
+                    }
+                    else
+                    {
+                        this.UpdateStatus(text, "", "加载滑行检查", "已上传");
+                        this.bdzj_ysc_num++;
+                        msg = string.Concat(new string[]
+                        {
+                            msg,
+                            "\r\n加载滑行自检上传线程执行过程：重发设备编号：",
+                            dataTable.Rows[0]["SBBH"].ToString(),
+                            "自检数据写入平台成功"
+                        });
+                    }
+                }
+                else
+                {
+                    // When auto-resend is off, one failed send is final. The row is marked "-1" at
+                    // once, with no retry.
+                    this.carinfodb.UpdateSelfCheckZT("-1", dataTable.Rows[0]["ID"].ToString());
+                    this.UpdateStatus(text, "", "加载滑行检查", "上传失败");
+                    msg = string.Concat(new string[]
+                    {
+                        msg,
+                        "\r\n加载滑行自检上传线程执行过程：重发设备编号：",
+                        dataTable.Rows[0]["SBBH"].ToString(),
+                        "加载滑行自检数据上传失败（不允许重发），原因：",
+                        str2
+                    });
+                }
+            }
+            catch (System.Exception ex)
+            {
+                // Only the exception message is kept. The partial msg built so far is logged with
+                // it, showing how far the upload got.
+                msg = msg + "\r\n加载滑行自检上传线程运行错误，原因：" + ex.Message;
+            }
+            finally
+            {
+                // Every path, including the early empty-input return and exceptions, writes
+                // exactly one log entry under this title.
+                FileOpreate.SaveLog(msg, "加载滑行自检上传线程执行日志", 1);
+            }
+        }
+        /// <summary>
+        /// 【工具】-【上传附件功率损失自检数据】
+        /// </summary>
+        private void UpdateSelfCheckFJGLSS(object SelfCheckData)
+        {
+            string msg = "";
+            try
+            {
+                System.Data.DataRow dataRow = (System.Data.DataRow)SelfCheckData;
+                System.Data.DataTable dataTable = dataRow.Table.Clone();
+                dataTable.ImportRow(dataRow);
+                if (dataTable.Rows.Count <= 0)
+                {
+                    msg += "\r\n附加功率损失自检上传线程执行错误：传入数据为空";
+                    return;
+                }
+                string text = dataTable.Rows[0]["JCGWH"].ToString();
+                FJGLSSselfcheck fJGLSSself_check_data = new FJGLSSselfcheck(dataTable.Rows[0]);
+                msg = msg + "\r\n附加功率损失自检上传线程开始：LINEID:" + text;
+                string str;
+                string str2;
+                this.InterfaceUpload.writeSelfCheckData(fJGLSSself_check_data.ht_self_check_data, out str, out str2);
+                if (str == "1")
+                {
+                    this.UpdateStatus(text, "", "附加功率损失检查", "已上传");
+                    this.bdzj_ysc_num++;
+                    msg = msg + "\r\n设备编号：" + dataTable.Rows[0]["SBBH"].ToString() + "附加功率损失自检数据已上传";
+                }
+                else if (this._failed_again_auto)
+                {
+                    // The retry rules here match the other self-check uploads: at most 1 +
+                    // failed_send_again_times sends, 500 ms apart.
+                    msg = string.Concat(msg, "\r\n设备编号：", dataTable.Rows[0]["SBBH"].ToString(), "附加功率损失自检数据上传失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString());
+                    bool flag = false;
+                    for (int i = 0; i < this.failed_send_again_times; i++)
+                    {
+                        System.Threading.Thread.Sleep(500);
+                        this.InterfaceUpload.writeSelfCheckData(fJGLSSself_check_data.ht_self_check_data, out str, out str2);
+                        if (str == "1")
+                        {
+                            flag = true;
+                            break;
+                        }
+                    }
+                    if (!flag)
+                    {
+                        this.carinfodb.UpdateSelfCheckZT("-1", dataTable.Rows[0]["ID"].ToString());
+                        this.UpdateStatus(text, "", "附加功率损失检查", "上传失败");
+                        msg = string.Concat(new string[]
+                        {
+                            msg,
+                            "\r\n附加功率损失自检上传线程执行过程：重发设备编号：",
+                            dataTable.Rows[0]["SBBH"].ToString(),
+                            "自检数据写入平台失败，原因：",
+                            str2
+                        });
+                    }
+                    else
+                    {
+                        this.UpdateStatus(text, "", "附加功率损失检查", "已上传");
+                        this.bdzj_ysc_num++;
+                        msg = string.Concat(new string[]
+                        {
+                            msg,
+                            "\r\n附加功率损失自检上传线程执行过程：重发设备编号：",
+                            dataTable.Rows[0]["SBBH"].ToString(),
+                            "自检数据写入平台成功"
+                        });
+                    }
+                }
+                else
+                {
+                    this.carinfodb.UpdateSelfCheckZT("-1", dataTable.Rows[0]["ID"].ToString());
+                    this.UpdateStatus(text, "", "附加功率损失检查", "上传失败");
+                    msg = string.Concat(new string[]
+                    {
+                        msg,
+                        "\r\n附加功率损失自检上传线程执行过程：重发设备编号：",
+                        dataTable.Rows[0]["SBBH"].ToString(),
+                        "附加功率损失自检数据上传失败（不允许重发），原因：",
+                        str2
+                    });
+                }
+            }
+            catch (System.Exception ex)
+            {
+                msg = msg + "\r\n附加功率损失自检上传线程运行错误，原因：" + ex.Message;
+            }
+            finally
+            {
+                FileOpreate.SaveLog(msg, "附加功率损失自检上传线程执行日志", 1);
+            }
+        }
+        /// <summary>
+        /// 【工具】-【分析仪自检数据上传】
+        /// </summary>
+        private void UpdateSelfCheckFXY(object SelfCheckData)
+        {
+            string msg = "";
+            try
+            {
+                System.Data.DataRow dataRow = (System.Data.DataRow)SelfCheckData;
+                System.Data.DataTable dataTable = dataRow.Table.Clone();
+                dataTable.ImportRow(dataRow);
+                if (dataTable.Rows.Count <= 0)
+                {
+                    msg += "\r\n分析仪自检上传线程执行错误：传入数据为空";
+                    return;
+                }
+                string text = dataTable.Rows[0]["JCGWH"].ToString();
+                FXYselfcheck fXYself_check_data = new FXYselfcheck(dataTable.Rows[0]);
+                msg = msg + "\r\n分析仪自检上传线程开始：LINEID:" + text;
+                string str;
+                string str2;
+                this.InterfaceUpload.writeSelfCheckData(fXYself_check_data.ht_self_check_data, out str, out str2);
+                if (str == "1")
+                {
+                    this.UpdateStatus(text, "", "分析仪检查", "已上传");
+                    this.bdzj_ysc_num++;
+                    msg = msg + "\r\n设备编号：" + dataTable.Rows[0]["SBBH"].ToString() + "分析仪自检数据已上传";
+                }
+                else if (this._failed_again_auto)
+                {
+                    // The retry rules here match the other self-check uploads: at most 1 +
+                    // failed_send_again_times sends, 500 ms apart.
+                    msg = string.Concat(msg, "\r\n设备编号：", dataTable.Rows[0]["SBBH"].ToString(), "分析仪自检数据上传失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString());
+                    bool flag = false;
+                    for (int i = 0; i < this.failed_send_again_times; i++)
+                    {
+                        System.Threading.Thread.Sleep(500);
+                        this.InterfaceUpload.writeSelfCheckData(fXYself_check_data.ht_self_check_data, out str, out str2);
+                        if (str == "1")
+                        {
+                            flag = true;
+                            break;
+                        }
+                    }
+                    if (!flag)
+                    {
+                        this.carinfodb.UpdateSelfCheckZT("-1", dataTable.Rows[0]["ID"].ToString());
+                        this.UpdateStatus(text, "", "分析仪检查", "上传失败");
+                        msg = string.Concat(new string[]
+                        {
+                            msg,
+                            "\r\n分析仪自检上传线程执行过程：重发设备编号：",
+                            dataTable.Rows[0]["SBBH"].ToString(),
+                            "自检数据写入平台失败，原因：",
+                            str2
+                        });
+                    }
+                    else
+                    {
+                        this.UpdateStatus(text, "", "分析仪检查", "已上传");
+                        this.bdzj_ysc_num++;
+                        msg = string.Concat(new string[]
+                        {
+                            msg,
+                            "\r\n分析仪自检上传线程执行过程：重发设备编号：",
+                            dataTable.Rows[0]["SBBH"].ToString(),
+                            "自检数据写入平台成功"
+                        });
+                    }
+                }
+                else
+                {
+                    this.carinfodb.UpdateSelfCheckZT("-1", dataTable.Rows[0]["ID"].ToString());
+                    this.UpdateStatus(text, "", "分析仪检查", "上传失败");
+                    msg = string.Concat(new string[]
+                    {
+                        msg,
+                        "\r\n分析仪自检上传线程执行过程：重发设备编号：",
+                        dataTable.Rows[0]["SBBH"].ToString(),
+                        "分析仪自检数据上传失败（不允许重发），原因：",
+                        str2
+                    });
+                }
+            }
+            catch (System.Exception ex)
+            {
+                msg = msg + "\r\n分析仪自检上传线程运行错误，原因：" + ex.Message;
+            }
+            finally
+            {
+                FileOpreate.SaveLog(msg, "分析仪自检上传线程执行日志", 1);
+            }
+        }
+        /// <summary>
+        /// 【工具】-【泄露自检数据上传】
+        /// </summary>
+        private void UpdateSelfCheckXL(object SelfCheckData)
+        {
+            string msg = "";
+            try
+            {
+                System.Data.DataRow dataRow = (System.Data.DataRow)SelfCheckData;
+                System.Data.DataTable dataTable = dataRow.Table.Clone();
+                dataTable.ImportRow(dataRow);
+                if (dataTable.Rows.Count <= 0)
+                {
+                    msg += "\r\n泄露自检上传线程执行错误：传入数据为空";
+                    return;
+                }
+                string text = dataTable.Rows[0]["JCGWH"].ToString();
+                XLselfcheck xLself_check_data = new XLselfcheck(dataTable.Rows[0]);
+                msg = msg + "\r\n泄露自检上传线程开始：LINEID:" + text;
+                string str;
+                string str2;
+                this.InterfaceUpload.writeSelfCheckData(xLself_check_data.ht_self_check_data, out str, out str2);
+                if (str == "1")
+                {
+                    this.UpdateStatus(text, "", "泄露检查", "已上传");
+                    this.bdzj_ysc_num++;
+                    msg = msg + "\r\n设备编号：" + dataTable.Rows[0]["SBBH"].ToString() + "泄露自检数据已上传";
+                }
+                else if (this._failed_again_auto)
+                {
+
+                    // The retry rules here match the other self-check uploads: at most 1 +
+                    // failed_send_again_times sends, 500 ms apart.
+                    msg = string.Concat(msg, "\r\n设备编号：", dataTable.Rows[0]["SBBH"].ToString(), "泄露自检数据上传失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString());
+                    bool flag = false;
+                    for (int i = 0; i < this.failed_send_again_times; i++)
+                    {
+                        System.Threading.Thread.Sleep(500);
+                        this.InterfaceUpload.writeSelfCheckData(xLself_check_data.ht_self_check_data, out str, out str2);
+                        if (str == "1")
+                        {
+                            flag = true;
+                            break;
+                        }
+                    }
+                    if (!flag)
+                    {
+                        this.carinfodb.UpdateSelfCheckZT("-1", dataTable.Rows[0]["ID"].ToString());
+                        this.UpdateStatus(text, "", "泄露检查", "上传失败");
+                        msg = string.Concat(new string[]
+                        {
+                            msg,
+                            "\r\n泄露自检上传线程执行过程：重发设备编号：",
+                            dataTable.Rows[0]["SBBH"].ToString(),
+                            "自检数据写入平台失败，原因：",
+                            str2
+                        });
+                    }
+                    else
+                    {
+                        this.UpdateStatus(text, "", "泄露检查", "已上传");
+                        this.bdzj_ysc_num++;
+                        msg = string.Concat(new string[]
+                        {
+                            msg,
+                            "\r\n泄露自检上传线程执行过程：重发设备编号：",
+                            dataTable.Rows[0]["SBBH"].ToString(),
+                            "自检数据写入平台成功"
+                        });
+                    }
+                }
+                else
+                {
+                    this.carinfodb.UpdateSelfCheckZT("-1", dataTable.Rows[0]["ID"].ToString());
+                    this.UpdateStatus(text, "", "泄露检查", "上传失败");
+                    msg = string.Concat(new string[]
+                    {
+                        msg,
+                        "\r\n泄露自检上传线程执行过程：重发设备编号：",
+                        dataTable.Rows[0]["SBBH"].ToString(),
+                        "泄露自检数据上传失败（不允许重发），原因：",
+                        str2
+                    });
+                }
+            }
+            catch (System.Exception ex)
+            {
+                msg = msg + "\r\n泄露自检上传线程运行错误，原因：" + ex.Message;
+            }
+            finally
+            {
+                FileOpreate.SaveLog(msg, "泄露自检上传线程执行日志", 1);
+            }
+        }
+        /// <summary>
+        /// 【工具】-【分析仪氧量程自检数据上传】
+        /// </summary>
+        private void UpdateSelfCheckFXYYLC(object SelfCheckData)
+        {
+            string msg = "";
+            try
+            {
+                System.Data.DataRow dataRow = (System.Data.DataRow)SelfCheckData;
+                System.Data.DataTable dataTable = dataRow.Table.Clone();
+                dataTable.ImportRow(dataRow);
+                if (dataTable.Rows.Count <= 0)
+                {
+                    msg += "\r\n分析仪氧量程自检上传线程执行错误：传入数据为空";
+                    return;
+                }
+                string text = dataTable.Rows[0]["JCGWH"].ToString();
+                FXYYLCselfcheck fXYYLCself_check_data = new FXYYLCselfcheck(dataTable.Rows[0]);
+                msg = msg + "\r\n分析仪氧量程自检上传线程开始：LINEID:" + text;
+                string str;
+                string str2;
+                this.InterfaceUpload.writeSelfCheckData(fXYYLCself_check_data.ht_self_check_data, out str, out str2);
+                if (str == "1")
+                {
+                    this.UpdateStatus(text, "", "分析仪氧量程检查", "已上传");
+                    this.bdzj_ysc_num++;
+                    msg = msg + "\r\n设备编号：" + dataTable.Rows[0]["SBBH"].ToString() + "分析仪氧量程自检数据已上传";
+                }
+                else if (this._failed_again_auto)
+                {
+                    // The retry rules here match the other self-check uploads: at most 1 +
+                    // failed_send_again_times sends, 500 ms apart.
+                    msg = string.Concat(msg, "\r\n设备编号：", dataTable.Rows[0]["SBBH"].ToString(), "分析仪氧量程自检数据上传失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString());
+                    bool flag = false;
+                    for (int i = 0; i < this.failed_send_again_times; i++)
+                    {
+                        System.Threading.Thread.Sleep(500);
+                        this.InterfaceUpload.writeSelfCheckData(fXYYLCself_check_data.ht_self_check_data, out str, out str2);
+                        if (str == "1")
+                        {
+                            flag = true;
+                            break;
+                        }
+                    }
+                    if (!flag)
+                    {
+                        this.carinfodb.UpdateSelfCheckZT("-1", dataTable.Rows[0]["ID"].ToString());
+                        this.UpdateStatus(text, "", "分析仪氧量程检查", "上传失败");
+                        msg = string.Concat(new string[]
+                        {
+                            msg,
+                            "\r\n分析仪氧量程自检上传线程执行过程：重发设备编号：",
+                            dataTable.Rows[0]["SBBH"].ToString(),
+                            "自检数据写入平台失败，原因：",
+                            str2
+                        });
+                    }
+                    else
+                    {
+                        this.UpdateStatus(text, "", "分析仪氧量程检查", "已上传");
+                        this.bdzj_ysc_num++;
+                        msg = string.Concat(new string[]
+                        {
+                            msg,
+                            "\r\n分析仪氧量程自检上传线程执行过程：重发设备编号：",
+                            dataTable.Rows[0]["SBBH"].ToString(),
+                            "自检数据写入平台成功"
+                        });
+                    }
+                }
+                else
+                {
+                    this.carinfodb.UpdateSelfCheckZT("-1", dataTable.Rows[0]["ID"].ToString());
+                    this.UpdateStatus(text, "", "分析仪氧量程检查", "上传失败");
+                    msg = string.Concat(new string[]
+                    {
+                        msg,
+                        "\r\n分析仪氧量程自检上传线程执行过程：重发设备编号：",
+                        dataTable.Rows[0]["SBBH"].ToString(),
+                        "分析仪氧量程自检数据上传失败（不允许重发），原因：",
+                        str2
+                    });
+                }
+            }
+            catch (System.Exception ex)
+            {
+                msg = msg + "\r\n分析仪氧量程自检上传线程运行错误，原因：" + ex.Message;
+            }
+            finally
+            {
+                FileOpreate.SaveLog(msg, "分析仪氧量程自检上传线程执行日志", 1);
+            }
+        }
+        /// <summary>
+        /// 【工具】-【低标气自检数据上传】
+        /// </summary>
+        private void UpdateSelfCheckDBQ(object SelfCheckData)
+        {
+            string msg = "";
+            try
+            {
+                System.Data.DataRow dataRow = (System.Data.DataRow)SelfCheckData;
+                System.Data.DataTable dataTable = dataRow.Table.Clone();
+                dataTable.ImportRow(dataRow);
+                if (dataTable.Rows.Count <= 0)
+                {
+                    msg += "\r\n低标气自检上传线程执行错误：传入数据为空";
+                    return;
+                }
+                string text = dataTable.Rows[0]["JCGWH"].ToString();
+                DBQselfcheck dBQself_check_data = new DBQselfcheck(dataTable.Rows[0]);
+                msg = msg + "\r\n低标气自检上传线程开始：LINEID:" + text;
+                // The process data goes up before the result data. Its bool return is ignored, so
+                // a failed process upload never stops the result upload or changes the recorded
+                // status.
+                this.UploadFqyDbqGcsj(dataTable.Rows[0]);
+                string str;
+                string str2;
+                this.InterfaceUpload.writeSelfCheckData(dBQself_check_data.ht_self_check_data, out str, out str2);
+                if (str == "1")
+                {
+                    this.UpdateStatus(text, "", "低标气检查", "已上传");
+                    this.bdzj_ysc_num++;
+                    msg = msg + "\r\n设备编号：" + dataTable.Rows[0]["SBBH"].ToString() + "低标气自检数据已上传";
+                }
+                else if (this._failed_again_auto)
+                {
+                    // In this method the retry start is written as a separate log entry instead of
+                    // being appended to msg, so the thread log for this run does not show it.
+                    FileOpreate.SaveLog("设备编号：" + dataTable.Rows[0]["SBBH"].ToString() + "低标气自检数据上传失败，开始重新发送，允许重发次数：" + this.failed_send_again_times.ToString(), "低标气自检数据发送", 1);
+                    bool flag = false;
+                    for (int i = 0; i < this.failed_send_again_times; i++)
+                    {
+                        System.Threading.Thread.Sleep(500);
+                        this.InterfaceUpload.writeSelfCheckData(dBQself_check_data.ht_self_check_data, out str, out str2);
+                        if (str == "1")
+                        {
+                            flag = true;
+                            break;
+                        }
+                    }
+                    if (!flag)
+                    {
+                        this.carinfodb.UpdateSelfCheckZT("-1", dataTable.Rows[0]["ID"].ToString());
+                        this.UpdateStatus(text, "", "低标气检查", "上传失败");
+                        msg = string.Concat(new string[]
+                        {
+                            msg,
+                            "\r\n低标气自检上传线程执行过程：重发设备编号：",
+                            dataTable.Rows[0]["SBBH"].ToString(),
+                            "自检数据写入平台失败，原因：",
+                            str2
+                        });
+                    }
+                    else
+                    {
+                        this.UpdateStatus(text, "", "低标气检查", "已上传");
+                        this.bdzj_ysc_num++;
+                        msg = string.Concat(new string[]
+                        {
+                            msg,
+                            "\r\n低标气自检上传线程执行过程：重发设备编号：",
+                            dataTable.Rows[0]["SBBH"].ToString(),
+                            "自检数据写入平台成功"
+                        });
+                    }
+                }
+                else
+                {
+                    this.carinfodb.UpdateSelfCheckZT("-1", dataTable.Rows[0]["ID"].ToString());
+                    this.UpdateStatus(text, "", "低标气检查", "上传失败");
+                    msg = string.Concat(new string[]
+                    {
+                        msg,
+                        "\r\n低标气自检上传线程执行过程：重发设备编号：",
+                        dataTable.Rows[0]["SBBH"].ToString(),
+                        "低标气自检数据上传失败（不允许重发），原因：",
+                        str2
+                    });
+                }
+            }
+            catch (System.Exception ex)
+            {
+                msg = msg + "\r\n低标气自检上传线程运行错误，原因：" + ex.Message;
+            }
+            finally
+            {
+                FileOpreate.SaveLog(msg, "低标气自检上传线程执行日志", 1);
+            }
+        }
+        /// <summary>
+        /// 上传废气仪低标气自检过程数据
+        /// </summary>
+        private bool UploadFqyDbqGcsj(System.Data.DataRow dr_result)
+        {
+            try
+            {
+                // The process rows are looked up by the result row's ID, so the row passed in must
+                // come from the self-check table that has that key.
+                System.Data.DataTable selfCheckProcessData = this.carinfodb.getSelfCheckProcessData(dr_result["ID"].ToString());
+                // Only the first process row is sent. A null or empty result is logged and falls
+                // through to return false.
+                if (selfCheckProcessData != null && selfCheckProcessData.Rows.Count > 0)
+                {
+                    DbqProcessSelfcheck dbqProcessSelfcheck = new DbqProcessSelfcheck(dr_result, selfCheckProcessData.Rows[0]);
+                    string str;
+                    string str2;
+                    // Process data uses its own upload call and is sent once, with no retry,
+                    // unlike the result data.
+                    this.InterfaceUpload.writeSelfCheckProcessData(dbqProcessSelfcheck.ht_selfcheck_process_data, out str, out str2);
+                    if (str == "1")
+                    {
+                        FileOpreate.SaveLog("成功", "低标气自检过程数据上传成功", 1);
+                        return true;
+                    }
+                    FileOpreate.SaveLog("返回错误信息:" + str2, "低标气自检过程数据上传失败", 1);
+                    return false;
+                }
+                else
+                {
+                    FileOpreate.SaveLog("未查询到检测过程数据", "低标气自检过程数据上传失败", 1);
+                }
+            }
+            catch (Exception ex)
+            {
+                // Exceptions are logged and swallowed. The caller only sees false.
+                FileOpreate.SaveLog(ex.Message, "低标气自检过程数据上传出错", 1);
+            }
+            return false;
+        }
+        /// <summary>
+        /// 【工具】-【流量计自检数据上传】
+        /// </summary>
+        private void UpdateSelfCheckLLJ(object SelfCheckData)
+        {
+            string msg = "";
+            try
+            {
+                System.Data.DataRow dataRow = (System.Data.DataRow)SelfCheckData;
+                System.Data.DataTable dataTable = dataRow.Table.Clone();
+                dataTable.ImportRow(dataRow);
+                if (dataTable.Rows.Count <= 0)
+                {
+                    msg += "\r\n流量计自检上传线程执行错误：传入数据为空";
+                    return;
+                }
+                string text = dataTable.Rows[0]["JCGWH"].ToString();
+                LLJselfcheck lLJself_check_data = new LLJselfcheck(dataTable.Rows[0]);
+                msg = msg + "\r\n流量计自检上传线程开始：LINEID:" + text;
+                string str;
+                string str2;
+                this.InterfaceUpload.writeSelfCheckData(lLJself_check_data.ht_self_check_data, out str, out str2);
+                if (str == "1")
+                {
+                    this.UpdateStatus(text, "", "流量计检查", "已上传");
+                    this.bdzj_ysc_num++;
+                    msg = msg + "\r\n设备编号：" + dataTable.Rows[0]["SBBH"].ToString() + "流量计自检数据已上传";
+                }
+                else if (this._failed_again_auto)
+                {
+                    // The retry rules here match the other self-check uploads: at most 1 +
+                    // failed_send_again_times sends, 500 ms apart.
+                    msg = string.Concat(msg, "\r\n设备编号：", dataTable.Rows[0]["SBBH"].ToString(), "流量计自检数据上传失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString());
+                    bool flag = false;
+                    for (int i = 0; i < this.failed_send_again_times; i++)
+                    {
+                        System.Threading.Thread.Sleep(500);
+                        this.InterfaceUpload.writeSelfCheckData(lLJself_check_data.ht_self_check_data, out str, out str2);
+                        if (str == "1")
+                        {
+                            flag = true;
+                            break;
+                        }
+                    }
+                    if (!flag)
+                    {
+                        this.carinfodb.UpdateSelfCheckZT("-1", dataTable.Rows[0]["ID"].ToString());
+                        this.UpdateStatus(text, "", "流量计检查", "上传失败");
+                        msg = string.Concat(new string[]
+                        {
+                            msg,
+                            "\r\n流量计自检上传线程执行过程：重发设备编号：",
+                            dataTable.Rows[0]["SBBH"].ToString(),
+                            "自检数据写入平台失败，原因：",
+                            str2
+                        });
+                    }
+                    else
+                    {
+                        this.UpdateStatus(text, "", "流量计检查", "已上传");
+                        this.bdzj_ysc_num++;
+                        msg = string.Concat(new string[]
+                        {
+                            msg,
+                            "\r\n流量计自检上传线程执行过程：重发设备编号：",
+                            dataTable.Rows[0]["SBBH"].ToString(),
+                            "自检数据写入平台成功"
+                        });
+                    }
+                }
+                else
+                {
+                    this.carinfodb.UpdateSelfCheckZT("-1", dataTable.Rows[0]["ID"].ToString());
+                    this.UpdateStatus(text, "", "流量计检查", "上传失败");
+                    msg = string.Concat(new string[]
+                    {
+                        msg,
+                        "\r\n流量计自检上传线程执行过程：重发设备编号：",
+                        dataTable.Rows[0]["SBBH"].ToString(),
+                        "流量计自检数据上传失败（不允许重发），原因：",
+                        str2
+                    });
+                }
+            }
+            catch (System.Exception ex)
+            {
+                msg = msg + "\r\n流量计自检上传线程运行错误，原因：" + ex.Message;
+            }
+            finally
+            {
+                FileOpreate.SaveLog(msg, "流量计自检上传线程执行日志", 1);
+            }
+        }
+        /// <summary>
+        /// 【工具】-【电子环境自检数据上传】
+        /// </summary>
+        private void UpdateSelfCheckDZHJ(object SelfCheckData)
+        {
+            string msg = "";
+            try
+            {
+                System.Data.DataRow dataRow = (System.Data.DataRow)SelfCheckData;
+                System.Data.DataTable dataTable = dataRow.Table.Clone();
+                dataTable.ImportRow(dataRow);
+                if (dataTable.Rows.Count <= 0)
+                {
+                    msg += "\r\n电子环境自检上传线程执行错误：传入数据为空";
+                    return;
+                }
+                string text = dataTable.Rows[0]["JCGWH"].ToString();
+                DZHJselfcheck dZHJself_check_data = new DZHJselfcheck(dataTable.Rows[0]);
+                msg = msg + "\r\n电子环境自检上传线程开始：LINEID:" + text;
+                string str;
+                string str2;
+                this.InterfaceUpload.writeSelfCheckData(dZHJself_check_data.ht_self_check_data, out str, out str2);
+                if (str == "1")
+                {
+                    this.UpdateStatus(text, "", "电子环境信息检查", "已上传");
+                    this.bdzj_ysc_num++;
+                    msg = msg + "\r\n设备编号：" + dataTable.Rows[0]["SBBH"].ToString() + "电子环境自检数据已上传";
+                }
+                else if (this._failed_again_auto)
+                {
+                    // The retry rules here match the other self-check uploads: at most 1 +
+                    // failed_send_again_times sends, 500 ms apart.
+                    msg = string.Concat(msg, "\r\n设备编号：", dataTable.Rows[0]["SBBH"].ToString(), "电子环境自检数据上传失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString());
+                    bool flag = false;
+                    for (int i = 0; i < this.failed_send_again_times; i++)
+                    {
+                        System.Threading.Thread.Sleep(500);
+                        this.InterfaceUpload.writeSelfCheckData(dZHJself_check_data.ht_self_check_data, out str, out str2);
+                        if (str == "1")
+                        {
+                            flag = true;
+                            break;
+                        }
+                    }
+                    if (!flag)
+                    {
+                        this.carinfodb.UpdateSelfCheckZT("-1", dataTable.Rows[0]["ID"].ToString());
+                        this.UpdateStatus(text, "", "电子环境信息检查", "上传失败");
+                        msg = string.Concat(new string[]
+                        {
+                            msg,
+                            "\r\n电子环境自检上传线程执行过程：重发设备编号：",
+                            dataTable.Rows[0]["SBBH"].ToString(),
+                            "自检数据写入平台失败，原因：",
+                            str2
+                        });
+                    }
+                    else
+                    {
+                        this.UpdateStatus(text, "", "电子环境信息检查", "已上传");
+                        this.bdzj_ysc_num++;
+                        msg = string.Concat(new string[]
+                        {
+                            msg,
+                            "\r\n电子环境自检上传线程执行过程：重发设备编号：",
+                            dataTable.Rows[0]["SBBH"].ToString(),
+                            "自检数据写入平台成功"
+                        });
+                    }
+                }
+                else
+                {
+                    this.carinfodb.UpdateSelfCheckZT("-1", dataTable.Rows[0]["ID"].ToString());
+                    this.UpdateStatus(text, "", "电子环境信息检查", "上传失败");
+                    msg = string.Concat(new string[]
+                    {
+                        msg,
+                        "\r\n电子环境自检上传线程执行过程：重发设备编号：",
+                        dataTable.Rows[0]["SBBH"].ToString(),
+                        "电子环境自检数据上传失败（不允许重发），原因：",
+                        str2
+                    });
+                }
+            }
+            catch (System.Exception ex)
+            {
+                msg = msg + "\r\n电子环境自检上传线程运行错误，原因：" + ex.Message;
+            }
+            finally
+            {
+                FileOpreate.SaveLog(msg, "电子环境自检上传线程执行日志", 1);
+            }
+        }
+        /// <summary>
+        /// 【工具】-【烟度计自检数据上传】
+        /// </summary>
+        private void UpdateSelfCheckYdj(object SelfCheckData)
+        {
+            string msg = "";
+            try
+            {
+                System.Data.DataRow dataRow = (System.Data.DataRow)SelfCheckData;
+                System.Data.DataTable dataTable = dataRow.Table.Clone();
+                dataTable.ImportRow(dataRow);
+                if (dataTable.Rows.Count <= 0)
+                {
+                    msg += "\r\n烟度计自检上传线程执行错误：传入数据为空";
+                    return;
+                }
+                string JCGWH = dataTable.Rows[0]["JCGWH"].ToString();
+                // This device type takes its identity from the line's device record rather than
+                // from the self-check row, so a missing line record ends the upload before
+                // anything is sent.
+                System.Data.DataTable lineDeviceInfo = this.carinfodb.getLineDeviceInfo(JCGWH);
+                if (lineDeviceInfo == null || lineDeviceInfo.Rows.Count < 1)
+                {
+                    msg += "\r\n烟度计自检上传线程执行错误：查询烟度计信息失败";
+                    return;
+                }
+                string text = lineDeviceInfo.Rows[0]["YDJBH"].ToString();
+                string text2 = "";
+                string text3 = "";
+                // The raw device ID is logged before parsing, so a malformed value can be traced
+                // if the split throws.
+                FileOpreate.SaveLog(text, JCGWH + "线烟度计设备信息", 1);
+                // The ID is expected as prefix_code|extra. For example, "X_123|ABC" gives text2
+                // "123" and text3 "ABC". Without both separators, both values stay empty and are
+                // still sent.
+                if (text.Contains("_") && text.Contains("|"))
+                {
+                    // Only the part after the first underscore is split. If that part holds no
+                    // '|', as with "A|B_C", index [1] throws and the catch logs the error.
+                    text2 = text.Split(new char[]
+                    {
+                        '_'
+                    })[1].Split(new char[]
+                    {
+                        '|'
+                    })[0];
+                    text3 = text.Split(new char[]
+                    {
+                        '_'
+                    })[1].Split(new char[]
+                    {
+                        '|'
+                    })[1];
+                }
+                string str;
+                // The device type text is fixed here rather than read from the row. The model
+                // comes from the line record.
+                YDJselfcheck  yDJself_check_data = new YDJselfcheck(dataTable.Rows[0], text2, text3, "不透光烟度计", lineDeviceInfo.Rows[0]["YDJXH"].ToString());
+                msg = msg + "\r\n烟度计自检上传线程开始：LINEID:" + JCGWH;
+                string str2;
+                this.InterfaceUpload.writeSelfCheckData(yDJself_check_data.ht_self_check_data, out str, out str2);
+                // Unlike the other device types, this one never calls UpdateStatus, so its upload
+                // result shows only in the log and in the "-1" status on failure.
+                if (str == "1")
+                {
+                    this.bdzj_ysc_num++;
+                    msg = msg + "\r\n设备编号：" + dataTable.Rows[0]["SBBH"].ToString() + "烟度计自检数据已上传";
+                }
+                else if (this._failed_again_auto)
+                {
+                    // Retries follow the same rules as the other uploads, but success or failure
+                    // here is recorded without any status-panel update.
+                    msg = string.Concat(msg, "\r\n设备编号：", dataTable.Rows[0]["SBBH"].ToString(), "烟度计自检数据上传失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString());
+                    bool flag = false;
+                    for (int i = 0; i < this.failed_send_again_times; i++)
+                    {
+                        System.Threading.Thread.Sleep(500);
+                        this.InterfaceUpload.writeSelfCheckData(yDJself_check_data.ht_self_check_data, out str, out str2);
+                        if (str == "1")
+                        {
+                            flag = true;
+                            break;
+                        }
+                    }
+                    if (!flag)
+                    {
+                        this.carinfodb.UpdateSelfCheckZT("-1", dataTable.Rows[0]["ID"].ToString());
+                        msg = string.Concat(new string[]
+                        {
+                            msg,
+                            "\r\n烟度计自检上传线程执行过程：重发设备编号：",
+                            dataTable.Rows[0]["SBBH"].ToString(),
+                            "自检数据写入平台失败，原因：",
+                            str2
+                        });
+                    }
+                    else
+                    {
+                        this.bdzj_ysc_num++;
+                        msg = string.Concat(new string[]
+                        {
+                            msg,
+                            "\r\n烟度计自检上传线程执行过程：重发设备编号：",
+                            dataTable.Rows[0]["SBBH"].ToString(),
+                            "自检数据写入平台成功"
+                        });
+                    }
+                }
+                else
+                {
+                    this.carinfodb.UpdateSelfCheckZT("-1", dataTable.Rows[0]["ID"].ToString());
+                    msg = string.Concat(new string[]
+                    {
+                        msg,
+                        "\r\n烟度计自检上传线程执行过程：重发设备编号：",
+                        dataTable.Rows[0]["SBBH"].ToString(),
+                        "烟度计自检数据上传失败（不允许重发），原因：",
+                        str2
+                    });
+                }
+            }
+            catch (System.Exception ex)
+            {
+                msg = msg + "\r\n烟度计自检上传线程运行错误，原因：" + ex.Message;
+            }
+            finally
+            {
+                FileOpreate.SaveLog(msg, "烟度计自检上传线程执行日志", 1);
+            }
+        }
+        /// <summary>
+        ///【工具】-【清空车辆检测状态表】
+        /// </summary>
+        private void 清空车辆检测状态表ToolStripMenuItem_Click(object sender, System.EventArgs e)
+        {
+            // Clearing is done in one call with no confirmation prompt. The bool result only
+            // chooses which message box is shown.
+            if (this.carinfodb.clearCarTestStatus())
+            {
+                System.Windows.Forms.MessageBox.Show("车辆检测状态表已清空！");
+                return;
+            }
+            System.Windows.Forms.MessageBox.Show("车辆检测状态表清空失败！");
+
+        }
+        /// <summary>
+        /// 【工具】-【清空待检列表】
+        /// </summary>
+        private void 清空待检列表ToolStripMenuItem_Click(object sender, System.EventArgs e)
+        {
+            // Clearing is done in one call with no confirmation prompt. Only the returned bool
+            // decides between the success and failure messages.
+            if (this.carinfodb.clearCarWaitList())
+            {
+                System.Windows.Forms.MessageBox.Show("待检车辆列表已清空！");
+                return;
+            }
+            System.Windows.Forms.MessageBox.Show("待检车辆列表清空失败！");
+
+        }
+        /// <summary>
+        /// 【工具】-【上传氮氧化物分析仪自检数据】
+        /// </summary>
+        private void UpdateSelfCheckNOxFxy(object SelfCheckData)
+        {
+            string msg = "";
+            try
+            {
+                System.Data.DataRow dataRow = (System.Data.DataRow)SelfCheckData;
+                System.Data.DataTable dataTable = dataRow.Table.Clone();
+                dataTable.ImportRow(dataRow);
+                if (dataTable.Rows.Count <= 0)
+                {
+                    msg += "\r\n氮氧化物分析仪自检上传线程执行错误：传入数据为空";
+                    return;
+                }
+                string text = dataTable.Rows[0]["JCGWH"].ToString();
+                NOxFxyselfcheck nOxFxyself_check_data = new NOxFxyselfcheck(dataTable.Rows[0]);
+                msg = msg + "\r\n氮氧化物分析仪自检上传线程开始：LINEID:" + text;
+                string str;
+                string str2;
+                this.InterfaceUpload.writeSelfCheckData(nOxFxyself_check_data.ht_self_check_data, out str, out str2);
+                if (str == "1")
+                {
+                    this.UpdateStatus(text, "", "氮氧化物分析仪检查", "已上传");
+                    this.bdzj_ysc_num++;
+                    msg = msg + "\r\n设备编号：" + dataTable.Rows[0]["SBBH"].ToString() + "氮氧化物分析仪自检数据已上传";
+                }
+                else if (this._failed_again_auto)
+                {
+                    // The retry rules here match the other self-check uploads: at most 1 +
+                    // failed_send_again_times sends, 500 ms apart.
+                    msg = string.Concat(msg, "\r\n设备编号：", dataTable.Rows[0]["SBBH"].ToString(), "氮氧化物分析仪自检数据上传失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString());
+                    bool flag = false;
+                    for (int i = 0; i < this.failed_send_again_times; i++)
+                    {
+                        System.Threading.Thread.Sleep(500);
+                        this.InterfaceUpload.writeSelfCheckData(nOxFxyself_check_data.ht_self_check_data, out str, out str2);
+                        if (str == "1")
+                        {
+                            flag = true;
+                            break;
+                        }
+                    }
+                    if (!flag)
+                    {
+                        this.carinfodb.UpdateSelfCheckZT("-1", dataTable.Rows[0]["ID"].ToString());
+                        this.UpdateStatus(text, "", "氮氧化物分析仪检查", "上传失败");
+                        msg = string.Concat(new string[]
+                        {
+                            msg,
+                            "\r\n氮氧化物分析仪自检上传线程执行过程：重发设备编号：",
+                            dataTable.Rows[0]["SBBH"].ToString(),
+                            "自检数据写入平台失败，原因：",
+                            str2
+                        });
+                    }
+                    else
+                    {
+                        this.UpdateStatus(text, "", "氮氧化物分析仪检查", "已上传");
+                        this.bdzj_ysc_num++;
+                        msg = string.Concat(new string[]
+                        {
+                            msg,
+                            "\r\n氮氧化物分析仪自检上传线程执行过程：重发设备编号：",
+                            dataTable.Rows[0]["SBBH"].ToString(),
+                            "自检数据写入平台成功"
+                        });
+                    }
+                }
+                else
+                {
+                    this.carinfodb.UpdateSelfCheckZT("-1", dataTable.Rows[0]["ID"].ToString());
+                    this.UpdateStatus(text, "", "氮氧化物分析仪检查", "上传失败");
+                    msg = string.Concat(new string[]
+                    {
+                        msg,
+                        "\r\n氮氧化物分析仪自检上传线程执行过程：重发设备编号：",
+                        dataTable.Rows[0]["SBBH"].ToString(),
+                        "氮氧化物分析仪自检数据上传失败（不允许重发），原因：",
+                        str2
+                    });
+                }
+            }
+            catch (System.Exception ex)
+            {
+                msg = msg + "\r\n氮氧化物分析仪自检上传线程运行错误，原因：" + ex.Message;
+            }
+            finally
+            {
+                FileOpreate.SaveLog(msg, "氮氧化物分析仪自检上传线程执行日志", 1);
+            }
+        }
+    }
+}
