@@ -103,7 +103,7 @@ namespace RalbeTro
                 fdjzs2540 = result_data["FDJZS2540"].ToString();
                 fdjyw2540 = result_data["FDJYW2540"].ToString();
                 jzzgl2540 = result_data["JZZGL2540"].ToString();
-                lambda = ((float.Parse(lambda) + float.Parse(result_data["LAMBDA5025"].ToString()))/2.0F).ToString("0.00");
+                lambda = ((float.Parse(lambda) + float.Parse(result_data["LAMBDA2540"].ToString()))/2.0F).ToString("0.00");
                 this.cs2540 = cs2540;
             }
             // PDJG comes from ZHPD in both branches.

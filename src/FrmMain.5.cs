@@ -221,8 +221,8 @@ namespace RalbeTro
         }
         /// <summary>
         /// This follows the same stage chain as UploadZYJSData. The photo numbers sent are 91–93,
-        /// while YCLZT still records the stages as 51–53. There is no process-data step: the result
-        /// comes straight from UpdateLzResult.
+        /// while YCLZT still records the stages as 51–53. The process data (UpdateLzProcess) goes
+        /// before the result (UpdateLzResult).
         /// </summary>
         private void UploadLZData(object obj)
         {
@@ -328,7 +328,13 @@ namespace RalbeTro
                             if (text4 == "6" && text5 == "53")
                             {
                                 string text9 = "";
-                                if (this.UpdateLzResult(text2, text3, out text9))
+                                if (!this.UpdateLzProcess(text2, text3))
+                                {
+                                    this.carinfodb.UpdateCarTestStatusYCLZT("-1", text2, text3);
+                                    this.UpdateStatus(text2, text3, "备注", "滤纸烟度法（农）过程数据发送失败");
+                                    text += "\r\nLZ上传线程执行过程：过程数据上传失败";
+                                }
+                                else if (this.UpdateLzResult(text2, text3, out text9))
                                 {
                                     text += "\r\nLZ上传线程执行过程：结果数据发送成功";
                                     if (this.UpdateProjectStop(dataTable.Rows[0], text9))

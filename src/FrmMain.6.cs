@@ -4,7 +4,6 @@ namespace RalbeTro {
     using System.Windows.Forms;
     using System.Net.NetworkInformation;
     using System.Timers;
-    using UploadIot;
 	using System.Web.Script.Serialization;
     
     public partial class FrmMain : System.Windows.Forms.Form {

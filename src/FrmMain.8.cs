@@ -1,16 +1,3 @@
-using RalbeTro.CommonForms;
-using BraviRiaApp._2._1._18_20180303.ZENVOTRO_Ancheng_WLW_Server;
-using RalbeTro.Communication;
-using RalbeTro.Communication.Handlers;
-using RalbeTro.CommunicationForm;
-using RalbeTro.Conctller;
-using RalbeTro.DataCache;
-using RalbeTro.Device;
-using RalbeTro.Pakge;
-using RalbeTro.settingForms;
-using RalbeTro.testForms;
-using RalbeTro.Viewer;
-using KS退役02.DataPath;
 using System;
 using System.Data;
 

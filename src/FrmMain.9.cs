@@ -1,5 +1,3 @@
-using BraviriaBLL;
-using BraviriaModel;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -23,13 +21,6 @@ namespace RalbeTro
         #endregion
 
         #region 本窗体变量
-        //标识当前窗体显示表格的情况，由于显示的表格不同执行的操作和修改的事件也不同
-        private enum DgvModel
-        {
-            UploadTestData = 0,
-            AlreadyUplodadData = 1,
-            UploadBdZjData = 2,
-        }
         #endregion
 
         private void dgvShowData_CellClick(object sender, DataGridViewCellEventArgs e)
@@ -570,6 +561,7 @@ namespace RalbeTro
             this.dgvBdZjData.Size = new System.Drawing.Size(463, 654);
             this.dgvBdZjData.TabIndex = 11;
             this.dgvBdZjData.Visible = false;
+            this.dgvBdZjData.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvShowData_CellClick);
             // 
             // dgvSuccessData
             // 
@@ -585,6 +577,7 @@ namespace RalbeTro
             this.dgvSuccessData.Size = new System.Drawing.Size(451, 654);
             this.dgvSuccessData.TabIndex = 10;
             this.dgvSuccessData.Visible = false;
+            this.dgvSuccessData.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvShowData_CellClick);
             // 
             // timerJSQ
             // 
@@ -651,8 +644,6 @@ namespace RalbeTro
 
         }
 
-        public delegate void adgv(string lineid, string jylsh, string clhp, string hpzl, string jycs, string jcsj, string jcff);
-        public delegate void udgv(string jylsh, string jycs, string column_name, string zt);
 
     }
     /// <summary>
