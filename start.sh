@@ -12,5 +12,12 @@ if ! pgrep -f "Platform.exe http://127.0.0.1:18080/" >/dev/null; then
     mono stubs/platform/bin/Debug/net48/Platform.exe http://127.0.0.1:18080/ >stubs/platform/bin/Debug/net48/platform.log 2>&1 &
     sleep 1
 fi
+# The test line writes its example test once the program has the vehicle in its waiting list.
+(for i in $(seq 1 120); do
+    if [ -n "$(mysql -N ralbetro -e "SELECT 1 FROM CAR_WAIT_LIST WHERE JYLSH = '320100202612140001'")" ]; then
+        mysql ralbetro < stubs/testline-asm.sql; break
+    fi
+    sleep 2
+done) &
 cd src/bin/Debug/net48
 if [ -n "${DISPLAY:-}" ]; then mono RalbeTro.exe; else xvfb-run -a mono RalbeTro.exe; fi
