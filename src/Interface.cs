@@ -90,13 +90,13 @@ namespace RalbeTro
             ht_hpzl_name.Add("18", "试验汽车");
             ht_hpzl_name.Add("19", "试验摩托车");
             ht_hpzl_name.Add("20", "临时入境汽车");
-            ht_hpzl_name.Add("21", "临时入境摩托");
+            ht_hpzl_name.Add("21", "临时入境摩托车");
             ht_hpzl_name.Add("22", "临时行驶汽车");
             ht_hpzl_name.Add("23", "警用汽车");
             ht_hpzl_name.Add("24", "警用摩托");
             ht_hpzl_name.Add("51", "大新能源汽车");
             ht_hpzl_name.Add("52", "小新能源汽车");
-            ht_hpzl_name.Add("99", "其它");
+            ht_hpzl_name.Add("99", "其他");
 
             ht_cpys_name.Add("0", "蓝牌");
             ht_cpys_name.Add("1", "黄牌");

@@ -47,6 +47,8 @@ namespace RalbeTro.Tests
 
             List<string> ini = File.ReadAllLines(Path.Combine(Repo, "src", "RalbeTro.ini")).ToList();
             List<string> changes = new List<string> { "Interface.Address=" + PlatformUrl + "hbjcxweb_xgb/services/VeptsOutAccess.asmx", "Soft.UpdateGetWaitListTime=1" };
+            if (Environment.GetEnvironmentVariable("RALBETRO_TEST_DB") != null)
+                changes.Add("DB.Database=" + Environment.GetEnvironmentVariable("RALBETRO_TEST_DB"));
             changes.AddRange(settings);
             foreach (string change in changes)
             {
@@ -62,6 +64,12 @@ namespace RalbeTro.Tests
 
             foreach (DataRow table in Query("SELECT TABLE_NAME FROM information_schema.TABLES WHERE TABLE_SCHEMA = DATABASE()").Rows)
                 Sql("DELETE FROM `" + table[0] + "`");
+        }
+
+        /// <summary>The test-line software's line configuration (stubs/testline.sql).</summary>
+        public static void Lines()
+        {
+            Sql(File.ReadAllText(Path.Combine(Repo, "stubs", "testline.sql")));
         }
 
         private static void StartPlatform()
@@ -153,6 +161,7 @@ namespace RalbeTro.Tests
         public Action<Form> OnDialog;
         private readonly System.Windows.Forms.Timer watcher = new System.Windows.Forms.Timer { Interval = 100 };
         private int logins = 0;
+        private readonly HashSet<Form> dialogs = new HashSet<Form>();
 
         public Main(string user = "admin", string password = "admin123")
         {
@@ -168,15 +177,17 @@ namespace RalbeTro.Tests
                     }
                     else if (f is FrmLogin)
                     {
-                        if (logins++ == 0)
-                        {
-                            Get<TextBox>(f, "textBox_User").Text = user;
-                            Get<TextBox>(f, "textBox_Password").Text = password;
-                            Get<Button>(f, "button_Login").PerformClick();
-                        }
-                        else Get<Button>(f, "button_Cancel").PerformClick();
+                        Get<TextBox>(f, "textBox_User").Text = user;
+                        Get<TextBox>(f, "textBox_Password").Text = password;
+                        // Queued, so that a message box it opens is shown after this tick.
+                        Button b = Get<Button>(f, logins++ == 0 ? "button_Login" : "button_Cancel");
+                        f.BeginInvoke(new Action(b.PerformClick));
                     }
-                    else OnDialog?.Invoke(f);
+                    else if (OnDialog != null && dialogs.Add(f))
+                    {
+                        Form dialog = f;
+                        f.BeginInvoke(new Action(() => OnDialog(dialog)));
+                    }
                 }
             };
             watcher.Start();

@@ -1,0 +1,64 @@
+using System.Windows.Forms;
+using Xunit;
+
+namespace RalbeTro.Tests
+{
+    public class StartTests
+    {
+        [Fact]
+        public void StartSyncsPlatformTimeAndStartsTheTimersAsSet()
+        {
+            Station.Reset();
+            Station.Lines();
+            using (Main main = new Main())
+            {
+                Assert.Equal("检测数据自动上传已开启！", main.Status);
+                Assert.True(main.Get<Timer>("timerGetWaitCarList").Enabled);
+                Assert.True(main.Get<Timer>("timerUpdateTestData").Enabled);
+                Assert.True(main.Get<Timer>("timerUpdateZjBdData").Enabled);
+                Assert.Equal(1000, main.Get<Timer>("timerGetWaitCarList").Interval);
+                Assert.False(main.Get<Button>("button_UpdateByMan").Visible);
+                string time = main.Get<ToolStripStatusLabel>("tssl_time").Text;
+                Assert.True(main.Until(() => main.Get<ToolStripStatusLabel>("tssl_time").Text != time, 5));
+            }
+        }
+
+        [Fact]
+        public void WrongPasswordIsRefusedAndTheWindowCloses()
+        {
+            Station.Reset();
+            Station.Lines();
+            using (Main main = new Main("admin", "wrong"))
+            {
+                Assert.Contains("用户名或密码错误！", main.Messages);
+                Assert.False(main.Form.Visible);
+                Assert.False(main.Get<Timer>("timerUpdateTestData").Enabled);
+            }
+        }
+
+        [Fact]
+        public void ManualUploadSettingLeavesUploadTimersOff()
+        {
+            Station.Reset("Soft.UpdateStyle=0", "Soft.UpdateFailSovle=1");
+            Station.Lines();
+            using (Main main = new Main())
+            {
+                Assert.Equal("检测数据设置为手动上传", main.Status);
+                Assert.False(main.Get<Timer>("timerUpdateTestData").Enabled);
+                Assert.False(main.Get<Timer>("timerUpdateZjBdData").Enabled);
+                Assert.True(main.Get<Button>("button_UpdateByMan").Visible);
+            }
+        }
+
+        [Fact]
+        public void WithoutLinesNothingStarts()
+        {
+            Station.Reset();
+            using (Main main = new Main())
+            {
+                Assert.Contains("获取检测线配置信息失败，请检测设置后重试！", main.Messages);
+                Assert.False(main.Get<Timer>("timerUpdateTestData").Enabled);
+            }
+        }
+    }
+}
