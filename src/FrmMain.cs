@@ -342,7 +342,7 @@ namespace RalbeTro
                                 timerUpdateTestData.Enabled = true;
                                 启停标定自检上传ToolStripMenuItem.Text = "停止标定自检上传";
                                 启停数据自动上传ToolStripMenuItem.Text = "停止数据自动上传";
-                                strstatus = "检测数据自动上传已开启！";
+                                strstatus += "，检测数据自动上传已开启！";
                             }
                             else
                             {
@@ -351,7 +351,7 @@ namespace RalbeTro
                                 button_UpdateByMan.Visible = true;
                                 timerUpdateZjBdData.Enabled = false;
                                 timerUpdateTestData.Enabled = false;
-                                strstatus = "检测数据设置为手动上传";
+                                strstatus += "，检测数据设置为手动上传";
                             }
 
                             tssl_status.Text = strstatus;

@@ -12,7 +12,8 @@ namespace RalbeTro.Tests
             Station.Lines();
             using (Main main = new Main())
             {
-                Assert.Equal("检测数据自动上传已开启！", main.Status);
+                Assert.StartsWith("同步平台时间成功", main.Status);
+                Assert.EndsWith("，检测数据自动上传已开启！", main.Status);
                 Assert.True(main.Get<Timer>("timerGetWaitCarList").Enabled);
                 Assert.True(main.Get<Timer>("timerUpdateTestData").Enabled);
                 Assert.True(main.Get<Timer>("timerUpdateZjBdData").Enabled);
@@ -43,7 +44,7 @@ namespace RalbeTro.Tests
             Station.Lines();
             using (Main main = new Main())
             {
-                Assert.Equal("检测数据设置为手动上传", main.Status);
+                Assert.EndsWith("，检测数据设置为手动上传", main.Status);
                 Assert.False(main.Get<Timer>("timerUpdateTestData").Enabled);
                 Assert.False(main.Get<Timer>("timerUpdateZjBdData").Enabled);
                 Assert.True(main.Get<Button>("button_UpdateByMan").Visible);
