@@ -81,16 +81,22 @@ namespace RalbeTro.Tests
         }
 
         [Fact]
-        public void EndTestWantsASelectedRowAndAReadyInterface()
+        public void EndTestWantsASelectedRowTheVehicleOnThePlatformAndAReadyInterface()
         {
             using (Main main = Started())
             {
+                main.OnDialog = SendEnd;
                 main.Click("终止检测ToolStripMenuItem");
                 Assert.Equal("请先选中一行再进行删除操作！", main.Messages.Last());
 
+                TestStarted("320100202612149999");
+                Assert.True(main.Until(() => RowOf(main, "320100202612149999") >= 0));
+                ClickCell(main, "dgvUploadData", RowOf(main, "320100202612149999"));
+                main.Click("终止检测ToolStripMenuItem");
+                Assert.StartsWith("终止检测失败：平台无此车辆", main.Messages.Last());
+
                 main.Set("InterfaceUpload", null);
                 ClickCell(main, "dgvUploadData", RowOf(main, Lsh));
-                main.OnDialog = SendEnd;
                 main.Click("终止检测ToolStripMenuItem");
                 Assert.Equal("联网接口未初始化，无法终止检测！", main.Messages.Last());
                 Assert.DoesNotContain("JS002", Station.Records);
