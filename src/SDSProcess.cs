@@ -523,27 +523,27 @@ namespace RalbeTro
                 obd_jql += mmobdjql5323[i] + ",";
                 obd_jqyl += mmobdjqyl5323[i] + ",";
             }
-            cysx.TrimEnd(',');
-            hcclz.TrimEnd(',');
-            zs.TrimEnd(',');
-            coclz.TrimEnd(',');
-            glkqxs.TrimEnd(',');
-            yw.TrimEnd(',');
-            co2clz.TrimEnd(',');
-            o2clz.TrimEnd(',');
-            hjwd.TrimEnd(',');
-            dqyl.TrimEnd(',');
-            xdsd.TrimEnd(',');
-            sjxl.TrimEnd(',');
-            jczt.TrimEnd(',');
-            obd_jqmkd.TrimEnd(',');
-            obd_fh.TrimEnd(',');
-            obd_qycgqxh.TrimEnd(',');
-            obd_glkqxs.TrimEnd(',');
-            obd_cs.TrimEnd(',');
-            obd_fdjzs.TrimEnd(',');
-            obd_jql.TrimEnd(',');
-            obd_jqyl.TrimEnd(',');
+            cysx = cysx.TrimEnd(',');
+            hcclz = hcclz.TrimEnd(',');
+            zs = zs.TrimEnd(',');
+            coclz = coclz.TrimEnd(',');
+            glkqxs = glkqxs.TrimEnd(',');
+            yw = yw.TrimEnd(',');
+            co2clz = co2clz.TrimEnd(',');
+            o2clz = o2clz.TrimEnd(',');
+            hjwd = hjwd.TrimEnd(',');
+            dqyl = dqyl.TrimEnd(',');
+            xdsd = xdsd.TrimEnd(',');
+            sjxl = sjxl.TrimEnd(',');
+            jczt = jczt.TrimEnd(',');
+            obd_jqmkd = obd_jqmkd.TrimEnd(',');
+            obd_fh = obd_fh.TrimEnd(',');
+            obd_qycgqxh = obd_qycgqxh.TrimEnd(',');
+            obd_glkqxs = obd_glkqxs.TrimEnd(',');
+            obd_cs = obd_cs.TrimEnd(',');
+            obd_fdjzs = obd_fdjzs.TrimEnd(',');
+            obd_jql = obd_jql.TrimEnd(',');
+            obd_jqyl = obd_jqyl.TrimEnd(',');
 
             //拼接jcsj
             cyds = dscount + gdcount + sdcount + gscount + sg2count;
