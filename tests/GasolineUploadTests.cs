@@ -36,7 +36,21 @@ namespace RalbeTro.Tests
             if (result != null) Station.Insert(result, new Dictionary<string, string> { { "JYLSH", jylsh }, { "JYCS", "1" }, { "ZHPD", "合格" } });
             Station.Insert(process, new Dictionary<string, string> { { "JYLSH", jylsh }, { "JYCS", "1" } }, Series(lb));
             Station.Sql("INSERT INTO CAR_TEST_STATUS (JYLSH, JYCS, LINEID, JCZBH, CLHP, HPZL, JCFF, YCY, JCCZY, JCSJ, ZT, YCLZT, BZ) VALUES (@p0, '1', '1', '3201000001', @p1, '小型汽车', @p2, '李明', '张华', '2026-12-14 09:30:00', '1', '', '')", jylsh, clhp, jcff);
+            Started(main, jylsh);
+        }
+
+        /// <summary>Waits until the start is accepted: the program sets ZT 2 and has uploaded to stage 2.</summary>
+        static void Started(Main main, string jylsh)
+        {
             Assert.True(main.Until(() => Status(jylsh, "ZT") == "2" && Status(jylsh, "YCLZT") == "2" && Idle(main)));
+        }
+
+        /// <summary>Moves the test to stage zt and waits until the program has marked its upload failed.</summary>
+        static void Fails(Main main, string jylsh, string zt, string remark)
+        {
+            Station.Sql("UPDATE CAR_TEST_STATUS SET ZT = @p0 WHERE JYLSH = @p1", zt, jylsh);
+            Assert.True(main.Until(() => Status(jylsh, "YCLZT") == "-1" && Idle(main)));
+            Assert.True(main.Until(() => main.Get<DataTable>("dt_ShowTest").Select("检验流水号 = '" + jylsh + "'")[0]["备注"].ToString() == remark));
         }
 
         /// <summary>
@@ -169,6 +183,65 @@ namespace RalbeTro.Tests
                 Assert.Equal("1", Writes("JS001")[0]["result"]);
                 Assert.Empty(Station.Query("SELECT 1 FROM CAR_WAIT_LIST WHERE JYLSH = @p0", Sdsm).Rows);
                 Assert.Contains(Sdsm + "|SDSM", Completed(main));
+            }
+        }
+
+        [Fact]
+        public void VmasOutsideArea0CatchesUpAtTheEndAndArea4SendsOnlyItsLastPhase()
+        {
+            Station.Reset("Interface.Area=4", "Soft.IsUploadObdData=0");
+            Station.Lines();
+            using (Main main = new Main())
+            {
+                Begin(main, Vmas, "苏A22345", "VMAS", "VMAS", "VMAS_DATASECONDS", "0,0,2,2,3,3");
+                Finish(main, Vmas);
+
+                Assert.Equal("KS001,ZP002,ZP002,ZP002,GC001,JC001,JS001", Sequence(Vmas));
+                Assert.Equal("31,32,33", Photos());
+                Dictionary<string, string> gc = Writes("GC001")[0];
+                Assert.Equal("2", gc["cyds"]);
+                Assert.Equal("0,0,2", gc["gksj"]);
+                Assert.Equal("1,2", gc["cysx"]);
+                Assert.Equal("5,6", gc["hcclz"]);
+            }
+        }
+
+        [Fact]
+        public void RefusedUploadsWaitForTheTestLinesRestartWhichPassesWhatThePlatformHas()
+        {
+            Station.Reset();
+            Station.Lines();
+            string stations = Path.Combine(Station.PlatformDir, "stations.txt"), allowed = File.ReadAllText(stations);
+            using (Main main = new Main())
+            {
+                Begin(main, Sds, "苏A32345", "SDS", null, "SDS_DATASECONDS", "0,1,1,2,2");
+                // The platform refuses the station for a while (the sync, which would take a
+                // refused list for an empty one, is off): the first photo fails after its retries.
+                main.Get<System.Windows.Forms.Timer>("timerGetWaitCarList").Enabled = false;
+                File.WriteAllText(stations, "");
+                Fails(main, Sds, "11", "高怠速第一秒照片发送失败");
+                File.WriteAllText(stations, allowed);
+
+                // The test line starts the test again; this time the result row is missing at the end.
+                Station.Sql("UPDATE CAR_TEST_STATUS SET ZT = '1' WHERE JYLSH = @p0", Sds);
+                Started(main, Sds);
+                Stage(main, Sds, "11", 1);
+                Stage(main, Sds, "12", 2);
+                Stage(main, Sds, "13", 3);
+                Fails(main, Sds, "6", "双怠速结果数据发送失败");
+
+                // Once more with the result: the process data the platform already has counts as sent.
+                Station.Insert("SDS", new Dictionary<string, string> { { "JYLSH", Sds }, { "JYCS", "1" }, { "ZHPD", "不合格" } });
+                Station.Sql("UPDATE CAR_TEST_STATUS SET ZT = '1' WHERE JYLSH = @p0", Sds);
+                Started(main, Sds);
+                Stage(main, Sds, "11", 4);
+                Stage(main, Sds, "12", 5);
+                Stage(main, Sds, "13", 6);
+                Finish(main, Sds);
+
+                Assert.Equal("KS001,KS001,ZP002,ZP002,ZP002,GC003,KS001,ZP002,ZP002,ZP002,JC003,JS001", Sequence(Sds));
+                Assert.Equal("0", Writes("JS001")[0]["result"]);
+                Assert.Contains(Sds + "|SDS", Completed(main));
             }
         }
     }
