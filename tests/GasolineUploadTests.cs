@@ -28,7 +28,7 @@ namespace RalbeTro.Tests
 
         /// <summary>
         /// Waits for the sync to list the vehicle, then writes what the test line writes for a
-        /// test: its result row, its process row and its status at ZT 1.
+        /// test: its result row (unless result is null), its process row and its status at ZT 1.
         /// </summary>
         static void Begin(Main main, string jylsh, string clhp, string jcff, string result, string process, string lb)
         {
@@ -39,35 +39,44 @@ namespace RalbeTro.Tests
             Started(main, jylsh);
         }
 
-        /// <summary>Waits until the start is accepted: the program sets ZT 2 and has uploaded to stage 2.</summary>
+        /// <summary>Waits until the start is accepted: the program has set ZT 2 and ended its pass.</summary>
         static void Started(Main main, string jylsh)
         {
             Assert.True(main.Until(() => Status(jylsh, "ZT") == "2" && Status(jylsh, "YCLZT") == "2" && Idle(main)));
         }
 
-        /// <summary>Moves the test to stage zt and waits until the program has marked its upload failed.</summary>
-        static void Fails(Main main, string jylsh, string zt, string remark)
+        /// <summary>
+        /// Moves the test through the stages as the test line does, each time waiting until the
+        /// pass that the stage starts has ended with the stage's photo at the platform.
+        /// </summary>
+        static void Stages(Main main, string jylsh, params string[] zts)
         {
-            Station.Sql("UPDATE CAR_TEST_STATUS SET ZT = @p0 WHERE JYLSH = @p1", zt, jylsh);
-            Assert.True(main.Until(() => Status(jylsh, "YCLZT") == "-1" && Idle(main)));
-            Assert.True(main.Until(() => main.Get<DataTable>("dt_ShowTest").Select("检验流水号 = '" + jylsh + "'")[0]["备注"].ToString() == remark));
+            foreach (string zt in zts)
+            {
+                int photos = Writes("ZP002").Count + 1;
+                Move(jylsh, zt);
+                Assert.True(main.Until(() => Writes("ZP002").Count == photos && Idle(main)), "stage " + zt);
+            }
         }
 
-        /// <summary>
-        /// Moves the test to stage zt as the test line does, and waits until the pass that stage
-        /// starts has ended with the platform holding photos photos.
-        /// </summary>
-        static void Stage(Main main, string jylsh, string zt, int photos)
+        /// <summary>Moves the test to stage zt and waits until the window shows its upload failed.</summary>
+        static void Fails(Main main, string jylsh, string zt, string remark)
         {
-            Station.Sql("UPDATE CAR_TEST_STATUS SET ZT = @p0 WHERE JYLSH = @p1", zt, jylsh);
-            Assert.True(main.Until(() => Writes("ZP002").Count == photos && Idle(main)), "stage " + zt);
+            Move(jylsh, zt);
+            Assert.True(main.Until(() => Status(jylsh, "YCLZT") == "-1" && Idle(main)
+                && main.Get<DataTable>("dt_ShowTest").Select("检验流水号 = '" + jylsh + "'").Any(r => r["备注"].ToString() == remark)));
         }
 
         /// <summary>The test line's end (ZT 6); waits until the program has finished with the test.</summary>
         static void Finish(Main main, string jylsh)
         {
-            Station.Sql("UPDATE CAR_TEST_STATUS SET ZT = '6' WHERE JYLSH = @p0", jylsh);
+            Move(jylsh, "6");
             Assert.True(main.Until(() => Status(jylsh, "ZT") == null && Completed(main).Any(c => c.StartsWith(jylsh))));
+        }
+
+        static void Move(string jylsh, string zt)
+        {
+            Station.Sql("UPDATE CAR_TEST_STATUS SET ZT = @p0 WHERE JYLSH = @p1", zt, jylsh);
         }
 
         static bool Idle(Main main)
@@ -86,12 +95,16 @@ namespace RalbeTro.Tests
             return main.Get<DataTable>("dt_ShowSuccess").Rows.Cast<DataRow>().Select(r => r["检验流水号"] + "|" + r["检测方法"]).ToList();
         }
 
-        /// <summary>The accepted writes of one interface, each as its field=value lines.</summary>
-        static List<Dictionary<string, string>> Writes(string jkid)
+        /// <summary>The writes the platform accepted, in order, each as its field=value lines.</summary>
+        static IEnumerable<Dictionary<string, string>> Records()
         {
             return Station.Records.Split(new[] { "\n\n" }, StringSplitOptions.RemoveEmptyEntries)
-                .Select(b => b.Split('\n').Where(l => l.Contains("=")).GroupBy(l => l.Substring(0, l.IndexOf('='))).ToDictionary(g => g.Key, g => g.First().Substring(g.Key.Length + 1)))
-                .Where(r => r["jkid"] == jkid).ToList();
+                .Select(b => b.Split('\n').Where(l => l.Contains("=")).GroupBy(l => l.Substring(0, l.IndexOf('='))).ToDictionary(g => g.Key, g => g.First().Substring(g.Key.Length + 1)));
+        }
+
+        static List<Dictionary<string, string>> Writes(string jkid)
+        {
+            return Records().Where(r => r["jkid"] == jkid).ToList();
         }
 
         static string Photos()
@@ -99,11 +112,10 @@ namespace RalbeTro.Tests
             return string.Join(",", Writes("ZP002").Select(r => r["zpbh"]));
         }
 
-        /// <summary>The stage's own upload in the order the platform got it.</summary>
+        /// <summary>The interfaces of the writes naming this serial number, in the order the platform got them.</summary>
         static string Sequence(string jylsh)
         {
-            return string.Join(",", Station.Records.Split(new[] { "\n\n" }, StringSplitOptions.RemoveEmptyEntries)
-                .Where(b => b.Contains("jylsh=" + jylsh + "\n")).Select(b => b.Split('\n')[1].Substring(5)));
+            return string.Join(",", Records().Where(r => r.ContainsKey("jylsh") && r["jylsh"] == jylsh).Select(r => r["jkid"]));
         }
 
         [Fact]
@@ -117,9 +129,7 @@ namespace RalbeTro.Tests
                 Station.Insert("OBD_RESULT", new Dictionary<string, string> { { "CLID", "苏A22345_" + Vmas + "_1" }, { "PDJG", "1" }, { "TX", "1" } },
                     c => c.StartsWith("IUPR") ? "12_&_30_&_0.40" : null);
                 Begin(main, Vmas, "苏A22345", "VMAS", "VMAS", "VMAS_DATASECONDS", "0,0,2,2,3,3");
-                int photos = 0;
-                foreach (string zt in new[] { "100", "101", "31", "32", "33", "36" })
-                    Stage(main, Vmas, zt, ++photos);
+                Stages(main, Vmas, "100", "101", "31", "32", "33", "36");
                 Finish(main, Vmas);
 
                 Assert.Equal("JC011,KS001,ZP002,ZP002,ZP002,ZP002,ZP002,ZP002,GC011,GC001,JC001,JS001", Sequence(Vmas));
@@ -145,9 +155,7 @@ namespace RalbeTro.Tests
             using (Main main = new Main())
             {
                 Begin(main, Sds, "苏A32345", "SDS", "SDS", "SDS_DATASECONDS", "0,1,1,2,2");
-                Stage(main, Sds, "11", 1);
-                Stage(main, Sds, "12", 2);
-                Stage(main, Sds, "13", 3);
+                Stages(main, Sds, "11", "12", "13");
                 Finish(main, Sds);
 
                 Assert.Equal("KS001,ZP002,ZP002,ZP002,GC003,JC003,JS001", Sequence(Sds));
@@ -172,8 +180,7 @@ namespace RalbeTro.Tests
             using (Main main = new Main())
             {
                 Begin(main, Sdsm, "苏A72345", "SDSM", "SDS", "SDS_DATASECONDS", "0,0,1,1");
-                Stage(main, Sdsm, "81", 1);
-                Stage(main, Sdsm, "82", 2);
+                Stages(main, Sdsm, "81", "82");
                 Finish(main, Sdsm);
 
                 Assert.Equal("KS001,ZP002,ZP002,GC003,JC003,JS001", Sequence(Sdsm));
@@ -223,20 +230,16 @@ namespace RalbeTro.Tests
                 File.WriteAllText(stations, allowed);
 
                 // The test line starts the test again; this time the result row is missing at the end.
-                Station.Sql("UPDATE CAR_TEST_STATUS SET ZT = '1' WHERE JYLSH = @p0", Sds);
+                Move(Sds, "1");
                 Started(main, Sds);
-                Stage(main, Sds, "11", 1);
-                Stage(main, Sds, "12", 2);
-                Stage(main, Sds, "13", 3);
+                Stages(main, Sds, "11", "12", "13");
                 Fails(main, Sds, "6", "双怠速结果数据发送失败");
 
                 // Once more with the result: the process data the platform already has counts as sent.
                 Station.Insert("SDS", new Dictionary<string, string> { { "JYLSH", Sds }, { "JYCS", "1" }, { "ZHPD", "不合格" } });
-                Station.Sql("UPDATE CAR_TEST_STATUS SET ZT = '1' WHERE JYLSH = @p0", Sds);
+                Move(Sds, "1");
                 Started(main, Sds);
-                Stage(main, Sds, "11", 4);
-                Stage(main, Sds, "12", 5);
-                Stage(main, Sds, "13", 6);
+                Stages(main, Sds, "11", "12", "13");
                 Finish(main, Sds);
 
                 Assert.Equal("KS001,KS001,ZP002,ZP002,ZP002,GC003,KS001,ZP002,ZP002,ZP002,JC003,JS001", Sequence(Sds));
