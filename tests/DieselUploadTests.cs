@@ -50,13 +50,16 @@ namespace RalbeTro.Tests
         }
 
         /// <summary>
-        /// The test line moves the test to stage zt; waits until the platform holds that many
-        /// writes in all and no upload runs.
+        /// The test line moves the test through the given stages (ZT, then the number of writes the
+        /// platform holds in all once that stage is uploaded), each awaited with no upload running.
         /// </summary>
-        static void Step(Main main, string jylsh, string zt, int writes)
+        static void Step(Main main, string jylsh, params object[] stages)
         {
-            Station.Sql("UPDATE CAR_TEST_STATUS SET ZT = @p0 WHERE JYLSH = @p1", zt, jylsh);
-            Assert.True(main.Until(() => Jkids().Length == writes && main.Get<int>("upload_testdata_num") == 0), "stage " + zt);
+            for (int i = 0; i < stages.Length; i += 2)
+            {
+                Station.Sql("UPDATE CAR_TEST_STATUS SET ZT = @p0 WHERE JYLSH = @p1", stages[i], jylsh);
+                Assert.True(main.Until(() => Jkids().Length == (int)stages[i + 1] && main.Get<int>("upload_testdata_num") == 0), "stage " + stages[i]);
+            }
         }
 
         static string[] Jkids()
@@ -94,10 +97,7 @@ namespace RalbeTro.Tests
             using (Main main = new Main())
             {
                 Test(main, Jzjs, "JZJS", "JZJS", "JZJS_DATASECONDS", "1,1,2,2,3,3,3,3,4,4,7,7,7,7,8,9,10", obd: true);
-                Step(main, Jzjs, "1", 2);
-                Step(main, Jzjs, "41", 3);
-                Step(main, Jzjs, "43", 4);
-                Step(main, Jzjs, "6", 8);
+                Step(main, Jzjs, "1", 2, "41", 3, "43", 4, "6", 8);
                 Completed(main, Jzjs, "JZJS");
                 Assert.Equal("JC011 KS001 ZP002 ZP002 GC011 GC004 JC004 JS001", string.Join(" ", Jkids()));
                 Assert.Equal("41 43", Field("ZP002", "zpbh"));
@@ -114,11 +114,7 @@ namespace RalbeTro.Tests
             using (Main main = new Main())
             {
                 Test(main, Zyjs, "ZYJS", "Zyjs_Btg", "ZYJS_DATASECONDS", "1,1,2,2,3,3");
-                Step(main, Zyjs, "1", 1);
-                Step(main, Zyjs, "51", 2);
-                Step(main, Zyjs, "52", 3);
-                Step(main, Zyjs, "53", 4);
-                Step(main, Zyjs, "6", 7);
+                Step(main, Zyjs, "1", 1, "51", 2, "52", 3, "53", 4, "6", 7);
                 Completed(main, Zyjs, "ZYJS");
                 Assert.Equal("KS001 ZP002 ZP002 ZP002 GC005 JC005 JS001", string.Join(" ", Jkids()));
                 Assert.Equal("51 52 53", Field("ZP002", "zpbh"));
@@ -135,11 +131,7 @@ namespace RalbeTro.Tests
             using (Main main = new Main())
             {
                 Test(main, Lz, "LZ", "Zyjs_Btg", "ZYJS_DATASECONDS", "1,2,3,4");
-                Step(main, Lz, "1", 1);
-                Step(main, Lz, "51", 2);
-                Step(main, Lz, "52", 3);
-                Step(main, Lz, "53", 4);
-                Step(main, Lz, "6", 7);
+                Step(main, Lz, "1", 1, "51", 2, "52", 3, "53", 4, "6", 7);
                 Completed(main, Lz, "LZ");
                 Assert.Equal("KS001 ZP002 ZP002 ZP002 GC006 JC006 JS001", string.Join(" ", Jkids()));
                 Assert.Equal("91 92 93", Field("ZP002", "zpbh"));
@@ -157,24 +149,21 @@ namespace RalbeTro.Tests
                 // The result's count carries a trailing space: the database still finds the row,
                 // the platform knows no such test and refuses it.
                 Test(main, Zyjs, "ZYJS", "Zyjs_Btg", "ZYJS_DATASECONDS", "1,2,3", resultJycs: "1 ");
-                Step(main, Zyjs, "1", 1);
-                Step(main, Zyjs, "6", 5);
+                Step(main, Zyjs, "1", 1, "6", 5);
                 Failed(main, Zyjs, "不透光烟度法结果数据发送失败");
                 Assert.DoesNotContain("JC005", Jkids());
 
                 // The test line runs the test again with a sound result: the platform refuses the
                 // process data as already there, which counts as sent at the first try.
                 Station.Sql("UPDATE Zyjs_Btg SET JYCS = '1' WHERE JYLSH = @p0", Zyjs);
-                Step(main, Zyjs, "1", 6);
-                Step(main, Zyjs, "6", 11);
+                Step(main, Zyjs, "1", 6, "6", 11);
                 Completed(main, Zyjs, "ZYJS");
                 Assert.Single(Jkids(), "GC005");
                 Assert.Equal("JC005 JS001", string.Join(" ", Jkids().Skip(9)));
 
                 // An LZ test without process data sends neither process data nor result.
                 Test(main, Lz, "LZ", "Zyjs_Btg", "ZYJS_DATASECONDS", null);
-                Step(main, Lz, "1", 12);
-                Step(main, Lz, "6", 15);
+                Step(main, Lz, "1", 12, "6", 15);
                 Failed(main, Lz, "滤纸烟度法（农）过程数据发送失败");
                 Assert.DoesNotContain("JC006", Jkids());
             }
