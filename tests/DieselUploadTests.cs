@@ -52,12 +52,14 @@ namespace RalbeTro.Tests
         /// <summary>
         /// The test line moves the test through the given stages (ZT, then the number of writes the
         /// platform holds in all once that stage is uploaded), each awaited with no upload running.
+        /// ZT 1 comes with the status row (or the rerun), so it is only awaited.
         /// </summary>
         static void Step(Main main, string jylsh, params object[] stages)
         {
             for (int i = 0; i < stages.Length; i += 2)
             {
-                Station.Sql("UPDATE CAR_TEST_STATUS SET ZT = @p0 WHERE JYLSH = @p1", stages[i], jylsh);
+                if ((string)stages[i] != "1")
+                    Station.Sql("UPDATE CAR_TEST_STATUS SET ZT = @p0 WHERE JYLSH = @p1", stages[i], jylsh);
                 Assert.True(main.Until(() => Jkids().Length == (int)stages[i + 1] && main.Get<int>("upload_testdata_num") == 0), "stage " + stages[i]);
             }
         }
@@ -78,7 +80,7 @@ namespace RalbeTro.Tests
         static void Completed(Main main, string jylsh, string jcff)
         {
             Assert.True(main.Until(() => main.Get<DataTable>("dt_ShowSuccess").Select("检验流水号 = '" + jylsh + "' and 检测方法 = '" + jcff + "'").Length == 1));
-            Assert.Equal(0, Station.Query("SELECT JYLSH FROM CAR_TEST_STATUS WHERE JYLSH = @p0 UNION ALL SELECT JYLSH FROM CAR_WAIT_LIST WHERE JYLSH = @p0", jylsh).Rows.Count);
+            Assert.True(main.Until(() => Station.Query("SELECT JYLSH FROM CAR_TEST_STATUS WHERE JYLSH = @p0 UNION ALL SELECT JYLSH FROM CAR_WAIT_LIST WHERE JYLSH = @p0", jylsh).Rows.Count == 0));
         }
 
         /// <summary>The test stays at ZT 6 with YCLZT -1 and its waiting row, the reason shown in the upload grid.</summary>
@@ -155,7 +157,7 @@ namespace RalbeTro.Tests
 
                 // The test line runs the test again with a sound result: the platform refuses the
                 // process data as already there, which counts as sent at the first try.
-                Station.Sql("UPDATE Zyjs_Btg SET JYCS = '1' WHERE JYLSH = @p0", Zyjs);
+                Station.Sql("UPDATE Zyjs_Btg SET JYCS = '1' WHERE JYLSH = @p0; UPDATE CAR_TEST_STATUS SET ZT = '1' WHERE JYLSH = @p0", Zyjs);
                 Step(main, Zyjs, "1", 6, "6", 11);
                 Completed(main, Zyjs, "ZYJS");
                 Assert.Single(Jkids(), "GC005");
