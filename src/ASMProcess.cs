@@ -244,7 +244,7 @@ namespace RalbeTro
                 // The HC value is multiplied by the dilution correction factor. For example, 80 *
                 // 1.2 gives "96".
                 list_mmhcb.Add((float.Parse(mmhc[i]) * float.Parse(mmxsxz[i])).ToString("0"));
-                list_mmcob.Add((float.Parse(mmhc[i]) * float.Parse(mmxsxz[i])).ToString("0.00"));
+                list_mmcob.Add((float.Parse(mmco[i]) * float.Parse(mmxsxz[i])).ToString("0.00"));
                 list_mmnob.Add((float.Parse(mmno[i]) * float.Parse(mmsdxz[i])).ToString("0"));
                 list_mmxsxz.Add(mmxsxz[i]);
                 list_mmsdxz.Add(mmsdxz[i]);
@@ -282,8 +282,8 @@ namespace RalbeTro
             gksj = jzts.ToString() + "," + lscs.ToString() + "," + jsts.ToString() + "," + jszs.ToString() + "," + jzzs.ToString() + "," + czcs.ToString();
 
             // Every string field starts as null, and C# concatenation treats null as empty. When
-            // no row is kept, each series stays null. Otherwise each series ends with a comma
-            // after its last value.
+            // no row is kept, each series stays null. Otherwise each value is followed by a comma,
+            // which is trimmed from the end of each series below.
             for (int i = 0; i < list_mmsjxz.Count(); i++)
             {
                 cysx = cysx + list_mmsjxz[i] + ",";
@@ -322,41 +322,41 @@ namespace RalbeTro
                 obd_jqyl = obd_jqyl + list_mmobd_jqyl[i] + ",";
             }
             
-            cysx.TrimEnd(',');
-            hcclz.TrimEnd(',');
-            noclzwxz.TrimEnd(',');
-            noclz.TrimEnd(',');
-            cs.TrimEnd(',');
-            zs.TrimEnd(',');
-            coclz.TrimEnd(',');
-            co2clz.TrimEnd(',');
-            o2clz.TrimEnd(',');
-            hcclzxzh.TrimEnd(',');
-            coclzxzh.TrimEnd(',');
-            noclzxzh.TrimEnd(',');
-            xsxzxs.TrimEnd(',');
-            sdxzxs.TrimEnd(',');
-            jsgl.TrimEnd(',');
-            zsgl.TrimEnd(',');
-            jzgl.TrimEnd(',');
-            hjwd.TrimEnd(',');
-            dqyl.TrimEnd(',');
-            xdsd.TrimEnd(',');
-            yw.TrimEnd(',');
-            sjxl.TrimEnd(',');
-            nl.TrimEnd(',');
-            scfz.TrimEnd(',');
-            glkqxs.TrimEnd(',');
-            jczt.TrimEnd(',');
+            cysx = cysx.TrimEnd(',');
+            hcclz = hcclz.TrimEnd(',');
+            noclzwxz = noclzwxz.TrimEnd(',');
+            noclz = noclz.TrimEnd(',');
+            cs = cs.TrimEnd(',');
+            zs = zs.TrimEnd(',');
+            coclz = coclz.TrimEnd(',');
+            co2clz = co2clz.TrimEnd(',');
+            o2clz = o2clz.TrimEnd(',');
+            hcclzxzh = hcclzxzh.TrimEnd(',');
+            coclzxzh = coclzxzh.TrimEnd(',');
+            noclzxzh = noclzxzh.TrimEnd(',');
+            xsxzxs = xsxzxs.TrimEnd(',');
+            sdxzxs = sdxzxs.TrimEnd(',');
+            jsgl = jsgl.TrimEnd(',');
+            zsgl = zsgl.TrimEnd(',');
+            jzgl = jzgl.TrimEnd(',');
+            hjwd = hjwd.TrimEnd(',');
+            dqyl = dqyl.TrimEnd(',');
+            xdsd = xdsd.TrimEnd(',');
+            yw = yw.TrimEnd(',');
+            sjxl = sjxl.TrimEnd(',');
+            nl = nl.TrimEnd(',');
+            scfz = scfz.TrimEnd(',');
+            glkqxs = glkqxs.TrimEnd(',');
+            jczt = jczt.TrimEnd(',');
 
-            obd_jqmkd.TrimEnd(',');
-            obd_fh.TrimEnd(',');
-            obd_qycgqxh.TrimEnd(',');
-            obd_glkqxs.TrimEnd(',');
-            obd_cs.TrimEnd(',');
-            obd_fdjzs.TrimEnd(',');
-            obd_jql.TrimEnd(',');
-            obd_jqyl.TrimEnd(',');
+            obd_jqmkd = obd_jqmkd.TrimEnd(',');
+            obd_fh = obd_fh.TrimEnd(',');
+            obd_qycgqxh = obd_qycgqxh.TrimEnd(',');
+            obd_glkqxs = obd_glkqxs.TrimEnd(',');
+            obd_cs = obd_cs.TrimEnd(',');
+            obd_fdjzs = obd_fdjzs.TrimEnd(',');
+            obd_jql = obd_jql.TrimEnd(',');
+            obd_jqyl = obd_jqyl.TrimEnd(',');
 
             // Integer division truncates the average speed. For example, with it_5025 = 251 over
             // 10 rows, cs5025 is "25". The zero check keeps a test without 5025 rows from dividing
