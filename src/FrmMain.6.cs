@@ -196,8 +196,8 @@ namespace RalbeTro {
                 string hpzl = dr_wait_car["HPZL"].ToString();
                 string have_obd = dr_wait_car["HaveCheckOBD"].ToString();
                 string obdpf = dr_wait_car["OBDPFONLY"].ToString();
-                // True for JZJS and ZYJS test methods. The flag is passed into the OBD result
-                // package.
+                // True for JZJS and ZYJS test methods (diesel). The OBD result package takes the
+                // opposite, is_gas, to pick the petrol or the diesel readiness monitors.
                 bool zyjs_jzjs = (dr_wait_car["JCFF"].ToString() == "JZJS" || dr_wait_car["JCFF"].ToString() == "ZYJS");
                 remark += "OBD结果发送初始化完成\r\n";
 
@@ -280,7 +280,7 @@ namespace RalbeTro {
                     carinfodb.getOBDInf(station_id, line_id, out temp_obd_device_id, out temp_obd_device_code);
                     remark += "已获取OBD设备信息\r\n";
                     // 将OBD结果数据打包，准备上传
-                    OBDResult obdresult = new OBDResult(dr_obd, jylsh, jycs, temp_obd_device_id, temp_obd_device_code, zyjs_jzjs);
+                    OBDResult obdresult = new OBDResult(dr_obd, jylsh, jycs, temp_obd_device_id, temp_obd_device_code, !zyjs_jzjs);
                     remark += "待上传OBD结果数据准备好\r\n";
                     string success = ""; string upload_remark = "";
                     
