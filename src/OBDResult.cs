@@ -209,7 +209,7 @@ namespace RalbeTro
             }
             else
             {
-                // With no communication, all diagnostic fields are empty strings, never null, and
+                // With no communication, the diagnostic fields are empty strings, never null, and
                 // jyy and txbz keep their untrimmed values.
                 vin = "";
                 obdyq = "";
@@ -226,13 +226,15 @@ namespace RalbeTro
                 hclcvn="";
                 othercalid="";
                 othercvn="";
-                iupr1 = "";
-                iupr2 = "";
-                iupr3 = "";
-                iupr4 = "";
-                iupr5 = "";
-                iupr6 = "";
-                iupr7 = "";
+                // The seven monitor ratios are sent with their three parts empty: writeOBDResult
+                // reads three "_&_"-separated parts from each.
+                iupr1 = "_&__&_";
+                iupr2 = "_&__&_";
+                iupr3 = "_&__&_";
+                iupr4 = "_&__&_";
+                iupr5 = "_&__&_";
+                iupr6 = "_&__&_";
+                iupr7 = "_&__&_";
                 iupr8 = "";
                 iupr9 = "";
                 iupr10 = "";
