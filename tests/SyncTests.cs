@@ -29,11 +29,14 @@ namespace RalbeTro.Tests
                 DataRow w = Station.Query("SELECT * FROM CAR_WAIT_LIST WHERE JYLSH = '320100202612140001'").Rows[0];
                 Assert.Equal("苏A12345_320100202612140001_1|Y|45210|蓝牌", w["CLID"] + "|" + w["HaveCheckOBD"] + "|" + w["XSLC"] + "|" + w["CPYS"]);
 
-                // The test line has started vehicle 3; then it is taken off the platform.
+                // The test line has started vehicle 3; then it is taken off the platform, and the
+                // inspection of vehicle 2 is ended there.
                 Station.Insert("CAR_TEST_STATUS", new System.Collections.Generic.Dictionary<string, string> { { "JYLSH", "320100202612140003" }, { "HPZL", "小型汽车" }, { "JCFF", "SDS" }, { "ZT", "1" }, { "YCLZT", "" } });
-                Station.EditVehicles(v => Regex.Replace(v, "jylsh=320100202612140003;.*\n", ""));
-                Assert.True(main.Until(() => Waiting().Length == 8));
-                Assert.DoesNotContain("3:SDS:", Waiting());
+                DataTable grid = main.Get<DataTable>("dt_ShowTest");
+                Assert.True(main.Until(() => grid.Rows.Count == 1));
+                Station.EditVehicles(v => Regex.Replace(v, "jylsh=320100202612140003;.*\n", "").Replace("40002;testtimes=1;", "40002;testtimes=1;ended=1;"));
+                Assert.True(main.Until(() => Waiting().Length == 7 && grid.Rows.Count == 0), string.Join(" ", Waiting()));
+                Assert.Equal(all.Where(s => s[0] != '2' && s[0] != '3'), Waiting().OrderBy(s => s.Replace("TF_", "")));
                 Assert.Equal(0, Station.Query("SELECT * FROM CAR_TEST_STATUS").Rows.Count);
 
                 // Nothing left at the platform: the local list is emptied.
