@@ -251,7 +251,8 @@ namespace RalbeTro {
                                     // The model has communicated successfully before, so the
                                     // failed communication is not uploaded. The method returns
                                     // false.
-                                    remark += "OBD通讯不合格，查询该车通讯记录成功、该车型通讯有成功记录\r\n";
+                                    msg = "OBD通讯不合格，查询该车通讯记录成功、该车型通讯有成功记录";
+                                    remark += msg + "\r\n";
                                     FileOpreate.SaveLog(remark, "OBD结果数据发送");
                                     return false;
                                 }

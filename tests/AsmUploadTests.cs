@@ -154,6 +154,7 @@ namespace RalbeTro.Tests
                     && Status("320100202612140007").StartsWith("2/2/") && Status("320100202612140003").StartsWith("2/2/")),
                     string.Join("|", new[] { "2", "3", "4", "7" }.Select(c => Status("32010020261214000" + c))));
                 Assert.Equal("3//有OBD但获取OBD检测结果失败", Status("320100202612140004"));
+                Assert.Equal("3//OBD通讯不合格，查询该车通讯记录成功、该车型通讯有成功记录", Status("320100202612140002"));
                 Assert.Equal(2, Regex.Matches(Station.Records, "jkid=JC011").Count);
                 Assert.Matches("jylsh=320100202612140007\n(.*\n)*jyjg=1\n(.*\n)*tx=0\n", Record("JC011", 1));
                 Assert.Equal("Y", Station.Query("SELECT OBDPFONLY FROM CAR_WAIT_LIST WHERE JYLSH = '320100202612140007'").Rows[0][0]);
