@@ -692,6 +692,9 @@ namespace RalbeTro
                                                 ClearWaitCarCache(false, jylsh2, jycs);
                                             }
                                             str_asm_log.Append("\r\nASM上传线程执行过程：项目结束指令发送成功，所有数据上传完毕");
+                                            // The remark 联网上传完毕 is kept, so the UI tick drops
+                                            // the row from the upload grid.
+                                            return;
                                         }
                                         else
                                         {
@@ -718,9 +721,9 @@ namespace RalbeTro
                                 }
                             }
                         }
-                        // This is reached on success, and also on passes where no step matched. In
-                        // that case yclzt still holds the value read in, so writing it back
-                        // changes nothing.
+                        // This is reached on a stage's success (not on the completed upload, which
+                        // returns above), and also on passes where no step matched. In that case
+                        // yclzt still holds the value read in, so writing it back changes nothing.
                         carinfodb.UpdateCarTestStatusYCLZT(yclzt, jylsh, jycs);
                         UpdateStatus(jylsh, jycs, "备注", "状态：" + yclzt + "数据上传完");
                     }

@@ -82,6 +82,7 @@ namespace RalbeTro.Tests
                 TestLineStarts(main);
                 Stages(main, Lsh, "2");
                 Assert.True(main.Until(() => Done(main, 1, Lsh)), Status(Lsh));
+                Assert.True(main.Until(() => main.Get<DataTable>("dt_ShowTest").Rows.Count == 0, 5));
                 Assert.Equal("JC011 KS001 ZP002:21 ZP002:22 ZP002:23 ZP002:24 GC011 GC002 JC002 JS001", Writes());
                 Assert.Contains("\njyjg=1\n", Record("JC011"));
                 Assert.Contains("license=苏A12345\nlicensecode=02\njcjsy=李明\njcczy=张华\n", Record("KS001"));
