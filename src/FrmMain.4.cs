@@ -258,8 +258,7 @@ namespace RalbeTro
                                         // the stop is accepted.
                                         DgvAddRow(srcdt.Rows[0]["LINEID"].ToString(), jylsh, clhp, hpzl, jycs, srcdt.Rows[0]["JCSJ"].ToString(), "VMAS");
                                         // Clears the live status, wait-list entry and wait cache
-                                        // for this test. The trailing YCLZT update below then
-                                        // targets a record that was just deleted.
+                                        // for this test.
                                         carinfodb.DeleteCarTestStatus(jylsh, jycs); // 删除车辆实时状态表记录
                                         carinfodb.deleteCarInWaitlist(jylsh, jycs); // 删除等待队列表中相应记录
                                         ClearWaitCarCache(false, jylsh, jycs);//清除相应等待队列等待时间
@@ -277,6 +276,8 @@ namespace RalbeTro
 
                                         }
                                         exceptionStr += "\r\nVMAS上传线程执行过程：项目结束发送成功，所有数据上传完毕";
+                                        // The remark 联网上传完毕 is kept, so the UI tick drops the row from the upload grid.
+                                        return;
                                     }
                                     else
                                     {
@@ -502,6 +503,8 @@ namespace RalbeTro
 
                                         }
                                         exceptionStr += "\r\nSDS上传线程执行过程：项目结束命令发送成功、所有数据上传完毕";
+                                        // The remark 联网上传完毕 is kept, so the UI tick drops the row from the upload grid.
+                                        return;
                                     }
                                     else
                                     {
@@ -661,6 +664,8 @@ namespace RalbeTro
                                     carinfodb.deleteCarInWaitlist(jylsh, jycs); // 删除等待队列表中相应记录
                                     exceptionStr += "\r\nSDSM上传线程执行过程：项目结束命令发送成功、所有数据上传完毕";
                                     ClearWaitCarCache(false, jylsh, jycs);//清除相应等待队列等待时间
+                                    // The remark 联网上传完毕 is kept, so the UI tick drops the row from the upload grid.
+                                    return;
                                   }
                                 else
                                 {
@@ -819,6 +824,8 @@ namespace RalbeTro
                                     ClearWaitCarCache(false, jylsh, jycs);//清除相应等待队列等待时间
 
                                     exceptionStr += "\r\nJZJS上传线程执行过程：项目结束命令发送成功，所有数据上传完毕";
+                                    // The remark 联网上传完毕 is kept, so the UI tick drops the row from the upload grid.
+                                    return;
                                 }
                                 else
                                 {

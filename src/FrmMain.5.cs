@@ -153,9 +153,7 @@ namespace RalbeTro
                                         if (this.UpdateProjectStop(dataTable.Rows[0], text9))
                                         {
                                             // The stage is set to "6" only after the stop is
-                                            // accepted. The status row is then deleted, so the
-                                            // final YCLZT write below acts on a row that no longer
-                                            // exists.
+                                            // accepted. The status row is then deleted.
                                             text5 = "6";
                                             this.UpdateStatus(text2, text3, "备注", "联网上传完毕");
                                             this.DgvAddRow(dataTable.Rows[0]["LINEID"].ToString(), text2, text6, text7, text3, dataTable.Rows[0]["JCSJ"].ToString(), "ZYJS");
@@ -166,6 +164,8 @@ namespace RalbeTro
                                             this.carinfodb.DeleteCarTestStatus(text2, text3);
                                             this.carinfodb.deleteCarInWaitlist(text2, text3);
                                             text += "\r\nZYJS上传线程执行过程：项目结束发送成功，所有数据上传完毕";
+                                            // The remark 联网上传完毕 is kept, so the UI tick drops the row from the upload grid.
+                                            return;
                                         }
                                         else
                                         {
