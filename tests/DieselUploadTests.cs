@@ -81,6 +81,7 @@ namespace RalbeTro.Tests
         {
             Assert.True(main.Until(() => main.Get<DataTable>("dt_ShowSuccess").Select("检验流水号 = '" + jylsh + "' and 检测方法 = '" + jcff + "'").Length == 1));
             Assert.True(main.Until(() => Station.Query("SELECT JYLSH FROM CAR_TEST_STATUS WHERE JYLSH = @p0 UNION ALL SELECT JYLSH FROM CAR_WAIT_LIST WHERE JYLSH = @p0", jylsh).Rows.Count == 0));
+            Assert.True(main.Until(() => main.Get<DataTable>("dt_ShowTest").Select("检验流水号 = '" + jylsh + "'").Length == 0, 5));
         }
 
         /// <summary>The test stays at ZT 6 with YCLZT -1 and its waiting row, the reason shown in the upload grid.</summary>

@@ -72,6 +72,7 @@ namespace RalbeTro.Tests
         {
             Move(jylsh, "6");
             Assert.True(main.Until(() => Status(jylsh, "ZT") == null && Completed(main).Any(c => c.StartsWith(jylsh))));
+            Assert.True(main.Until(() => main.Get<DataTable>("dt_ShowTest").Select("检验流水号 = '" + jylsh + "'").Length == 0, 5));
         }
 
         static void Move(string jylsh, string zt)
