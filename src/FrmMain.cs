@@ -232,6 +232,8 @@ namespace RalbeTro
             dt_ShowBDZJ.Columns.Add("加载滑行校准");
             dt_ShowBDZJ.Columns.Add("废气校准");
             dt_ShowBDZJ.Columns.Add("烟度校准");
+            dt_ShowBDZJ.Columns.Add("惯量自检");
+            dt_ShowBDZJ.Columns.Add("响应时间校准");
             dgvBdZjData.DataSource = dt_ShowBDZJ;
             dgvBdZjData.SelectionMode = DataGridViewSelectionMode.CellSelect;
 
@@ -254,11 +256,11 @@ namespace RalbeTro
                     // Each cell shows "合格已上传" when at least one passing record of that check type
                     // exists for this line in the self-check data, otherwise "未上传"; failing
                     // records never count.
-                    newrow["加载滑行检查"] = dtbdzj.Select("JCGWH = '" + linedid_tmp + "' and ZJLX = '2' and ZJJG = '合格'").Count() > 0 ? "合格已上传" : "未上传";
-                    newrow["附加功率损失检查"] = dtbdzj.Select("JCGWH = '" + linedid_tmp + "' and ZJLX = '3' and ZJJG = '合格'").Count() > 0 ? "合格已上传" : "未上传";
-                    newrow["分析仪检查"] = dtbdzj.Select("JCGWH = '" + linedid_tmp + "' and ZJLX = '4' and ZJJG = '合格'").Count() > 0 ? "合格已上传" : "未上传";
+                    newrow["加载滑行检查"] = dtbdzj.Select("JCGWH = '" + linedid_tmp + "' and ZJLX in ('2', '2cy') and ZJJG = '合格'").Count() > 0 ? "合格已上传" : "未上传";
+                    newrow["附加功率损失检查"] = dtbdzj.Select("JCGWH = '" + linedid_tmp + "' and ZJLX in ('3', '3cy') and ZJJG = '合格'").Count() > 0 ? "合格已上传" : "未上传";
+                    newrow["分析仪检查"] = dtbdzj.Select("JCGWH = '" + linedid_tmp + "' and ZJLX = '5' and ZJJG = '合格'").Count() > 0 ? "合格已上传" : "未上传";
                     newrow["泄露检查"] = dtbdzj.Select("JCGWH = '" + linedid_tmp + "' and ZJLX = '15' and ZJJG = '合格'").Count() > 0 ? "合格已上传" : "未上传";
-                    newrow["分析仪氧量程检查"] = dtbdzj.Select("JCGWH = '" + linedid_tmp + "' and ZJLX = '4' and ZJJG = '合格'").Count() > 0 ? "合格已上传" : "未上传";
+                    newrow["分析仪氧量程检查"] = dtbdzj.Select("JCGWH = '" + linedid_tmp + "' and ZJLX = '16' and ZJJG = '合格'").Count() > 0 ? "合格已上传" : "未上传";
                     newrow["低标气检查"] = dtbdzj.Select("JCGWH = '" + linedid_tmp + "' and ZJLX = '5' and ZJJG = '合格'").Count() > 0 ? "合格已上传" : "未上传";
                     newrow["流量计检查"] = dtbdzj.Select("JCGWH = '" + linedid_tmp + "' and ZJLX = '8' and ZJJG = '合格'").Count() > 0 ? "合格已上传" : "未上传";
                     newrow["电子环境信息检查"] = dtbdzj.Select("JCGWH = '" + linedid_tmp + "' and ZJLX = '9' and ZJJG = '合格'").Count() > 0 ? "合格已上传" : "未上传";
@@ -272,6 +274,8 @@ namespace RalbeTro
                     newrow["加载滑行校准"] = dtbd.Select("JCGWH = '" + linedid_tmp + "' and BDLX = '5' and BDJG = '合格'").Count() > 0 ? "合格已上传" : "未上传";
                     newrow["废气校准"] = dtbd.Select("JCGWH = '" + linedid_tmp + "' and BDLX = '8' and BDJG = '合格'").Count() > 0 ? "合格已上传" : "未上传";
                     newrow["烟度校准"] = dtbd.Select("JCGWH = '" + linedid_tmp + "' and BDLX = '9' and BDJG = '合格'").Count() > 0 ? "合格已上传" : "未上传";
+                    newrow["惯量自检"] = dtbd.Select("JCGWH = '" + linedid_tmp + "' and BDLX = '3' and BDJG = '合格'").Count() > 0 ? "合格已上传" : "未上传";
+                    newrow["响应时间校准"] = dtbd.Select("JCGWH = '" + linedid_tmp + "' and BDLX = '7' and BDJG = '合格'").Count() > 0 ? "合格已上传" : "未上传";
 
                     dt_ShowBDZJ.Rows.Add(newrow);
 
