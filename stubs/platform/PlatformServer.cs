@@ -126,7 +126,8 @@ namespace RalbeTro.Stubs
             return Rows(new[] { new[] { Pair("result", "N"), Pair("bz", "车型" + model + "无OBD通讯成功记录") } });
         }
 
-        // A write: every vehispara that names a vehicle must name a known one; process data (GC…)
+        // A write: every vehispara that names a vehicle must name a known one, and one that names a
+        // station (tsno) must name the organ of the head; process data (GC…)
         // may come once per jylsh and testtimes; the write is appended to records.txt; JS001 and
         // JS002 end the inspection.
         static string Write(XmlDocument doc, string jkid, string organ, List<Vehicle> vehicles)
@@ -145,6 +146,8 @@ namespace RalbeTro.Stubs
                 if (part.HasAttribute("id"))
                     block.Append("[vehispara id=" + part.GetAttribute("id") + "]\n");
                 Flatten(part, "", encoded, block);
+                if (part["tsno"] != null && part["tsno"].InnerText != organ)
+                    return Ack("0", "检测站编号" + part["tsno"].InnerText + "与机构编号不符，不能写入");
                 if (part["jylsh"] == null)
                     continue;
                 Vehicle v = Find(vehicles, part["jylsh"].InnerText, part["testtimes"] == null ? "" : part["testtimes"].InnerText);
