@@ -299,44 +299,45 @@ namespace RalbeTro
                     {
                         try
                         {
-                            // A row with a known ZJLX is marked "1" right after its thread starts,
-                            // so the next tick will not start it again. Types that are not
-                            // uploaded are marked "2" so they are not queried again.
+                            // A row with a known ZJLX is marked "1" just before its thread starts,
+                            // so the next tick will not start it again and a failing thread's "-1"
+                            // comes last. Types that are not uploaded are marked "2" so they are
+                            // not queried again.
                             switch (_zjDataTable.Rows[i]["ZJLX"].ToString())
                             {
                                 case "2":
                                 case "2cy":
                                     {
                                         Thread thread_2 = new Thread(UpdateSelfCheckJZHX);
-                                        thread_2.Start(_zjDataTable.Rows[i]);
                                         carinfodb.UpdateSelfCheckZT("1", _zjDataTable.Rows[i]["ID"].ToString());
+                                        thread_2.Start(_zjDataTable.Rows[i]);
                                     }
                                     break;
                                 case "3":
                                 case "3cy":
                                     {
                                         Thread thread_3 = new Thread(UpdateSelfCheckFJGLSS);
-                                        thread_3.Start(_zjDataTable.Rows[i]);
                                         carinfodb.UpdateSelfCheckZT("1", _zjDataTable.Rows[i]["ID"].ToString());
+                                        thread_3.Start(_zjDataTable.Rows[i]);
                                     }
                                     break;
                                 case "5":
                                     {
                                         // Type 5 starts two separate uploads from the same
                                         // DataRow, and the row is marked "1" only once.
+                                        carinfodb.UpdateSelfCheckZT("1", _zjDataTable.Rows[i]["ID"].ToString());
                                         Thread thread_5 = new Thread(UpdateSelfCheckDBQ);
                                         thread_5.Start(_zjDataTable.Rows[i]);
 
                                         Thread thread_5_1 = new Thread(UpdateSelfCheckFXY);
                                         thread_5_1.Start(_zjDataTable.Rows[i]);
-                                        carinfodb.UpdateSelfCheckZT("1", _zjDataTable.Rows[i]["ID"].ToString());
                                     }
                                     break;
                                 case "15"://泄露检查
                                     {
                                         Thread thread_6 = new Thread(UpdateSelfCheckXL);
-                                        thread_6.Start(_zjDataTable.Rows[i]);
                                         carinfodb.UpdateSelfCheckZT("1", _zjDataTable.Rows[i]["ID"].ToString());
+                                        thread_6.Start(_zjDataTable.Rows[i]);
                                     }
                                     break;
                                 case "16": //废气仪仪器检查
@@ -345,8 +346,8 @@ namespace RalbeTro
                                     if (_zjDataTable.Rows[i]["LX"].ToString() == "5")
                                     {
                                         Thread thread_7 = new Thread(UpdateSelfCheckFXYYLC);
-                                        thread_7.Start(_zjDataTable.Rows[i]);
                                         carinfodb.UpdateSelfCheckZT("1", _zjDataTable.Rows[i]["ID"].ToString());
+                                        thread_7.Start(_zjDataTable.Rows[i]);
                                     }
                                     else
                                         carinfodb.UpdateSelfCheckZT("2", _zjDataTable.Rows[i]["ID"].ToString());
@@ -354,29 +355,29 @@ namespace RalbeTro
                                 case "8":  //流量计
                                     {
                                         Thread thread_8 = new Thread(UpdateSelfCheckLLJ);
-                                        thread_8.Start(_zjDataTable.Rows[i]);
                                         carinfodb.UpdateSelfCheckZT("1", _zjDataTable.Rows[i]["ID"].ToString());
+                                        thread_8.Start(_zjDataTable.Rows[i]);
                                     }
                                     break;
                                 case "9":
                                     {
                                         Thread thread_9 = new Thread(UpdateSelfCheckDZHJ);
-                                        thread_9.Start(_zjDataTable.Rows[i]);
                                         carinfodb.UpdateSelfCheckZT("1", _zjDataTable.Rows[i]["ID"].ToString());
+                                        thread_9.Start(_zjDataTable.Rows[i]);
                                     }
                                     break;
                                 case "7":  //氮氧化物分析仪检查
                                     {
                                         Thread thread_10 = new Thread(UpdateSelfCheckNOxFxy);
-                                        thread_10.Start(_zjDataTable.Rows[i]);
                                         carinfodb.UpdateSelfCheckZT("1", _zjDataTable.Rows[i]["ID"].ToString());
+                                        thread_10.Start(_zjDataTable.Rows[i]);
                                     }
                                     break;
                                 case "6":
                                     {
                                         Thread thread_11 = new Thread(UpdateSelfCheckYdj);
-                                        thread_11.Start(_zjDataTable.Rows[i]);
                                         carinfodb.UpdateSelfCheckZT("1", _zjDataTable.Rows[i]["ID"].ToString());
+                                        thread_11.Start(_zjDataTable.Rows[i]);
                                     }
                                     break;
                                 default:
@@ -407,50 +408,50 @@ namespace RalbeTro
                     FileOpreate.SaveLog("自动开始进行标定数据上传，总共有：" + _zjDataTable.Rows.Count + "行数据！", "标定数据上传", 1);
                     for (int i = 0; i < _zjDataTable.Rows.Count; i++)
                     {
-                        // Each calibration record is marked "1" as soon as its thread starts, and
+                        // Each calibration record is marked "1" just before its thread starts, and
                         // unknown BDLX values are marked "2". This loop has no per-row try block,
                         // so one exception ends it for the rest of the tick.
                         switch (_zjDataTable.Rows[i]["BDLX"].ToString())
                         {
                             case "1":  //扭矩标定
                                 Thread thread_1 = new Thread(UpdateNlBD);
-                                thread_1.Start(_zjDataTable.Rows[i]);
                                 carinfodb.UpdateBDZT("1", _zjDataTable.Rows[i]["ID"].ToString());
+                                thread_1.Start(_zjDataTable.Rows[i]);
                                 break;
                             case "2":
                                 Thread thread_2 = new Thread(UpdateSpendBD);
-                                thread_2.Start(_zjDataTable.Rows[i]);
                                 carinfodb.UpdateBDZT("1", _zjDataTable.Rows[i]["ID"].ToString());
+                                thread_2.Start(_zjDataTable.Rows[i]);
                                 break;
                             case "3":
                                 Thread thread_3 = new Thread(UpdateGlZJ);
-                                thread_3.Start(_zjDataTable.Rows[i]);
                                 carinfodb.UpdateBDZT("1", _zjDataTable.Rows[i]["ID"].ToString());
+                                thread_3.Start(_zjDataTable.Rows[i]);
                                 break;
                             case "4":
                                 Thread thread_4 = new Thread(UpdateJsglBD);
-                                thread_4.Start(_zjDataTable.Rows[i]);
                                 carinfodb.UpdateBDZT("1", _zjDataTable.Rows[i]["ID"].ToString());
+                                thread_4.Start(_zjDataTable.Rows[i]);
                                 break;
                             case "5":
                                 Thread thread_5 = new Thread(UpdateJzhxBD);
-                                thread_5.Start(_zjDataTable.Rows[i]);
                                 carinfodb.UpdateBDZT("1", _zjDataTable.Rows[i]["ID"].ToString());
+                                thread_5.Start(_zjDataTable.Rows[i]);
                                 break;
                             case "7":
                                 Thread thread_7 = new Thread(UpdateXysjZJ);
-                                thread_7.Start(_zjDataTable.Rows[i]);
                                 carinfodb.UpdateBDZT("1", _zjDataTable.Rows[i]["ID"].ToString());
+                                thread_7.Start(_zjDataTable.Rows[i]);
                                 break;
                             case "8":
                                 Thread thread_8 = new Thread(UpdateFqyBD);
-                                thread_8.Start(_zjDataTable.Rows[i]);
                                 carinfodb.UpdateBDZT("1", _zjDataTable.Rows[i]["ID"].ToString());
+                                thread_8.Start(_zjDataTable.Rows[i]);
                                 break;
                             case "9":
                                 Thread thread_9 = new Thread(UpdateYdjBD);
-                                thread_9.Start(_zjDataTable.Rows[i]);
                                 carinfodb.UpdateBDZT("1", _zjDataTable.Rows[i]["ID"].ToString());
+                                thread_9.Start(_zjDataTable.Rows[i]);
                                 break;
                             default:
                                 carinfodb.UpdateBDZT("2", _zjDataTable.Rows[i]["ID"].ToString());
