@@ -68,7 +68,9 @@ namespace RalbeTro.Tests
             using (Main main = new Main())
             {
                 // 11 uploaded records, the second (analyser) upload of type 5, and its process data.
-                Assert.True(main.Until(() => Settled("SELF_CHECK", 13) && main.Get<ToolStripStatusLabel>("tssl_bdzj_ysc").Text == "12"));
+                string[] cells = types.Select(t => t[2]).Where(c => c != null).Concat(new[] { "分析仪检查" }).ToArray();
+                Assert.True(main.Until(() => Settled("SELF_CHECK", 13) && main.Get<ToolStripStatusLabel>("tssl_bdzj_ysc").Text == "12"
+                    && cells.All(c => Cell(main, "1", c) == "已上传")));
                 List<Dictionary<string, string>> writes = Writes();
                 Assert.All(writes, w => Assert.Equal("ZJ000", w["jkid"]));
                 Assert.Equal(new[] { "01", "01", "02", "02", "03", "04", "05", "06", "07", "08", "09", "10", "20" }, writes.Select(w => w["zjlx"]).OrderBy(z => z));
@@ -78,11 +80,7 @@ namespace RalbeTro.Tests
                 Dictionary<string, string> process = writes.Single(w => w["zjlx"] == "20");
                 Assert.Equal(new[] { "1,2", "200,210", "0.5,0.6", "0.1,0.2" }, new[] { process["cysx"], process["hcclz"], process["coclz"], process["o2clz"] });
                 for (int i = 0; i < types.Length; i++)
-                {
                     Assert.Equal(types[i][1] == null ? "2" : "1", Status("SELF_CHECK", i + 1));
-                    if (types[i][2] != null) Assert.Equal("已上传", Cell(main, "1", types[i][2]));
-                }
-                Assert.Equal("已上传", Cell(main, "1", "分析仪检查"));
             }
         }
 
@@ -104,7 +102,9 @@ namespace RalbeTro.Tests
                 Record("CALIBRATION", i + 1, types[i].Skip(4).Concat(new[] { "BDLX=" + types[i][0], "SBBH=YDJ01_2027-06-30", "BDR=李工" }).ToArray());
             using (Main main = new Main())
             {
-                Assert.True(main.Until(() => Settled("CALIBRATION", 8) && main.Get<ToolStripStatusLabel>("tssl_bdzj_ysc").Text == "8"));
+                string[] cells = types.Select(t => t[3]).Where(c => c != null).ToArray();
+                Assert.True(main.Until(() => Settled("CALIBRATION", 8) && main.Get<ToolStripStatusLabel>("tssl_bdzj_ysc").Text == "8"
+                    && cells.All(c => Cell(main, "1", c) == "已上传")));
                 List<Dictionary<string, string>> writes = Writes();
                 Assert.Equal(types.Where(t => t[1] != null).Select(t => t[1] + " " + t[2]).OrderBy(t => t),
                     writes.Select(w => w["jkid"] + " " + (w["jkid"] == "BD000" ? w["bdlx"] : w["zjlx"])).OrderBy(t => t));
@@ -113,10 +113,7 @@ namespace RalbeTro.Tests
                 Assert.Equal("35", writes.Single(w => w["jkid"] == "BD000" && w["bdlx"] == "03")["bdnr.sdzd2"]);
                 Assert.Equal("1", writes.Single(w => w["jkid"] == "ZJ000" && w["zjlx"] == "10")["cgjlx"]);
                 for (int i = 0; i < types.Length; i++)
-                {
                     Assert.Equal(types[i][1] == null ? "2" : "1", Status("CALIBRATION", i + 1));
-                    if (types[i][3] != null) Assert.Equal("已上传", Cell(main, "1", types[i][3]));
-                }
             }
         }
 
