@@ -52,6 +52,29 @@ namespace RalbeTro.Tests
         }
 
         [Fact]
+        public void StartStopsWhenSettingsOrPlatformTimeFail()
+        {
+            Station.Reset("Interface.Jkxlh=K0000000000");
+            Station.Lines();
+            using (Main main = new Main())
+            {
+                Assert.Contains("获取平台时间失败！", main.Messages);
+                Assert.False(main.Get<Timer>("timerUpdateTestData").Enabled);
+                Assert.False(main.Get<Timer>("timerJSQ").Enabled);
+            }
+
+            // A new start with no settings file: nothing is loaded, so no user can log in.
+            System.IO.File.Delete(FileOpreate.ConfigFile);
+            FileOpreate.UserName = "";
+            using (Main main = new Main())
+            {
+                Assert.Equal("获取数据库配置信息失败！\r\n获取联网配置信息失败！\r\n获取软件配置信息失败！\r\n登录初始化失败！", main.Messages[0]);
+                Assert.Contains("用户名或密码错误！", main.Messages);
+                Assert.False(main.Form.Visible);
+            }
+        }
+
+        [Fact]
         public void WithoutLinesNothingStarts()
         {
             Station.Reset();
