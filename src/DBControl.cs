@@ -378,10 +378,8 @@ namespace RalbeTro
             try
             {
                 using (MySqlConnection conn = new MySqlConnection(FileOpreate.DBConnStr))
-                using (MySqlCommand cmd = new MySqlCommand(sql, conn))
+                using (MySqlCommand cmd = Command(sql, conn, args))
                 {
-                    for (int i = 0; i + 1 < args.Length; i += 2)
-                        cmd.Parameters.AddWithValue((string)args[i], args[i + 1] ?? DBNull.Value);
                     DataTable dt = new DataTable();
                     using (MySqlDataAdapter adapter = new MySqlDataAdapter(cmd))
                         adapter.Fill(dt);
@@ -404,10 +402,8 @@ namespace RalbeTro
             try
             {
                 using (MySqlConnection conn = new MySqlConnection(FileOpreate.DBConnStr))
-                using (MySqlCommand cmd = new MySqlCommand(sql, conn))
+                using (MySqlCommand cmd = Command(sql, conn, args))
                 {
-                    for (int i = 0; i + 1 < args.Length; i += 2)
-                        cmd.Parameters.AddWithValue((string)args[i], args[i + 1] ?? DBNull.Value);
                     conn.Open();
                     return cmd.ExecuteNonQuery();
                 }
@@ -417,6 +413,17 @@ namespace RalbeTro
                 FileOpreate.SaveLog(err.Message, "数据库", 1);
                 return -1;
             }
+        }
+
+        /// <summary>
+        /// The statement with its parameters; args are parameter name and value pairs.
+        /// </summary>
+        private MySqlCommand Command(string sql, MySqlConnection conn, object[] args)
+        {
+            MySqlCommand cmd = new MySqlCommand(sql, conn);
+            for (int i = 0; i + 1 < args.Length; i += 2)
+                cmd.Parameters.AddWithValue((string)args[i], args[i + 1] ?? DBNull.Value);
+            return cmd;
         }
     }
 }
