@@ -14,8 +14,7 @@ namespace RalbeTro.Tests
         /// <summary>The accepted writes in order, as "jkid", or "ZP002:zpbh" for photos.</summary>
         static string Writes()
         {
-            return string.Join(" ", Regex.Matches(Station.Records, @"jkid=(\w+)\n(?:.*\n)*?(?:\n|zpbh=(\w+)\n)")
-                .Cast<Match>().Select(m => m.Groups[1].Value + (m.Groups[2].Success ? ":" + m.Groups[2].Value : "")));
+            return string.Join(" ", Station.Writes().Select(w => w["jkid"] + (w.ContainsKey("zpbh") ? ":" + w["zpbh"] : "")));
         }
 
         /// <summary>The record block of the n-th write of jkid.</summary>

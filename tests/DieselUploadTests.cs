@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using System.Text.RegularExpressions;
 using Xunit;
 
 namespace RalbeTro.Tests
@@ -66,14 +65,13 @@ namespace RalbeTro.Tests
 
         static string[] Jkids()
         {
-            return Regex.Matches(Station.Records, "^jkid=(.*)$", RegexOptions.Multiline).Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
+            return Station.Writes().Select(w => w["jkid"]).ToArray();
         }
 
         /// <summary>The field's value in each accepted write of this kind, in order.</summary>
         static string Field(string jkid, string key)
         {
-            return string.Join(" ", Station.Records.Split(new[] { "\n\n" }, StringSplitOptions.RemoveEmptyEntries).Where(b => b.Contains("\njkid=" + jkid + "\n"))
-                .Select(b => Regex.Match(b, "^" + key + "=(.*)$", RegexOptions.Multiline).Groups[1].Value));
+            return string.Join(" ", Station.Writes().Where(w => w["jkid"] == jkid).Select(w => w.ContainsKey(key) ? w[key] : ""));
         }
 
         /// <summary>The test's local rows are gone and it stands in the completed grid.</summary>

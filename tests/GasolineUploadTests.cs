@@ -96,16 +96,9 @@ namespace RalbeTro.Tests
             return main.Get<DataTable>("dt_ShowSuccess").Rows.Cast<DataRow>().Select(r => r["检验流水号"] + "|" + r["检测方法"]).ToList();
         }
 
-        /// <summary>The writes the platform accepted, in order, each as its field=value lines.</summary>
-        static IEnumerable<Dictionary<string, string>> Records()
-        {
-            return Station.Records.Split(new[] { "\n\n" }, StringSplitOptions.RemoveEmptyEntries)
-                .Select(b => b.Split('\n').Where(l => l.Contains("=")).GroupBy(l => l.Substring(0, l.IndexOf('='))).ToDictionary(g => g.Key, g => g.First().Substring(g.Key.Length + 1)));
-        }
-
         static List<Dictionary<string, string>> Writes(string jkid)
         {
-            return Records().Where(r => r["jkid"] == jkid).ToList();
+            return Station.Writes().Where(r => r["jkid"] == jkid).ToList();
         }
 
         static string Photos()
@@ -116,7 +109,7 @@ namespace RalbeTro.Tests
         /// <summary>The interfaces of the writes naming this serial number, in the order the platform got them.</summary>
         static string Sequence(string jylsh)
         {
-            return string.Join(",", Records().Where(r => r.ContainsKey("jylsh") && r["jylsh"] == jylsh).Select(r => r["jkid"]));
+            return string.Join(",", Station.Writes().Where(r => r.ContainsKey("jylsh") && r["jylsh"] == jylsh).Select(r => r["jkid"]));
         }
 
         [Fact]

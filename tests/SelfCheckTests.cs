@@ -24,14 +24,6 @@ namespace RalbeTro.Tests
             Station.Insert(table, values, c => c == "JCZBH" ? Jczbh : c.EndsWith("SJ") ? When : null);
         }
 
-        // The platform's accepted writes, one dictionary each (first value of a key kept).
-        static List<Dictionary<string, string>> Writes()
-        {
-            return Station.Records.Split(new[] { "\n\n" }, StringSplitOptions.RemoveEmptyEntries).Select(b => b.Split('\n')
-                .Where(l => l.Contains("=")).GroupBy(l => l.Substring(0, l.IndexOf('=')))
-                .ToDictionary(g => g.Key, g => g.First().Substring(g.Key.Length + 1))).ToList();
-        }
-
         static string Status(string table, int id)
         {
             return Station.Query("SELECT SCZT FROM `" + table + "` WHERE ID = @p0", id).Rows[0][0].ToString();
@@ -44,7 +36,7 @@ namespace RalbeTro.Tests
 
         static bool Settled(string table, int written)
         {
-            return Station.Query("SELECT ID FROM `" + table + "` WHERE SCZT = '0'").Rows.Count == 0 && Writes().Count >= written;
+            return Station.Query("SELECT ID FROM `" + table + "` WHERE SCZT = '0'").Rows.Count == 0 && Station.Writes().Count >= written;
         }
 
         [Fact]
@@ -71,7 +63,7 @@ namespace RalbeTro.Tests
                 string[] cells = types.Select(t => t[2]).Where(c => c != null).Concat(new[] { "分析仪检查" }).ToArray();
                 Assert.True(main.Until(() => Settled("SELF_CHECK", 13) && main.Get<ToolStripStatusLabel>("tssl_bdzj_ysc").Text == "12"
                     && cells.All(c => Cell(main, "1", c) == "已上传")));
-                List<Dictionary<string, string>> writes = Writes();
+                List<Dictionary<string, string>> writes = Station.Writes();
                 Assert.All(writes, w => Assert.Equal("ZJ000", w["jkid"]));
                 Assert.Equal(new[] { "01", "01", "02", "02", "03", "04", "05", "06", "07", "08", "09", "10", "20" }, writes.Select(w => w["zjlx"]).OrderBy(z => z));
                 Assert.Equal("李工", writes.First(w => w["zjlx"] == "01")["jcry"]);
@@ -105,7 +97,7 @@ namespace RalbeTro.Tests
                 string[] cells = types.Select(t => t[3]).Where(c => c != null).ToArray();
                 Assert.True(main.Until(() => Settled("CALIBRATION", 8) && main.Get<ToolStripStatusLabel>("tssl_bdzj_ysc").Text == "8"
                     && cells.All(c => Cell(main, "1", c) == "已上传")));
-                List<Dictionary<string, string>> writes = Writes();
+                List<Dictionary<string, string>> writes = Station.Writes();
                 Assert.Equal(types.Where(t => t[1] != null).Select(t => t[1] + " " + t[2]).OrderBy(t => t),
                     writes.Select(w => w["jkid"] + " " + (w["jkid"] == "BD000" ? w["bdlx"] : w["zjlx"])).OrderBy(t => t));
                 Assert.All(writes.Where(w => w["jkid"] == "BD000"), w => Assert.Equal("李工", w["czr"]));
@@ -150,11 +142,11 @@ namespace RalbeTro.Tests
             using (Main main = new Main())
             {
                 Assert.True(main.Until(() => Settled("SELF_CHECK", 5)));
-                List<Dictionary<string, string>> coast = Writes().Where(w => w["zjlx"] == "01").ToList();
+                List<Dictionary<string, string>> coast = Station.Writes().Where(w => w["zjlx"] == "01").ToList();
                 Assert.Equal(new[] { "1:50-30:10/11:1/0", "2:80-60:10/12:1/1", "2:80-60:12/14:1/0" },
                     coast.Select(w => w["cgjlx"] + ":" + w["sdqj1"] + ":" + w["sjhxsj1"] + "/" + w["sjhxsj2"] + ":" + w["jcjg1"] + "/" + w["jcjg2"]).OrderBy(t => t));
-                Dictionary<string, string> line2 = Writes().Single(w => w["zjlx"] == "08" && w["testlineno"] == "2");
-                Dictionary<string, string> line1 = Writes().Single(w => w["zjlx"] == "08" && w["testlineno"] == "1");
+                Dictionary<string, string> line2 = Station.Writes().Single(w => w["zjlx"] == "08" && w["testlineno"] == "2");
+                Dictionary<string, string> line1 = Station.Writes().Single(w => w["zjlx"] == "08" && w["testlineno"] == "1");
                 Assert.Equal(new[] { "2027-06-30", "2027-06-30", "BTG-01" }, new[] { line2["ydjjdyxq"], line2["lgpjdyxq"], line2["sbxh"] });
                 Assert.Equal(new[] { "", "", "" }, new[] { line1["ydjjdyxq"], line1["lgpjdyxq"], line1["sbxh"] });
                 Assert.True(Enumerable.Range(1, 5).All(id => Status("SELF_CHECK", id) == "1"));

@@ -101,6 +101,17 @@ namespace RalbeTro.Tests
         }
 
         /// <summary>
+        /// The writes the platform stand-in accepted, in order, each as its fields (the first value
+        /// of a field that a write holds twice).
+        /// </summary>
+        public static List<Dictionary<string, string>> Writes()
+        {
+            return Records.Split(new[] { "\n\n" }, StringSplitOptions.RemoveEmptyEntries).Select(b => b.Split('\n')
+                .Where(l => l.Contains("=")).GroupBy(l => l.Substring(0, l.IndexOf('=')))
+                .ToDictionary(g => g.Key, g => g.First().Substring(g.Key.Length + 1))).ToList();
+        }
+
+        /// <summary>
         /// Rewrites a field of a vehicle in the platform's vehicles file, as a person editing it would.
         /// </summary>
         public static void EditVehicles(Func<string, string> edit)
