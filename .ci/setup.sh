@@ -4,7 +4,7 @@
 set -euo pipefail
 cd "$(dirname "${BASH_SOURCE[0]}")/.."
 
-PKGS="mono-devel libmono-system-windows-forms4.0-cil libmono-system-web4.0-cil libmono-system-web-services4.0-cil libmono-system-web-extensions4.0-cil xvfb xauth mariadb-server mariadb-client gcc"
+PKGS="mono-devel libmono-system-windows-forms4.0-cil libmono-system-web4.0-cil libmono-system-web-services4.0-cil libmono-system-web-extensions4.0-cil xvfb xauth fonts-wqy-microhei mariadb-server mariadb-client gcc"
 if ! dpkg -s $PKGS >/dev/null 2>&1; then
     export DEBIAN_FRONTEND=noninteractive
     apt-get update
