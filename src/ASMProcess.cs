@@ -283,7 +283,7 @@ namespace RalbeTro
 
             // Every string field starts as null, and C# concatenation treats null as empty. When
             // no row is kept, each series stays null. Otherwise each value is followed by a comma,
-            // which is trimmed from the end of each series below.
+            // the last of which is removed below, so an empty last value keeps its place.
             for (int i = 0; i < list_mmsjxz.Count(); i++)
             {
                 cysx = cysx + list_mmsjxz[i] + ",";
@@ -322,41 +322,41 @@ namespace RalbeTro
                 obd_jqyl = obd_jqyl + list_mmobd_jqyl[i] + ",";
             }
             
-            cysx = cysx.TrimEnd(',');
-            hcclz = hcclz.TrimEnd(',');
-            noclzwxz = noclzwxz.TrimEnd(',');
-            noclz = noclz.TrimEnd(',');
-            cs = cs.TrimEnd(',');
-            zs = zs.TrimEnd(',');
-            coclz = coclz.TrimEnd(',');
-            co2clz = co2clz.TrimEnd(',');
-            o2clz = o2clz.TrimEnd(',');
-            hcclzxzh = hcclzxzh.TrimEnd(',');
-            coclzxzh = coclzxzh.TrimEnd(',');
-            noclzxzh = noclzxzh.TrimEnd(',');
-            xsxzxs = xsxzxs.TrimEnd(',');
-            sdxzxs = sdxzxs.TrimEnd(',');
-            jsgl = jsgl.TrimEnd(',');
-            zsgl = zsgl.TrimEnd(',');
-            jzgl = jzgl.TrimEnd(',');
-            hjwd = hjwd.TrimEnd(',');
-            dqyl = dqyl.TrimEnd(',');
-            xdsd = xdsd.TrimEnd(',');
-            yw = yw.TrimEnd(',');
-            sjxl = sjxl.TrimEnd(',');
-            nl = nl.TrimEnd(',');
-            scfz = scfz.TrimEnd(',');
-            glkqxs = glkqxs.TrimEnd(',');
-            jczt = jczt.TrimEnd(',');
+            cysx = cysx.Remove(cysx.Length - 1);
+            hcclz = hcclz.Remove(hcclz.Length - 1);
+            noclzwxz = noclzwxz.Remove(noclzwxz.Length - 1);
+            noclz = noclz.Remove(noclz.Length - 1);
+            cs = cs.Remove(cs.Length - 1);
+            zs = zs.Remove(zs.Length - 1);
+            coclz = coclz.Remove(coclz.Length - 1);
+            co2clz = co2clz.Remove(co2clz.Length - 1);
+            o2clz = o2clz.Remove(o2clz.Length - 1);
+            hcclzxzh = hcclzxzh.Remove(hcclzxzh.Length - 1);
+            coclzxzh = coclzxzh.Remove(coclzxzh.Length - 1);
+            noclzxzh = noclzxzh.Remove(noclzxzh.Length - 1);
+            xsxzxs = xsxzxs.Remove(xsxzxs.Length - 1);
+            sdxzxs = sdxzxs.Remove(sdxzxs.Length - 1);
+            jsgl = jsgl.Remove(jsgl.Length - 1);
+            zsgl = zsgl.Remove(zsgl.Length - 1);
+            jzgl = jzgl.Remove(jzgl.Length - 1);
+            hjwd = hjwd.Remove(hjwd.Length - 1);
+            dqyl = dqyl.Remove(dqyl.Length - 1);
+            xdsd = xdsd.Remove(xdsd.Length - 1);
+            yw = yw.Remove(yw.Length - 1);
+            sjxl = sjxl.Remove(sjxl.Length - 1);
+            nl = nl.Remove(nl.Length - 1);
+            scfz = scfz.Remove(scfz.Length - 1);
+            glkqxs = glkqxs.Remove(glkqxs.Length - 1);
+            jczt = jczt.Remove(jczt.Length - 1);
 
-            obd_jqmkd = obd_jqmkd.TrimEnd(',');
-            obd_fh = obd_fh.TrimEnd(',');
-            obd_qycgqxh = obd_qycgqxh.TrimEnd(',');
-            obd_glkqxs = obd_glkqxs.TrimEnd(',');
-            obd_cs = obd_cs.TrimEnd(',');
-            obd_fdjzs = obd_fdjzs.TrimEnd(',');
-            obd_jql = obd_jql.TrimEnd(',');
-            obd_jqyl = obd_jqyl.TrimEnd(',');
+            obd_jqmkd = obd_jqmkd.Remove(obd_jqmkd.Length - 1);
+            obd_fh = obd_fh.Remove(obd_fh.Length - 1);
+            obd_qycgqxh = obd_qycgqxh.Remove(obd_qycgqxh.Length - 1);
+            obd_glkqxs = obd_glkqxs.Remove(obd_glkqxs.Length - 1);
+            obd_cs = obd_cs.Remove(obd_cs.Length - 1);
+            obd_fdjzs = obd_fdjzs.Remove(obd_fdjzs.Length - 1);
+            obd_jql = obd_jql.Remove(obd_jql.Length - 1);
+            obd_jqyl = obd_jqyl.Remove(obd_jqyl.Length - 1);
 
             // Integer division truncates the average speed. For example, with it_5025 = 251 over
             // 10 rows, cs5025 is "25". The zero check keeps a test without 5025 rows from dividing

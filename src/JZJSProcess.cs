@@ -894,7 +894,7 @@ namespace RalbeTro
                 co2clz += list_co2clz_1[i] + ",";
                 nj += list_nj_1[i] + ",";
 
-                // Each pass appends a trailing comma. All of them are trimmed once, after all
+                // Each pass appends a trailing comma. The last one is removed once, after all
                 // eight phases.
                 jczt += list_jczt_1[i] + ",";
 
@@ -974,8 +974,7 @@ namespace RalbeTro
                 if (FileOpreate.Interface_Area == 0)
                 {
                     // This is true while i < index_gk3 - 3. If the phase has three or fewer
-                    // samples, it never holds, so all of them fall into the tail. With index_gk3 =
-                    // 2, the sequence is i + 4 - 2, which gives 2 and 3, not 1 and 2.
+                    // samples, it never holds, so all of them fall into the tail, numbered from 1.
                     if (index_gk3 - 3 - i > 0)
                     {
                         cysx += (i + 1).ToString() + ",";
@@ -986,8 +985,8 @@ namespace RalbeTro
                     else
                     {
                         // The tail number counts from the end of the phase. i + 4 - index_gk3
-                        // equals 1 at i = index_gk3 - 3.
-                        cysx += (i + 4 - index_gk3).ToString() + ",";
+                        // equals 1 at i = index_gk3 - 3; a shorter tail starts at i = 0.
+                        cysx += (index_gk3 > 3 ? i + 4 - index_gk3 : i + 1).ToString() + ",";
 
                         //为怠速工况
                         jczt += "3" + ",";
@@ -1111,7 +1110,7 @@ namespace RalbeTro
                     }
                     else
                     {
-                        cysx += (i + 4 - index_gk5).ToString() + ",";
+                        cysx += (index_gk5 > 3 ? i + 4 - index_gk5 : i + 1).ToString() + ",";
 
                         //为怠速
                         jczt += "3" + ",";
@@ -1303,41 +1302,44 @@ namespace RalbeTro
             #endregion
             
             //去除最后一个逗号
-            cysx = cysx.TrimEnd(',');
-            // TrimEnd removes every trailing comma, not just one. The phase loops add exactly one
-            // per item, so a string ending in real data loses only the separator.
-            cs = cs.TrimEnd(',');
-            zs = zs.TrimEnd(',');
-            jzgl = jzgl.TrimEnd(',');
-            gxsxs = gxsxs.TrimEnd(',');
-            zsgl = zsgl.TrimEnd(',');
-            yw = yw.TrimEnd(',');
-            glxzxs = glxzxs.TrimEnd(',');
-            jsgl = jsgl.TrimEnd(',');
-            btgd = btgd.TrimEnd(',');
-            dqyl = dqyl.TrimEnd(',');
-            xdsd = xdsd.TrimEnd(',');
-            hjwd = hjwd.TrimEnd(',');
-            sjxl = sjxl.TrimEnd(',');
-            nl = nl.TrimEnd(',');
-            noxclz = noxclz.TrimEnd(',');
-            co2clz = co2clz.TrimEnd(',');
-            nj = nj.TrimEnd(',');
-            jczt = jczt.TrimEnd(',');
-            //obd数据
-            obd_ymkd = obd_ymkd.TrimEnd(',');
-            obd_cs = obd_cs.TrimEnd(',');
-            obd_fdjzs = obd_fdjzs.TrimEnd(',');
-            obd_jql = obd_jql.TrimEnd(',');
-            obd_scgl = obd_scgl.TrimEnd(',');
-            obd_zyyl = obd_zyyl.TrimEnd(',');
-            obd_hyl = obd_hyl.TrimEnd(',');
-            obd_no = obd_no.TrimEnd(',');
-            obd_nsbsl = obd_nsbsl.TrimEnd(',');
-            obd_pqwd = obd_pqwd.TrimEnd(',');
-            obd_klbjqyc = obd_klbjqyc.TrimEnd(',');
-            obd_egrkd = obd_egrkd.TrimEnd(',');
-            obd_rypsyl = obd_rypsyl.TrimEnd(',');
+            // Only the last separator goes, so an empty last value keeps its place. With no
+            // sample at all every series stays empty.
+            if (cysx.Length > 0)
+            {
+                cysx = cysx.Remove(cysx.Length - 1);
+                cs = cs.Remove(cs.Length - 1);
+                zs = zs.Remove(zs.Length - 1);
+                jzgl = jzgl.Remove(jzgl.Length - 1);
+                gxsxs = gxsxs.Remove(gxsxs.Length - 1);
+                zsgl = zsgl.Remove(zsgl.Length - 1);
+                yw = yw.Remove(yw.Length - 1);
+                glxzxs = glxzxs.Remove(glxzxs.Length - 1);
+                jsgl = jsgl.Remove(jsgl.Length - 1);
+                btgd = btgd.Remove(btgd.Length - 1);
+                dqyl = dqyl.Remove(dqyl.Length - 1);
+                xdsd = xdsd.Remove(xdsd.Length - 1);
+                hjwd = hjwd.Remove(hjwd.Length - 1);
+                sjxl = sjxl.Remove(sjxl.Length - 1);
+                nl = nl.Remove(nl.Length - 1);
+                noxclz = noxclz.Remove(noxclz.Length - 1);
+                co2clz = co2clz.Remove(co2clz.Length - 1);
+                nj = nj.Remove(nj.Length - 1);
+                jczt = jczt.Remove(jczt.Length - 1);
+                //obd数据
+                obd_ymkd = obd_ymkd.Remove(obd_ymkd.Length - 1);
+                obd_cs = obd_cs.Remove(obd_cs.Length - 1);
+                obd_fdjzs = obd_fdjzs.Remove(obd_fdjzs.Length - 1);
+                obd_jql = obd_jql.Remove(obd_jql.Length - 1);
+                obd_scgl = obd_scgl.Remove(obd_scgl.Length - 1);
+                obd_zyyl = obd_zyyl.Remove(obd_zyyl.Length - 1);
+                obd_hyl = obd_hyl.Remove(obd_hyl.Length - 1);
+                obd_no = obd_no.Remove(obd_no.Length - 1);
+                obd_nsbsl = obd_nsbsl.Remove(obd_nsbsl.Length - 1);
+                obd_pqwd = obd_pqwd.Remove(obd_pqwd.Length - 1);
+                obd_klbjqyc = obd_klbjqyc.Remove(obd_klbjqyc.Length - 1);
+                obd_egrkd = obd_egrkd.Remove(obd_egrkd.Length - 1);
+                obd_rypsyl = obd_rypsyl.Remove(obd_rypsyl.Length - 1);
+            }
 
             //采样点数
             cyds = index_gk1 + index_gk2 + index_gk3 + index_gk4 + index_gk5 + index_gk6 + index_gk7 + index_gk8;

@@ -226,14 +226,14 @@ namespace RalbeTro
                 jczt = jczt + Jczt6[q] + ",";
             }
             // If no record has a category from 1 to 6, these fields are still null here and
-            // TrimEnd throws a NullReferenceException. At least one sample in categories 1 to 6 is
+            // Remove throws a NullReferenceException. At least one sample in categories 1 to 6 is
             // required.
-            cysx = cysx.TrimEnd(',');
-            ydzds = ydzds.TrimEnd(',');
-            fdjdszs = fdjdszs.TrimEnd(',');
-            yw = yw.TrimEnd(',');
-            sjxl = sjxl.TrimEnd(',');
-            jczt = jczt.TrimEnd(',');
+            cysx = cysx.Remove(cysx.Length - 1);
+            ydzds = ydzds.Remove(ydzds.Length - 1);
+            fdjdszs = fdjdszs.Remove(fdjdszs.Length - 1);
+            yw = yw.Remove(yw.Length - 1);
+            sjxl = sjxl.Remove(sjxl.Length - 1);
+            jczt = jczt.Remove(jczt.Length - 1);
             // This is the count of kept samples only, so it can be smaller than the length of
             // MMLB.
             this.cyds = i + j + k + a + b + c;

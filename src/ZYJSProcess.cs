@@ -562,29 +562,28 @@ namespace RalbeTro
             }
 
             // If no sample matched a code, these strings were never assigned and are still null.
-            // TrimEnd then throws, so the row must hold at least one point coded 1 to 6. Only one
-            // trailing comma is added per item, so TrimEnd removes just the final separator. It
-            // would also remove trailing commas of an empty last value.
-            cysx = cysx.TrimEnd(',');
-            ydzds = ydzds.TrimEnd(',');
-            fdjdszs = fdjdszs.TrimEnd(',');
-            yw = yw.TrimEnd(',');
-            sjxl = sjxl.TrimEnd(',');
-            jczt = jczt.TrimEnd(',');
+            // Remove then throws, so the row must hold at least one point coded 1 to 6. Only the
+            // final separator is removed, so an empty last value keeps its place.
+            cysx = cysx.Remove(cysx.Length - 1);
+            ydzds = ydzds.Remove(ydzds.Length - 1);
+            fdjdszs = fdjdszs.Remove(fdjdszs.Length - 1);
+            yw = yw.Remove(yw.Length - 1);
+            sjxl = sjxl.Remove(sjxl.Length - 1);
+            jczt = jczt.Remove(jczt.Length - 1);
 
-            obd_ymkd = obd_ymkd.TrimEnd(',');
-            obd_cs = obd_cs.TrimEnd(',');
-            obd_fdjzs = obd_fdjzs.TrimEnd(',');
-            obd_jql = obd_jql.TrimEnd(',');
-            obd_scgl = obd_scgl.TrimEnd(',');
-            obd_zyyl = obd_zyyl.TrimEnd(',');
-            obd_hyl = obd_hyl.TrimEnd(',');
-            obd_no = obd_no.TrimEnd(',');
-            obd_nsbsl = obd_nsbsl.TrimEnd(',');
-            obd_pqwd = obd_pqwd.TrimEnd(',');
-            obd_klbjqyc = obd_klbjqyc.TrimEnd(',');
-            obd_egrkd = obd_egrkd.TrimEnd(',');
-            obd_rypsyl = obd_rypsyl.TrimEnd(',');
+            obd_ymkd = obd_ymkd.Remove(obd_ymkd.Length - 1);
+            obd_cs = obd_cs.Remove(obd_cs.Length - 1);
+            obd_fdjzs = obd_fdjzs.Remove(obd_fdjzs.Length - 1);
+            obd_jql = obd_jql.Remove(obd_jql.Length - 1);
+            obd_scgl = obd_scgl.Remove(obd_scgl.Length - 1);
+            obd_zyyl = obd_zyyl.Remove(obd_zyyl.Length - 1);
+            obd_hyl = obd_hyl.Remove(obd_hyl.Length - 1);
+            obd_no = obd_no.Remove(obd_no.Length - 1);
+            obd_nsbsl = obd_nsbsl.Remove(obd_nsbsl.Length - 1);
+            obd_pqwd = obd_pqwd.Remove(obd_pqwd.Length - 1);
+            obd_klbjqyc = obd_klbjqyc.Remove(obd_klbjqyc.Length - 1);
+            obd_egrkd = obd_egrkd.Remove(obd_egrkd.Length - 1);
+            obd_rypsyl = obd_rypsyl.Remove(obd_rypsyl.Length - 1);
             //0:不用,1:怠速,2:怠速1,3:加速,4:加速,5:加速,6:加速（额定转速）
             if (liujnum != 0)   //全负荷,0:不用,1:额定转速,2:加速,3:怠速/加速（额定转速）
             {
