@@ -209,8 +209,8 @@ namespace RalbeTro
             }
             else
             {
-                // This branch handles a count of 1 or 2 but always reads indexes 0 and 1, so it
-                // needs at least two points.
+                // This branch handles a count of 1 or 2; with one point, slot 2 is sent empty like
+                // the slots after it.
                 ht_bd_bdnr.Add("hxsj1", val_hxsj[0]);
                 ht_bd_bdnr.Add("jsgl1", val_jsgl[0]);
                 ht_bd_bdnr.Add("sdzd1", hxgl[0].Split('-')[0]);
@@ -219,13 +219,13 @@ namespace RalbeTro
                 ht_bd_bdnr.Add("kssj1", val_kssj[0]);
                 ht_bd_bdnr.Add("jssj1", val_jssj[0]);
 
-                ht_bd_bdnr.Add("hxsj2", val_hxsj[1]);
-                ht_bd_bdnr.Add("jsgl2", val_jsgl[1]);
-                ht_bd_bdnr.Add("sdzd2", hxgl[1].Split('-')[0]);
-                ht_bd_bdnr.Add("sdzx2", hxgl[1].Split('-')[1]);
-                ht_bd_bdnr.Add("mysd2", jzgl[1]);
-                ht_bd_bdnr.Add("kssj2", val_kssj[1]);
-                ht_bd_bdnr.Add("jssj2", val_jssj[1]);
+                ht_bd_bdnr.Add("hxsj2", count > 1 ? (object)val_hxsj[1] : "");
+                ht_bd_bdnr.Add("jsgl2", count > 1 ? (object)val_jsgl[1] : "");
+                ht_bd_bdnr.Add("sdzd2", count > 1 ? hxgl[1].Split('-')[0] : "");
+                ht_bd_bdnr.Add("sdzx2", count > 1 ? hxgl[1].Split('-')[1] : "");
+                ht_bd_bdnr.Add("mysd2", count > 1 ? jzgl[1] : "");
+                ht_bd_bdnr.Add("kssj2", count > 1 ? val_kssj[1] : "");
+                ht_bd_bdnr.Add("jssj2", count > 1 ? val_jssj[1] : "");
 
                 ht_bd_bdnr.Add("hxsj3", "");
                 ht_bd_bdnr.Add("jsgl3", "");

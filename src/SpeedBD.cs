@@ -136,10 +136,10 @@ namespace RalbeTro
                             ht_self_check_data.Add("cgjlx", 1);
                         }
                         // Relative error in percent, e.g. rated 1000 and measured 1015 give 1.5;
-                        // only an error above 2 fails, so any negative error passes.
+                        // an error beyond 2 either way fails.
                         scgl = Math.Round((scgl - mpgl) * 100 / mpgl, 2);
                         ht_self_check_data.Add("cdwc", scgl.ToString());
-                        if (scgl > 2)
+                        if (Math.Abs(scgl) > 2)
                         {
                             ht_self_check_data.Add("jcjg", "0");
                         }
