@@ -129,14 +129,13 @@ namespace RalbeTro
                 string cvns = result_data["CVN"].ToString();
                 if (calids.Contains("_|_"))
                 {
-                    // Any '_' inside an ID also splits, since "_|_" becomes "_" first. E.g.
-                    // "E1_|_H2_|_O3" gives E1, H2 and O3; fewer than three parts throws
-                    // IndexOutOfRangeException.
-                    string[] calidarray=calids.Replace("_|_","_").Split('_');
+                    // Split at "_|_" only, so an '_' inside an ID stays. E.g. "E_1_|_H2_|_O3"
+                    // gives E_1, H2 and O3; with two parts the other module's ID is empty.
+                    string[] calidarray=calids.Split(new string[] { "_|_" }, StringSplitOptions.None);
                     //输出为 0发动机_1后处理_2其他模块
                     enginecalid = calidarray[0];
                     hclcalid = calidarray[1];
-                    othercalid = calidarray[2];
+                    othercalid = calidarray.Length > 2 ? calidarray[2] : "";
                 }
                 else
                 {
@@ -146,10 +145,10 @@ namespace RalbeTro
                 }
                 if (cvns.Contains("_|_"))
                 {
-                    string[] cvnarray=cvns.Replace("_|_","_").Split('_');
+                    string[] cvnarray=cvns.Split(new string[] { "_|_" }, StringSplitOptions.None);
                     enginecvn = cvnarray[0];
                     hclcvn = cvnarray[1];
-                    othercvn = cvnarray[2];
+                    othercvn = cvnarray.Length > 2 ? cvnarray[2] : "";
                 }
                 else
                 {
