@@ -474,7 +474,7 @@ namespace RalbeTro
         {
             // Counts the upload threads that are still running. It is decremented in the finally
             // block below.
-            upload_testdata_num++;
+            Interlocked.Increment(ref upload_testdata_num);
             //日志
             StringBuilder str_asm_log = new StringBuilder();
             try
@@ -723,8 +723,10 @@ namespace RalbeTro
                             }
                         }
                         // This is reached on a stage's success (not on the completed upload, which
-                        // returns above), and also on passes where no step matched. In that case
-                        // yclzt still holds the value read in, so writing it back changes nothing.
+                        // returns above), and also on passes where no step matched (ZT 100 to 102).
+                        // In that case yclzt still holds the value read in: writing it back replaces
+                        // the timer's guard with the last uploaded stage, which the next stage's step
+                        // needs, and the next tick starts the row again.
                         carinfodb.UpdateCarTestStatusYCLZT(yclzt, jylsh, jycs);
                         UpdateStatus(jylsh, jycs, "备注", "状态：" + yclzt + "数据上传完");
                     }
@@ -747,7 +749,7 @@ namespace RalbeTro
                 // This runs on every exit path, including early returns, so the count of active
                 // upload threads is always decremented. The whole log built up for this pass is
                 // written in a single call.
-                upload_testdata_num--;
+                Interlocked.Decrement(ref upload_testdata_num);
                 FileOpreate.SaveLog(str_asm_log.ToString(), "ASM上传线程运行日志", 1);
             }
         }

@@ -17,7 +17,7 @@ namespace RalbeTro
         {
             // Counts running upload passes. The matching decrement is in the finally block, so
             // every exit path, including the early returns, lowers it again.
-            upload_testdata_num++; //=线程输）
+            System.Threading.Interlocked.Increment(ref upload_testdata_num); //=线程输）
             string exceptionStr = "";
             try
             {
@@ -327,7 +327,7 @@ namespace RalbeTro
             {
                 // Runs on every path, so the counter always balances and each pass writes exactly
                 // one log entry.
-                upload_testdata_num--;
+                System.Threading.Interlocked.Decrement(ref upload_testdata_num);
                 FileOpreate.SaveLog(exceptionStr, "VMAS上传线程运行日志", 1);
             }
         }
@@ -339,7 +339,7 @@ namespace RalbeTro
         private void UploadSDSData(object obj) //上传SDS数据
         {
             
-            upload_testdata_num++; //=线程输）
+            System.Threading.Interlocked.Increment(ref upload_testdata_num); //=线程输）
 
             string exceptionStr = "";
             try
@@ -550,7 +550,7 @@ namespace RalbeTro
             }
             finally
             {
-                upload_testdata_num--;
+                System.Threading.Interlocked.Decrement(ref upload_testdata_num);
                 FileOpreate.SaveLog(exceptionStr, "SDS上传线程运行日志", 1);
             }
         }
@@ -563,7 +563,7 @@ namespace RalbeTro
         private void UploadSDSMData(object obj) //上传SDSM数据
         {
 
-            upload_testdata_num++; //=线程输）
+            System.Threading.Interlocked.Increment(ref upload_testdata_num); //=线程输）
 
             string exceptionStr = "";
             try
@@ -711,7 +711,7 @@ namespace RalbeTro
             }
             finally
             {
-                upload_testdata_num--;
+                System.Threading.Interlocked.Decrement(ref upload_testdata_num);
                 FileOpreate.SaveLog(exceptionStr, "SDSM上传线程运行日志", 1);
             }
         }
@@ -723,7 +723,7 @@ namespace RalbeTro
         private void UploadJZJSData(object obj) //上传加载减速数据
         {
 
-            upload_testdata_num++; //=线程输）
+            System.Threading.Interlocked.Increment(ref upload_testdata_num); //=线程输）
 
             string exceptionStr = "";
             try
@@ -871,7 +871,7 @@ namespace RalbeTro
             }
             finally
             {
-                upload_testdata_num--;
+                System.Threading.Interlocked.Decrement(ref upload_testdata_num);
                 FileOpreate.SaveLog(exceptionStr, "JZJS上传线程运行日志", 1);
             }
         }

@@ -16,7 +16,7 @@ namespace RalbeTro
         {
             // This counter is raised on entry and lowered in the finally block, so it counts
             // upload threads that are still running, whatever path they exit by.
-            this.upload_testdata_num++;
+            Interlocked.Increment(ref this.upload_testdata_num);
             string text = "";
             try
             {
@@ -213,7 +213,7 @@ namespace RalbeTro
             }
             finally
             {
-                this.upload_testdata_num--;
+                Interlocked.Decrement(ref this.upload_testdata_num);
                 // The log is written in the finally block, so every path, including the early
                 // returns, leaves one log entry for the whole run.
                 FileOpreate.SaveLog(text, "ZYJS上传线程运行日志", 1);
@@ -226,7 +226,7 @@ namespace RalbeTro
         /// </summary>
         private void UploadLZData(object obj)
         {
-            this.upload_testdata_num++;
+            Interlocked.Increment(ref this.upload_testdata_num);
             string text = "";
             try
             {
@@ -385,7 +385,7 @@ namespace RalbeTro
             }
             finally
             {
-                this.upload_testdata_num--;
+                Interlocked.Decrement(ref this.upload_testdata_num);
                 FileOpreate.SaveLog(text, "LZ上传线程运行日志", 1);
             }
         }

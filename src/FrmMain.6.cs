@@ -183,7 +183,7 @@ namespace RalbeTro {
         private bool UpdateObdResult(string station_id, string line_id, System.Data.DataRow dr_wait_car,out string msg){
             // This is paired with the decrement in finally, so the in-flight counter is restored
             // on every return and on exceptions.
-            this.upload_testdata_num++;
+            System.Threading.Interlocked.Increment(ref this.upload_testdata_num);
             msg = "";
 
             string remark = "";
@@ -347,7 +347,7 @@ namespace RalbeTro {
             }
             finally
             {
-                this.upload_testdata_num--;
+                System.Threading.Interlocked.Decrement(ref this.upload_testdata_num);
             }
         }
         #endregion 更新Obd检测结果
@@ -443,11 +443,11 @@ namespace RalbeTro {
                             for (int i = 0; i < this.failed_send_again_times; i++)
                             {
                                 System.Threading.Thread.Sleep(500);
-                                // A retry that gets the duplicate reply is not treated as success
-                                // here. Only success == "1" ends the loop early.
+                                // A retry that gets the duplicate reply counts as success, as
+                                // the first call does.
                                 InterfaceUpload.writeOBDProcess(vpro.ht_process_data_obd, out success, out remarkobd, srl ? vpro_obd.ht_process_data_obd : null);
 
-                                if (success == "1")
+                                if (success == "1" || remarkobd == "该表数据不允许重复上传,不能写入")
                                 {
                                     sent_success = true;
                                     break;
@@ -506,7 +506,7 @@ namespace RalbeTro {
                             System.Threading.Thread.Sleep(500);
                             InterfaceUpload.writeVmasProcess(vpro.ht_process_data, out success_vmas, out remark_vmas, srl ? vpro_obd.ht_process_data : null);
 
-                            if (success_vmas == "1")
+                            if (success_vmas == "1" || remark_vmas == "该表数据不允许重复上传,不能写入")
                             {
                                 sent_success = true;
                                 break;
@@ -638,7 +638,7 @@ namespace RalbeTro {
                                 System.Threading.Thread.Sleep(500);
                                 InterfaceUpload.writeOBDProcess(ah_180.ht_process_data_obd, out success, out remark_asmobd, srl ? ah_180_obd.ht_process_data_obd : null);
 
-                                if (success == "1")
+                                if (success == "1" || remark_asmobd == "该表数据不允许重复上传,不能写入")
                                 {
                                     sent_success = true;
                                     break;
@@ -696,7 +696,7 @@ namespace RalbeTro {
                             System.Threading.Thread.Sleep(500);
                             InterfaceUpload.writeASMProcess(ah_180.ht_process_data, out success_asm, out remark_asm, srl ? ah_180_obd.ht_process_data : null);
 
-                            if (success_asm == "1")
+                            if (success_asm == "1" || remark_asm == "该表数据不允许重复上传,不能写入")
                             {
                                 sent_success = true;
                                 break;
@@ -816,7 +816,7 @@ namespace RalbeTro {
                                 System.Threading.Thread.Sleep(500);
                                 InterfaceUpload.writeOBDProcess(sh_195.ht_process_data_obd, out success, out remark_sdsobd, srl ? sh_195_obd.ht_process_data_obd : null);
 
-                                if (success == "1")
+                                if (success == "1" || remark_sdsobd == "该表数据不允许重复上传,不能写入")
                                 {
                                     sent_success = true;
                                     break;
@@ -873,7 +873,7 @@ namespace RalbeTro {
                             System.Threading.Thread.Sleep(500);
                             InterfaceUpload.writeSDSProcess(sh_195.ht_process_data, out success_sds, out remark_sds, srl ? sh_195_obd.ht_process_data : null);
 
-                            if (success_sds == "1")
+                            if (success_sds == "1" || remark_sds == "该表数据不允许重复上传,不能写入")
                             {
                                 sent_success = true;
                                 break;
@@ -957,7 +957,7 @@ namespace RalbeTro {
                                     System.Threading.Thread.Sleep(500);
                                     InterfaceUpload.writeOBDProcess(jzjs.ht_process_data_obd, out success_jzjsobd, out remark_jzjsobd);
 
-                                    if (success_jzjsobd == "1")
+                                    if (success_jzjsobd == "1" || remark_jzjsobd == "该表数据不允许重复上传,不能写入")
                                     {
                                         sent_success = true;
                                         break;
@@ -1009,7 +1009,7 @@ namespace RalbeTro {
                                 System.Threading.Thread.Sleep(500);
                                 InterfaceUpload.writeJZJSProcess(jzjs.ht_process_data, out success, out remark);
 
-                                if (success == "1")
+                                if (success == "1" || remark == "该表数据不允许重复上传,不能写入")
                                 {
                                     sent_success = true;
                                     break;

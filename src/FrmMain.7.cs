@@ -69,10 +69,9 @@ namespace RalbeTro
                                 {
                                     System.Threading.Thread.Sleep(500);
                                     InterfaceUpload.writeOBDProcess(zyjsProcess.ht_process_data_obd, out obd_upload_flag, out obd_upload_informatino, null);
-                                    // Inside the retry loop only flag "1" counts as success. The
-                                    // duplicate-write message is not checked here, so a duplicate
-                                    // reply during retries ends as a failure.
-                                    if (obd_upload_flag == "1")
+                                    // Inside the retry loop flag "1" or the duplicate-write
+                                    // message counts as success, as on the first call.
+                                    if (obd_upload_flag == "1" || obd_upload_informatino == "该表数据不允许重复上传,不能写入")
                                     {
                                         success = true;
                                         break;
@@ -122,7 +121,7 @@ namespace RalbeTro
                                 // The same data table is resent unchanged on each attempt.
                                 System.Threading.Thread.Sleep(500);
                                 InterfaceUpload.writeZYJSProcess(zyjsProcess.ht_process_data, out upload_flag, out upload_informatino);
-                                if (upload_flag == "1")
+                                if (upload_flag == "1" || upload_informatino == "该表数据不允许重复上传,不能写入")
                                 {
                                     success = true;
                                     break;    
@@ -202,7 +201,7 @@ namespace RalbeTro
                             {
                                 System.Threading.Thread.Sleep(500);
                                 InterfaceUpload.writeLZProcess(lzProcess.ht_process_data, out upload_flag, out upload_informatino);
-                                if (upload_flag == "1")
+                                if (upload_flag == "1" || upload_informatino == "该表数据不允许重复上传,不能写入")
                                 {
                                     success = true;
                                     break;
@@ -277,7 +276,7 @@ namespace RalbeTro
                         this.UpdateStatus(lineid, "", "车速校准", "已上传");
                         // The counter is incremented only on a confirmed upload, either on the
                         // first call or on a retry.
-                        bdzj_ysc_num += 1;
+                        Interlocked.Increment(ref bdzj_ysc_num);
                         log = log + "\r\n速度标定上传线程执行过程：设备编号：" + BDTable.Rows[0]["SBBH"].ToString() + "速度标定数据已上传";
                     }
                     else
@@ -309,7 +308,7 @@ namespace RalbeTro
                             {
                                 // 上传成功
                                 this.UpdateStatus(lineid, "", "车速校准", "已上传");
-                                bdzj_ysc_num+=1;
+                                Interlocked.Increment(ref bdzj_ysc_num);
                                 log = log + "\r\n速度标定上传线程执行过程：重发设备编号：" + BDTable.Rows[0]["SBBH"].ToString() + "标定数据写入平台成功";
                             }
                         }
@@ -358,7 +357,7 @@ namespace RalbeTro
                     if (upload_flag == "1")
                     {
                         this.UpdateStatus(lineid, "", "扭力校准", "已上传");
-                        bdzj_ysc_num += 1;
+                        Interlocked.Increment(ref bdzj_ysc_num);
                         log = log + "\r\n扭力标定上传线程执行过程：设备编号：" + BDTable.Rows[0]["SBBH"].ToString() + "扭力标定数据已上传";
                     }
                     else
@@ -389,7 +388,7 @@ namespace RalbeTro
                             {
                                 // 上传成功
                                 this.UpdateStatus(lineid, "", "扭力校准", "已上传");
-                                bdzj_ysc_num += 1;
+                                Interlocked.Increment(ref bdzj_ysc_num);
                                 log = log + "\r\n扭力标定上传线程执行过程：重发设备编号：" + BDTable.Rows[0]["SBBH"].ToString() + "标定数据写入平台成功";
                             }
                         }
@@ -438,7 +437,7 @@ namespace RalbeTro
                     if (upload_flag == "1")
                     {
                         this.UpdateStatus(lineid, "", "惯量自检", "已上传");
-                        bdzj_ysc_num += 1;
+                        Interlocked.Increment(ref bdzj_ysc_num);
                         log = log + "\r\n惯量检查上传线程执行过程：设备编号：" + BDTable.Rows[0]["SBBH"].ToString() + "惯量检查数据已上传";
                     }
                     else
@@ -469,7 +468,7 @@ namespace RalbeTro
                             {
                                 // 上传成功
                                 this.UpdateStatus(lineid, "", "惯量自检", "已上传");
-                                bdzj_ysc_num += 1;
+                                Interlocked.Increment(ref bdzj_ysc_num);
                                 log = log + "\r\n惯量检查上传线程执行过程：重发设备编号：" + BDTable.Rows[0]["SBBH"].ToString() + "标定数据写入平台成功";
                             }
                         }
@@ -518,7 +517,7 @@ namespace RalbeTro
                     if (upload_flag == "1")
                     {
                         this.UpdateStatus(lineid, "", "寄生功率校准", "已上传");
-                        bdzj_ysc_num += 1;
+                        Interlocked.Increment(ref bdzj_ysc_num);
                         log = log + "\r\n寄生功率标定上传线程执行过程：设备编号：" + BDTable.Rows[0]["SBBH"].ToString() + "寄生功率标定数据已上传";
                     }
                     else
@@ -547,7 +546,7 @@ namespace RalbeTro
                             {
                                 // 上传成功
                                 this.UpdateStatus(lineid, "", "寄生功率校准", "已上传");
-                                bdzj_ysc_num += 1;
+                                Interlocked.Increment(ref bdzj_ysc_num);
                                 log = log + "\r\n寄生功率标定上传线程执行过程：重发设备编号：" + BDTable.Rows[0]["SBBH"].ToString() + "标定数据写入平台成功";
                             }
                         }
@@ -596,7 +595,7 @@ namespace RalbeTro
                     if (upload_flag == "1")
                     {
                         this.UpdateStatus(lineid, "", "加载滑行校准", "已上传");
-                        bdzj_ysc_num += 1;
+                        Interlocked.Increment(ref bdzj_ysc_num);
                         log = log + "\r\n加载滑行标定上传线程执行过程：设备编号：" + BDTable.Rows[0]["SBBH"].ToString() + "加载滑行标定数据已上传";
                     }
                     else
@@ -625,7 +624,7 @@ namespace RalbeTro
                             {
                                 // 上传成功
                                 this.UpdateStatus(lineid, "", "加载滑行校准", "已上传");
-                                bdzj_ysc_num += 1;
+                                Interlocked.Increment(ref bdzj_ysc_num);
                                 log = log + "\r\n加载滑行标定上传线程执行过程：重发设备编号：" + BDTable.Rows[0]["SBBH"].ToString() + "标定数据写入平台成功";
                             }
                         }
@@ -674,7 +673,7 @@ namespace RalbeTro
                     if (upload_flag == "1")
                     {
                         this.UpdateStatus(lineid, "", "响应时间校准", "已上传");
-                        bdzj_ysc_num += 1;
+                        Interlocked.Increment(ref bdzj_ysc_num);
                         log = log + "\r\n响应时间自检上传线程执行过程：设备编号：" + BDTable.Rows[0]["SBBH"].ToString() + "响应时间自检数据已上传";
                     }
                     else
@@ -703,7 +702,7 @@ namespace RalbeTro
                             {
                                 // 上传成功
                                 this.UpdateStatus(lineid, "", "响应时间校准", "已上传");
-                                bdzj_ysc_num += 1;
+                                Interlocked.Increment(ref bdzj_ysc_num);
                                 log = log + "\r\n响应时间自检上传线程执行过程：重发设备编号：" + BDTable.Rows[0]["SBBH"].ToString() + "自检数据写入平台成功";
                             }
                         }
@@ -752,7 +751,7 @@ namespace RalbeTro
                     if (upload_flag == "1")
                     {
                         this.UpdateStatus(lineid, "", "废气校准", "已上传");
-                        bdzj_ysc_num += 1;
+                        Interlocked.Increment(ref bdzj_ysc_num);
                         log = log + "\r\n废气仪标定上传线程执行过程：设备编号：" + BDTable.Rows[0]["SBBH"].ToString() + "废气仪标定数据已上传";
                     }
                     else
@@ -781,7 +780,7 @@ namespace RalbeTro
                             {
                                 // 上传成功
                                 this.UpdateStatus(lineid, "", "废气校准", "已上传");
-                                bdzj_ysc_num += 1;
+                                Interlocked.Increment(ref bdzj_ysc_num);
                                 log = log + "\r\n废气仪标定上传线程执行过程：重发设备编号：" + BDTable.Rows[0]["SBBH"].ToString() + "标定数据写入平台成功";
                             }
                         }
@@ -831,7 +830,7 @@ namespace RalbeTro
                     {
                         // 上传成功
                         this.UpdateStatus(lineid, "", "烟度校准", "已上传");
-                        bdzj_ysc_num += 1;
+                        Interlocked.Increment(ref bdzj_ysc_num);
                         log = log + "\r\n烟度计标定上传线程执行过程：设备编号：" + BDTable.Rows[0]["SBBH"].ToString() + "烟度计标定数据已上传";
                     }
                     else
@@ -861,7 +860,7 @@ namespace RalbeTro
                             {
                                 // 上传成功
                                 this.UpdateStatus(lineid, "", "烟度校准", "已上传");
-                                bdzj_ysc_num += 1;
+                                Interlocked.Increment(ref bdzj_ysc_num);
                                 log = log + "\r\n烟度计标定上传线程执行过程：重发设备编号：" + BDTable.Rows[0]["SBBH"].ToString() + "标定数据写入平台成功";
                             }
                         }

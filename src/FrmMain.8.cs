@@ -53,7 +53,7 @@ namespace RalbeTro
                     this.UpdateStatus(text, "", "加载滑行检查", "已上传");
                     // This counter goes up once per successful record, whether the first send or a
                     // retry succeeded. Failures never decrement it.
-                    this.bdzj_ysc_num++;
+                    System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
                             msg = msg + "\r\n设备编号：" + dataTable.Rows[0]["SBBH"].ToString() + "加载滑行自检数据已上传";
                 }
                 else if (this._failed_again_auto)
@@ -99,7 +99,7 @@ namespace RalbeTro
                     else
                     {
                         this.UpdateStatus(text, "", "加载滑行检查", "已上传");
-                        this.bdzj_ysc_num++;
+                        System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
                         msg = string.Concat(new string[]
                         {
                             msg,
@@ -163,7 +163,7 @@ namespace RalbeTro
                 if (str == "1")
                 {
                     this.UpdateStatus(text, "", "附加功率损失检查", "已上传");
-                    this.bdzj_ysc_num++;
+                    System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
                     msg = msg + "\r\n设备编号：" + dataTable.Rows[0]["SBBH"].ToString() + "附加功率损失自检数据已上传";
                 }
                 else if (this._failed_again_auto)
@@ -198,7 +198,7 @@ namespace RalbeTro
                     else
                     {
                         this.UpdateStatus(text, "", "附加功率损失检查", "已上传");
-                        this.bdzj_ysc_num++;
+                        System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
                         msg = string.Concat(new string[]
                         {
                             msg,
@@ -256,7 +256,7 @@ namespace RalbeTro
                 if (str == "1")
                 {
                     this.UpdateStatus(text, "", "分析仪检查", "已上传");
-                    this.bdzj_ysc_num++;
+                    System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
                     msg = msg + "\r\n设备编号：" + dataTable.Rows[0]["SBBH"].ToString() + "分析仪自检数据已上传";
                 }
                 else if (this._failed_again_auto)
@@ -291,7 +291,7 @@ namespace RalbeTro
                     else
                     {
                         this.UpdateStatus(text, "", "分析仪检查", "已上传");
-                        this.bdzj_ysc_num++;
+                        System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
                         msg = string.Concat(new string[]
                         {
                             msg,
@@ -349,7 +349,7 @@ namespace RalbeTro
                 if (str == "1")
                 {
                     this.UpdateStatus(text, "", "泄露检查", "已上传");
-                    this.bdzj_ysc_num++;
+                    System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
                     msg = msg + "\r\n设备编号：" + dataTable.Rows[0]["SBBH"].ToString() + "泄露自检数据已上传";
                 }
                 else if (this._failed_again_auto)
@@ -385,7 +385,7 @@ namespace RalbeTro
                     else
                     {
                         this.UpdateStatus(text, "", "泄露检查", "已上传");
-                        this.bdzj_ysc_num++;
+                        System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
                         msg = string.Concat(new string[]
                         {
                             msg,
@@ -443,7 +443,7 @@ namespace RalbeTro
                 if (str == "1")
                 {
                     this.UpdateStatus(text, "", "分析仪氧量程检查", "已上传");
-                    this.bdzj_ysc_num++;
+                    System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
                     msg = msg + "\r\n设备编号：" + dataTable.Rows[0]["SBBH"].ToString() + "分析仪氧量程自检数据已上传";
                 }
                 else if (this._failed_again_auto)
@@ -478,7 +478,7 @@ namespace RalbeTro
                     else
                     {
                         this.UpdateStatus(text, "", "分析仪氧量程检查", "已上传");
-                        this.bdzj_ysc_num++;
+                        System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
                         msg = string.Concat(new string[]
                         {
                             msg,
@@ -540,7 +540,7 @@ namespace RalbeTro
                 if (str == "1")
                 {
                     this.UpdateStatus(text, "", "低标气检查", "已上传");
-                    this.bdzj_ysc_num++;
+                    System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
                     msg = msg + "\r\n设备编号：" + dataTable.Rows[0]["SBBH"].ToString() + "低标气自检数据已上传";
                 }
                 else if (this._failed_again_auto)
@@ -575,7 +575,7 @@ namespace RalbeTro
                     else
                     {
                         this.UpdateStatus(text, "", "低标气检查", "已上传");
-                        this.bdzj_ysc_num++;
+                        System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
                         msg = string.Concat(new string[]
                         {
                             msg,
@@ -673,7 +673,7 @@ namespace RalbeTro
                 if (str == "1")
                 {
                     this.UpdateStatus(text, "", "流量计检查", "已上传");
-                    this.bdzj_ysc_num++;
+                    System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
                     msg = msg + "\r\n设备编号：" + dataTable.Rows[0]["SBBH"].ToString() + "流量计自检数据已上传";
                 }
                 else if (this._failed_again_auto)
@@ -708,7 +708,7 @@ namespace RalbeTro
                     else
                     {
                         this.UpdateStatus(text, "", "流量计检查", "已上传");
-                        this.bdzj_ysc_num++;
+                        System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
                         msg = string.Concat(new string[]
                         {
                             msg,
@@ -766,7 +766,7 @@ namespace RalbeTro
                 if (str == "1")
                 {
                     this.UpdateStatus(text, "", "电子环境信息检查", "已上传");
-                    this.bdzj_ysc_num++;
+                    System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
                     msg = msg + "\r\n设备编号：" + dataTable.Rows[0]["SBBH"].ToString() + "电子环境自检数据已上传";
                 }
                 else if (this._failed_again_auto)
@@ -801,7 +801,7 @@ namespace RalbeTro
                     else
                     {
                         this.UpdateStatus(text, "", "电子环境信息检查", "已上传");
-                        this.bdzj_ysc_num++;
+                        System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
                         msg = string.Concat(new string[]
                         {
                             msg,
@@ -899,7 +899,7 @@ namespace RalbeTro
                 // result shows only in the log and in the "-1" status on failure.
                 if (str == "1")
                 {
-                    this.bdzj_ysc_num++;
+                    System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
                     msg = msg + "\r\n设备编号：" + dataTable.Rows[0]["SBBH"].ToString() + "烟度计自检数据已上传";
                 }
                 else if (this._failed_again_auto)
@@ -932,7 +932,7 @@ namespace RalbeTro
                     }
                     else
                     {
-                        this.bdzj_ysc_num++;
+                        System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
                         msg = string.Concat(new string[]
                         {
                             msg,
@@ -1019,7 +1019,7 @@ namespace RalbeTro
                 if (str == "1")
                 {
                     this.UpdateStatus(text, "", "氮氧化物分析仪检查", "已上传");
-                    this.bdzj_ysc_num++;
+                    System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
                     msg = msg + "\r\n设备编号：" + dataTable.Rows[0]["SBBH"].ToString() + "氮氧化物分析仪自检数据已上传";
                 }
                 else if (this._failed_again_auto)
@@ -1054,7 +1054,7 @@ namespace RalbeTro
                     else
                     {
                         this.UpdateStatus(text, "", "氮氧化物分析仪检查", "已上传");
-                        this.bdzj_ysc_num++;
+                        System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
                         msg = string.Concat(new string[]
                         {
                             msg,

@@ -111,8 +111,8 @@ namespace RalbeTro
             }
 
             InitializeComponent();
-            this.Text = "环保检测数据后台上传_" + VersionStr;
             VersionStr = "V2.0.20200915.1537";
+            this.Text = "环保检测数据后台上传_" + VersionStr;
         }
 
         private void FrmMain_Load(object sender, EventArgs e)
