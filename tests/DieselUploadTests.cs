@@ -97,13 +97,18 @@ namespace RalbeTro.Tests
             Station.Lines();
             using (Main main = new Main())
             {
-                Test(main, Jzjs, "JZJS", "JZJS", "JZJS_DATASECONDS", "1,1,2,2,3,3,3,3,4,4,7,7,7,7,8,9,10", obd: true);
+                Test(main, Jzjs, "JZJS", "JZJS", "JZJS_DATASECONDS", "1,1,2,2,3,3,4,4,7,7,7,7,8,9,10", obd: true);
+                // No EGR value for the last sample.
+                Station.Sql("UPDATE JZJS_DATASECONDS SET MMOBDEGRKD = '1,2,3,4,5,6,7,8,9,10,11,12,13,14,' WHERE JYLSH = @p0", Jzjs);
                 Step(main, Jzjs, "1", 2, "41", 3, "43", 4, "6", 8);
                 Completed(main, Jzjs, "JZJS");
                 Assert.Equal("JC011 KS001 ZP002 ZP002 GC011 GC004 JC004 JS001", string.Join(" ", Jkids()));
                 Assert.Equal("41 43", Field("ZP002", "zpbh"));
-                // Area 0: phases 3 and 5 end in three idle samples, and phases 4, 6 and 8 carry 6, 7 and 9.
-                Assert.Equal("0,0,1,1,2,3,3,3,6,6,4,3,3,3,7,5,9", Field("GC004", "jczt"));
+                // Area 0: phases 3 and 5 end in three idle samples numbered from 1 (all of the two
+                // of phase 3), and phases 4, 6 and 8 carry 6, 7 and 9.
+                Assert.Equal("0,0,1,1,3,3,6,6,4,3,3,3,7,5,9", Field("GC004", "jczt"));
+                Assert.Equal("1,2", string.Join(",", Field("GC004", "cysx").Split(',').Skip(4).Take(2)));
+                Assert.Equal(15, Field("GC011", "egrkd").Split(',').Length);
             }
         }
 
@@ -115,12 +120,15 @@ namespace RalbeTro.Tests
             using (Main main = new Main())
             {
                 Test(main, Zyjs, "ZYJS", "Zyjs_Btg", "ZYJS_DATASECONDS", "1,1,2,2,3,3");
+                // No oil temperature for the last sample.
+                Station.Sql("UPDATE ZYJS_DATASECONDS SET MMYW = '1,2,3,4,5,' WHERE JYLSH = @p0", Zyjs);
                 Step(main, Zyjs, "1", 1, "51", 2, "52", 3, "53", 4, "6", 7);
                 Completed(main, Zyjs, "ZYJS");
                 Assert.Equal("KS001 ZP002 ZP002 ZP002 GC005 JC005 JS001", string.Join(" ", Jkids()));
                 Assert.Equal("51 52 53", Field("ZP002", "zpbh"));
                 // The rated speed from the car table, and each stage's top MMZS.
                 Assert.Equal("2800 2 4 6", Field("JC005", "enginespeed") + " " + Field("JC005", "fdjzs3") + " " + Field("JC005", "fdjzs2") + " " + Field("JC005", "fdjzs1"));
+                Assert.Equal("1,2,3,4,5,", Field("GC005", "yw"));
             }
         }
 

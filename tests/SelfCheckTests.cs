@@ -110,6 +110,23 @@ namespace RalbeTro.Tests
         }
 
         [Fact]
+        public void OnePointParasiticCalibrationAndAnInertiaCheckFarBelowItsRating()
+        {
+            Station.Reset();
+            Station.Lines();
+            Record("CALIBRATION", 1, "BDLX=4", "DATA2=50-30", "DATA12=" + When, "DATA13=" + When, "SBBH=CGJ01", "BDR=李工");
+            Record("CALIBRATION", 2, "BDLX=3", "DATA24=1000", "DATA25=900", "SBBH=CGJ01", "BDR=李工");
+            using (Main main = new Main())
+            {
+                Assert.True(main.Until(() => Settled("CALIBRATION", 2)));
+                Dictionary<string, string> parasitic = Station.Writes().Single(w => w["jkid"] == "BD000");
+                Assert.Equal(new[] { "50", "30", "" }, new[] { parasitic["bdnr.sdzd1"], parasitic["bdnr.sdzx1"], parasitic["bdnr.sdzd2"] });
+                Dictionary<string, string> inertia = Station.Writes().Single(w => w["jkid"] == "ZJ000");
+                Assert.Equal("-10 0", inertia["cdwc"] + " " + inertia["jcjg"]);
+            }
+        }
+
+        [Fact]
         public void RefusedRecordsEndFailedAndTheGridShowsIt()
         {
             Station.Reset("Soft.UpdateFailSovle=1");

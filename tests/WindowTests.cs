@@ -20,10 +20,10 @@ namespace RalbeTro.Tests
         }
 
         // The test line's status row of a test started on line 1.
-        static void TestStarted(string jylsh = Lsh)
+        static void TestStarted(string jylsh = Lsh, string hpzl = "小型汽车")
         {
             Station.Insert("CAR_TEST_STATUS", new Dictionary<string, string> { { "JYLSH", jylsh }, { "JYCS", "1" }, { "LINEID", "1" },
-                { "JCZBH", "3201000001" }, { "CLHP", "苏A12345" }, { "HPZL", "小型汽车" }, { "JCFF", "ASM" }, { "JCSJ", "2026-12-14 09:30:00" },
+                { "JCZBH", "3201000001" }, { "CLHP", "苏A12345" }, { "HPZL", hpzl }, { "JCFF", "ASM" }, { "JCSJ", "2026-12-14 09:30:00" },
                 { "ZT", "1" }, { "YCLZT", "" }, { "BZ", "" } });
         }
 
@@ -77,6 +77,26 @@ namespace RalbeTro.Tests
                 Assert.Contains("终止检测成功！", main.Messages);
                 Assert.Contains("jkid=JS002\norgan=3201000001\njylsh=" + Lsh + "\ntesttimes=1\ntsno=3201000001\ntestlineno=1\nlicense=苏A12345\nlicensecode=02\nstoptype=2\nstopreason=设备故障\n", Station.Records);
                 Assert.True(main.Until(() => Count("CAR_WAIT_LIST", Lsh) == 0 && Count("CAR_TEST_STATUS") == 0 && RowOf(main, Lsh) < 0));
+            }
+        }
+
+        [Fact]
+        public void EndTestOfAVehicleOfPlateTypeOtherSendsItsCode()
+        {
+            Station.Reset("Soft.UpdateStyle=0");
+            Station.Lines();
+            Station.EditVehicles(v => v.Replace("licensecode=02", "licensecode=99"));
+            using (Main main = new Main())
+            {
+                Assert.True(main.Until(() => Count("CAR_WAIT_LIST", Lsh) == 1));
+                // The test line takes the plate type from the waiting list.
+                TestStarted(Lsh, Station.Query("SELECT HPZL FROM CAR_WAIT_LIST WHERE JYLSH = @p0", Lsh).Rows[0][0].ToString());
+                Assert.True(main.Until(() => RowOf(main, Lsh) >= 0));
+                ClickCell(main, "dgvUploadData", RowOf(main, Lsh));
+                main.OnDialog = SendEnd;
+                main.Click("终止检测ToolStripMenuItem");
+                Assert.Contains("终止检测成功！", main.Messages);
+                Assert.Contains("\nlicense=苏A12345\nlicensecode=99\nstoptype=2\n", Station.Records);
             }
         }
 
