@@ -79,6 +79,7 @@ namespace RalbeTro.Tests
             using (Main main = new Main())
             {
                 TestLineStarts(main);
+                Station.Sql("UPDATE ASM SET LAMBDA2540 = '1.05'");
                 Stages(main, Lsh, "2");
                 Assert.True(main.Until(() => Done(main, 1, Lsh)), Status(Lsh));
                 Assert.True(main.Until(() => main.Get<DataTable>("dt_ShowTest").Rows.Count == 0, 5));
@@ -92,6 +93,8 @@ namespace RalbeTro.Tests
                 Assert.Contains("\ncoclzxzh=0.15,0.15,", gc);
                 Assert.Contains("\nhc5025=35\n", Record("JC002"));
                 Assert.Contains("\ncs5025=25\n", Record("JC002"));
+                // The test went on to 2540: lambda is the mean of both phases'.
+                Assert.Contains("\nlambda=1.03\n", Record("JC002"));
                 Assert.Contains("\nresult=1\n", Record("JS001"));
                 DataRow done = main.Get<DataTable>("dt_ShowSuccess").Rows[0];
                 Assert.Equal(Lsh + " 苏A12345 02 ASM", done["检验流水号"] + " " + done["车辆号牌"] + " " + done["号牌种类"] + " " + done["检测方法"]);
