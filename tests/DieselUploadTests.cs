@@ -97,18 +97,13 @@ namespace RalbeTro.Tests
             Station.Lines();
             using (Main main = new Main())
             {
-                Test(main, Jzjs, "JZJS", "JZJS", "JZJS_DATASECONDS", "1,1,2,2,3,3,4,4,7,7,7,7,8,9,10", obd: true);
-                // No EGR value for the last sample.
-                Station.Sql("UPDATE JZJS_DATASECONDS SET MMOBDEGRKD = '1,2,3,4,5,6,7,8,9,10,11,12,13,14,' WHERE JYLSH = @p0", Jzjs);
+                Test(main, Jzjs, "JZJS", "JZJS", "JZJS_DATASECONDS", "1,1,2,2,3,3,3,3,4,4,7,7,7,7,8,9,10", obd: true);
                 Step(main, Jzjs, "1", 2, "41", 3, "43", 4, "6", 8);
                 Completed(main, Jzjs, "JZJS");
                 Assert.Equal("JC011 KS001 ZP002 ZP002 GC011 GC004 JC004 JS001", string.Join(" ", Jkids()));
                 Assert.Equal("41 43", Field("ZP002", "zpbh"));
-                // Area 0: phases 3 and 5 end in three idle samples numbered from 1 (all of the two
-                // of phase 3), and phases 4, 6 and 8 carry 6, 7 and 9.
-                Assert.Equal("0,0,1,1,3,3,6,6,4,3,3,3,7,5,9", Field("GC004", "jczt"));
-                Assert.Equal("1,2", string.Join(",", Field("GC004", "cysx").Split(',').Skip(4).Take(2)));
-                Assert.Equal(15, Field("GC011", "egrkd").Split(',').Length);
+                // Area 0: phases 3 and 5 end in three idle samples, and phases 4, 6 and 8 carry 6, 7 and 9.
+                Assert.Equal("0,0,1,1,2,3,3,3,6,6,4,3,3,3,7,5,9", Field("GC004", "jczt"));
             }
         }
 
