@@ -144,7 +144,7 @@ namespace RalbeTro.Tests
                 Station.Sql("UPDATE OBD_RESULT SET PDJG = '2', ZDJXZT = '0/1/1/0/1/1/1/1/1/1/1/1/1/1/1', CALID = 'CAL_01_|_CAL02', CVN = '1A2B_|_3C_4D'");
                 Assert.True(main.Until(() => Status(Lsh).StartsWith("2/2/")), Status(Lsh));
                 Assert.Matches("\njyjg=2\n(.*\n)*jxxmbz=催化器\n", Record("JC011"));
-                Assert.Matches("\nenginecalid=CAL_01\nenginecvn=1A2B\nhclcalid=CAL02\nhclcvn=3C_4D\ncalid=\ncvn=\n", Record("JC011"));
+                Assert.Contains("\nenginecalid=CAL_01\nenginecvn=1A2B\nhclcalid=CAL02\nhclcvn=3C_4D\ncalid=\ncvn=\n", Record("JC011"));
                 Assert.Equal("", Station.Query("SELECT OBDPFONLY FROM CAR_WAIT_LIST WHERE JYLSH = @p0", Lsh).Rows[0][0]);
 
                 // 2: no communication, and the model has communicated before: not sent, test stops.
