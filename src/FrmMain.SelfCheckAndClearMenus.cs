@@ -21,90 +21,90 @@ namespace RalbeTro
                 // The parameter is typed object so the method fits a thread-start delegate.
                 // Anything other than a DataRow throws InvalidCastException, and null throws when
                 // .Table is read. Both go to the catch, and the finally writes them to the log.
-                System.Data.DataRow dataRow = (System.Data.DataRow)SelfCheckData;
+                System.Data.DataRow zjrow = (System.Data.DataRow)SelfCheckData;
                 // Clone copies only the schema, so the worker gets a one-row table of its own and
                 // never reads or changes the table the row came from.
-                System.Data.DataTable dataTable = dataRow.Table.Clone();
+                System.Data.DataTable ZJTable = zjrow.Table.Clone();
                 // ImportRow copies the row's values and row state into the clone. Everything below
                 // reads from this copy, not from the passed-in row.
-                dataTable.ImportRow(dataRow);
+                ZJTable.ImportRow(zjrow);
                 // This check is the only guard for the case where the import adds no row.
                 // Returning here still runs the finally block, so the empty-input message is
                 // logged.
-                if (dataTable.Rows.Count <= 0)
+                if (ZJTable.Rows.Count <= 0)
                 {
                     msg += "\r\n加载滑行自检上传线程执行错误：传入数据为空";
                     return;
                 }
                 // JCGWH identifies the line. It is used both as the status-row key in UpdateStatus
                 // and in the log header.
-                string text = dataTable.Rows[0]["JCGWH"].ToString();
+                string lineid = ZJTable.Rows[0]["JCGWH"].ToString();
                 // The upload payload is built from the copied row before any send. A constructor
                 // exception skips sending altogether and is logged by the catch.
-                JZHXselfcheck jZHXself_check_data = new JZHXselfcheck(dataTable.Rows[0]);
-                msg = msg + "\r\n加载滑行自检上传线程开始：LINEID:" + text;
-                string str;
-                string str2;
-                this.InterfaceUpload.writeSelfCheckData(jZHXself_check_data.ht_self_check_data, out str, out str2);
+                JZHXselfcheck jzhxSelfcheck = new JZHXselfcheck(ZJTable.Rows[0]);
+                msg = msg + "\r\n加载滑行自检上传线程开始：LINEID:" + lineid;
+                string upload_flag;
+                string upload_informatino;
+                this.InterfaceUpload.writeSelfCheckData(jzhxSelfcheck.ht_self_check_data, out upload_flag, out upload_informatino);
                 // The platform returns "1" for success. Any other code, including null, counts as
-                // failure, and str2 carries the reason that is put into the log.
-                if (str == "1")
+                // failure, and upload_informatino carries the reason that is put into the log.
+                if (upload_flag == "1")
                 {
-                    this.UpdateStatus(text, "", "加载滑行检查", "已上传");
+                    this.UpdateStatus(lineid, "", "加载滑行检查", "已上传");
                     // This counter goes up once per successful record, whether the first send or a
                     // retry succeeded. Failures never decrement it.
                     System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
-                            msg = msg + "\r\n设备编号：" + dataTable.Rows[0]["SBBH"].ToString() + "加载滑行自检数据已上传";
+                            msg = msg + "\r\n设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "加载滑行自检数据已上传";
                 }
                 else if (this._failed_again_auto)
                 {
-                    msg = string.Concat(msg, "\r\n设备编号：", dataTable.Rows[0]["SBBH"].ToString(), "加载滑行自检数据上传失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString());
-                    bool flag = false;
+                    msg = string.Concat(msg, "\r\n设备编号：", ZJTable.Rows[0]["SBBH"].ToString(), "加载滑行自检数据上传失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString());
+                    bool isSuccess = false;
                     // The first send plus this loop makes at most 1 + failed_send_again_times
                     // calls, with 500 ms between them. With 3, that is up to 4 calls and 1.5 s of
                     // sleeping on this thread. With zero or a negative value the loop is skipped,
-                    // flag stays false, and the row is marked failed.
+                    // isSuccess stays false, and the row is marked failed.
                     for (int i = 0; i < this.failed_send_again_times; i++)
                     {
                         // The pause blocks the calling thread, so this method must not run on the
                         // UI thread.
                         System.Threading.Thread.Sleep(500);
                         // The same prepared data is re-sent unchanged. The out values are
-                        // overwritten, so after the loop str2 holds the reason from the last
+                        // overwritten, so after the loop upload_informatino holds the reason from the last
                         // attempt.
-                        this.InterfaceUpload.writeSelfCheckData(jZHXself_check_data.ht_self_check_data, out str, out str2);
-                        if (str == "1")
+                        this.InterfaceUpload.writeSelfCheckData(jzhxSelfcheck.ht_self_check_data, out upload_flag, out upload_informatino);
+                        if (upload_flag == "1")
                         {
-                            flag = true;
+                            isSuccess = true;
                             break;
                         }
                     }
-                    // A false flag after the loop means every attempt failed. The row is then
+                    // A false isSuccess after the loop means every attempt failed. The row is then
                     // marked "-1" and the status shows "上传失败".
-                    if (!flag)
+                    if (!isSuccess)
                     {
                         // The row's status is written as "-1" only on final failure. A successful
                         // upload never touches this status, in either the first try or a retry.
-                        this.carinfodb.UpdateSelfCheckZT("-1", dataTable.Rows[0]["ID"].ToString());
-                        this.UpdateStatus(text, "", "加载滑行检查", "上传失败");
+                        this.carinfodb.UpdateSelfCheckZT("-1", ZJTable.Rows[0]["ID"].ToString());
+                        this.UpdateStatus(lineid, "", "加载滑行检查", "上传失败");
                         msg = string.Concat(new string[]
                         {
                             msg,
                             "\r\n加载滑行自检上传线程执行过程：重发设备编号：",
-                            dataTable.Rows[0]["SBBH"].ToString(),
+                            ZJTable.Rows[0]["SBBH"].ToString(),
                             "自检数据写入平台失败，原因：",
-                            str2
+                            upload_informatino
                         });
                     }
                     else
                     {
-                        this.UpdateStatus(text, "", "加载滑行检查", "已上传");
+                        this.UpdateStatus(lineid, "", "加载滑行检查", "已上传");
                         System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
                         msg = string.Concat(new string[]
                         {
                             msg,
                             "\r\n加载滑行自检上传线程执行过程：重发设备编号：",
-                            dataTable.Rows[0]["SBBH"].ToString(),
+                            ZJTable.Rows[0]["SBBH"].ToString(),
                             "自检数据写入平台成功"
                         });
                     }
@@ -113,15 +113,15 @@ namespace RalbeTro
                 {
                     // When auto-resend is off, one failed send is final. The row is marked "-1" at
                     // once, with no retry.
-                    this.carinfodb.UpdateSelfCheckZT("-1", dataTable.Rows[0]["ID"].ToString());
-                    this.UpdateStatus(text, "", "加载滑行检查", "上传失败");
+                    this.carinfodb.UpdateSelfCheckZT("-1", ZJTable.Rows[0]["ID"].ToString());
+                    this.UpdateStatus(lineid, "", "加载滑行检查", "上传失败");
                     msg = string.Concat(new string[]
                     {
                         msg,
                         "\r\n加载滑行自检上传线程执行过程：重发设备编号：",
-                        dataTable.Rows[0]["SBBH"].ToString(),
+                        ZJTable.Rows[0]["SBBH"].ToString(),
                         "加载滑行自检数据上传失败（不允许重发），原因：",
-                        str2
+                        upload_informatino
                     });
                 }
             }
@@ -146,79 +146,79 @@ namespace RalbeTro
             string msg = "";
             try
             {
-                System.Data.DataRow dataRow = (System.Data.DataRow)SelfCheckData;
-                System.Data.DataTable dataTable = dataRow.Table.Clone();
-                dataTable.ImportRow(dataRow);
-                if (dataTable.Rows.Count <= 0)
+                System.Data.DataRow zjrow = (System.Data.DataRow)SelfCheckData;
+                System.Data.DataTable ZJTable = zjrow.Table.Clone();
+                ZJTable.ImportRow(zjrow);
+                if (ZJTable.Rows.Count <= 0)
                 {
                     msg += "\r\n附加功率损失自检上传线程执行错误：传入数据为空";
                     return;
                 }
-                string text = dataTable.Rows[0]["JCGWH"].ToString();
-                FJGLSSselfcheck fJGLSSself_check_data = new FJGLSSselfcheck(dataTable.Rows[0]);
-                msg = msg + "\r\n附加功率损失自检上传线程开始：LINEID:" + text;
-                string str;
-                string str2;
-                this.InterfaceUpload.writeSelfCheckData(fJGLSSself_check_data.ht_self_check_data, out str, out str2);
-                if (str == "1")
+                string lineid = ZJTable.Rows[0]["JCGWH"].ToString();
+                FJGLSSselfcheck fjglssSelfcheck = new FJGLSSselfcheck(ZJTable.Rows[0]);
+                msg = msg + "\r\n附加功率损失自检上传线程开始：LINEID:" + lineid;
+                string upload_flag;
+                string upload_informatino;
+                this.InterfaceUpload.writeSelfCheckData(fjglssSelfcheck.ht_self_check_data, out upload_flag, out upload_informatino);
+                if (upload_flag == "1")
                 {
-                    this.UpdateStatus(text, "", "附加功率损失检查", "已上传");
+                    this.UpdateStatus(lineid, "", "附加功率损失检查", "已上传");
                     System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
-                    msg = msg + "\r\n设备编号：" + dataTable.Rows[0]["SBBH"].ToString() + "附加功率损失自检数据已上传";
+                    msg = msg + "\r\n设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "附加功率损失自检数据已上传";
                 }
                 else if (this._failed_again_auto)
                 {
                     // The retry rules here match the other self-check uploads: at most 1 +
                     // failed_send_again_times sends, 500 ms apart.
-                    msg = string.Concat(msg, "\r\n设备编号：", dataTable.Rows[0]["SBBH"].ToString(), "附加功率损失自检数据上传失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString());
-                    bool flag = false;
+                    msg = string.Concat(msg, "\r\n设备编号：", ZJTable.Rows[0]["SBBH"].ToString(), "附加功率损失自检数据上传失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString());
+                    bool isSuccess = false;
                     for (int i = 0; i < this.failed_send_again_times; i++)
                     {
                         System.Threading.Thread.Sleep(500);
-                        this.InterfaceUpload.writeSelfCheckData(fJGLSSself_check_data.ht_self_check_data, out str, out str2);
-                        if (str == "1")
+                        this.InterfaceUpload.writeSelfCheckData(fjglssSelfcheck.ht_self_check_data, out upload_flag, out upload_informatino);
+                        if (upload_flag == "1")
                         {
-                            flag = true;
+                            isSuccess = true;
                             break;
                         }
                     }
-                    if (!flag)
+                    if (!isSuccess)
                     {
-                        this.carinfodb.UpdateSelfCheckZT("-1", dataTable.Rows[0]["ID"].ToString());
-                        this.UpdateStatus(text, "", "附加功率损失检查", "上传失败");
+                        this.carinfodb.UpdateSelfCheckZT("-1", ZJTable.Rows[0]["ID"].ToString());
+                        this.UpdateStatus(lineid, "", "附加功率损失检查", "上传失败");
                         msg = string.Concat(new string[]
                         {
                             msg,
                             "\r\n附加功率损失自检上传线程执行过程：重发设备编号：",
-                            dataTable.Rows[0]["SBBH"].ToString(),
+                            ZJTable.Rows[0]["SBBH"].ToString(),
                             "自检数据写入平台失败，原因：",
-                            str2
+                            upload_informatino
                         });
                     }
                     else
                     {
-                        this.UpdateStatus(text, "", "附加功率损失检查", "已上传");
+                        this.UpdateStatus(lineid, "", "附加功率损失检查", "已上传");
                         System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
                         msg = string.Concat(new string[]
                         {
                             msg,
                             "\r\n附加功率损失自检上传线程执行过程：重发设备编号：",
-                            dataTable.Rows[0]["SBBH"].ToString(),
+                            ZJTable.Rows[0]["SBBH"].ToString(),
                             "自检数据写入平台成功"
                         });
                     }
                 }
                 else
                 {
-                    this.carinfodb.UpdateSelfCheckZT("-1", dataTable.Rows[0]["ID"].ToString());
-                    this.UpdateStatus(text, "", "附加功率损失检查", "上传失败");
+                    this.carinfodb.UpdateSelfCheckZT("-1", ZJTable.Rows[0]["ID"].ToString());
+                    this.UpdateStatus(lineid, "", "附加功率损失检查", "上传失败");
                     msg = string.Concat(new string[]
                     {
                         msg,
                         "\r\n附加功率损失自检上传线程执行过程：重发设备编号：",
-                        dataTable.Rows[0]["SBBH"].ToString(),
+                        ZJTable.Rows[0]["SBBH"].ToString(),
                         "附加功率损失自检数据上传失败（不允许重发），原因：",
-                        str2
+                        upload_informatino
                     });
                 }
             }
@@ -239,79 +239,79 @@ namespace RalbeTro
             string msg = "";
             try
             {
-                System.Data.DataRow dataRow = (System.Data.DataRow)SelfCheckData;
-                System.Data.DataTable dataTable = dataRow.Table.Clone();
-                dataTable.ImportRow(dataRow);
-                if (dataTable.Rows.Count <= 0)
+                System.Data.DataRow zjrow = (System.Data.DataRow)SelfCheckData;
+                System.Data.DataTable ZJTable = zjrow.Table.Clone();
+                ZJTable.ImportRow(zjrow);
+                if (ZJTable.Rows.Count <= 0)
                 {
                     msg += "\r\n分析仪自检上传线程执行错误：传入数据为空";
                     return;
                 }
-                string text = dataTable.Rows[0]["JCGWH"].ToString();
-                FXYselfcheck fXYself_check_data = new FXYselfcheck(dataTable.Rows[0]);
-                msg = msg + "\r\n分析仪自检上传线程开始：LINEID:" + text;
-                string str;
-                string str2;
-                this.InterfaceUpload.writeSelfCheckData(fXYself_check_data.ht_self_check_data, out str, out str2);
-                if (str == "1")
+                string lineid = ZJTable.Rows[0]["JCGWH"].ToString();
+                FXYselfcheck fxySelfcheck = new FXYselfcheck(ZJTable.Rows[0]);
+                msg = msg + "\r\n分析仪自检上传线程开始：LINEID:" + lineid;
+                string upload_flag;
+                string upload_informatino;
+                this.InterfaceUpload.writeSelfCheckData(fxySelfcheck.ht_self_check_data, out upload_flag, out upload_informatino);
+                if (upload_flag == "1")
                 {
-                    this.UpdateStatus(text, "", "分析仪检查", "已上传");
+                    this.UpdateStatus(lineid, "", "分析仪检查", "已上传");
                     System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
-                    msg = msg + "\r\n设备编号：" + dataTable.Rows[0]["SBBH"].ToString() + "分析仪自检数据已上传";
+                    msg = msg + "\r\n设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "分析仪自检数据已上传";
                 }
                 else if (this._failed_again_auto)
                 {
                     // The retry rules here match the other self-check uploads: at most 1 +
                     // failed_send_again_times sends, 500 ms apart.
-                    msg = string.Concat(msg, "\r\n设备编号：", dataTable.Rows[0]["SBBH"].ToString(), "分析仪自检数据上传失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString());
-                    bool flag = false;
+                    msg = string.Concat(msg, "\r\n设备编号：", ZJTable.Rows[0]["SBBH"].ToString(), "分析仪自检数据上传失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString());
+                    bool isSuccess = false;
                     for (int i = 0; i < this.failed_send_again_times; i++)
                     {
                         System.Threading.Thread.Sleep(500);
-                        this.InterfaceUpload.writeSelfCheckData(fXYself_check_data.ht_self_check_data, out str, out str2);
-                        if (str == "1")
+                        this.InterfaceUpload.writeSelfCheckData(fxySelfcheck.ht_self_check_data, out upload_flag, out upload_informatino);
+                        if (upload_flag == "1")
                         {
-                            flag = true;
+                            isSuccess = true;
                             break;
                         }
                     }
-                    if (!flag)
+                    if (!isSuccess)
                     {
-                        this.carinfodb.UpdateSelfCheckZT("-1", dataTable.Rows[0]["ID"].ToString());
-                        this.UpdateStatus(text, "", "分析仪检查", "上传失败");
+                        this.carinfodb.UpdateSelfCheckZT("-1", ZJTable.Rows[0]["ID"].ToString());
+                        this.UpdateStatus(lineid, "", "分析仪检查", "上传失败");
                         msg = string.Concat(new string[]
                         {
                             msg,
                             "\r\n分析仪自检上传线程执行过程：重发设备编号：",
-                            dataTable.Rows[0]["SBBH"].ToString(),
+                            ZJTable.Rows[0]["SBBH"].ToString(),
                             "自检数据写入平台失败，原因：",
-                            str2
+                            upload_informatino
                         });
                     }
                     else
                     {
-                        this.UpdateStatus(text, "", "分析仪检查", "已上传");
+                        this.UpdateStatus(lineid, "", "分析仪检查", "已上传");
                         System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
                         msg = string.Concat(new string[]
                         {
                             msg,
                             "\r\n分析仪自检上传线程执行过程：重发设备编号：",
-                            dataTable.Rows[0]["SBBH"].ToString(),
+                            ZJTable.Rows[0]["SBBH"].ToString(),
                             "自检数据写入平台成功"
                         });
                     }
                 }
                 else
                 {
-                    this.carinfodb.UpdateSelfCheckZT("-1", dataTable.Rows[0]["ID"].ToString());
-                    this.UpdateStatus(text, "", "分析仪检查", "上传失败");
+                    this.carinfodb.UpdateSelfCheckZT("-1", ZJTable.Rows[0]["ID"].ToString());
+                    this.UpdateStatus(lineid, "", "分析仪检查", "上传失败");
                     msg = string.Concat(new string[]
                     {
                         msg,
                         "\r\n分析仪自检上传线程执行过程：重发设备编号：",
-                        dataTable.Rows[0]["SBBH"].ToString(),
+                        ZJTable.Rows[0]["SBBH"].ToString(),
                         "分析仪自检数据上传失败（不允许重发），原因：",
-                        str2
+                        upload_informatino
                     });
                 }
             }
@@ -332,80 +332,80 @@ namespace RalbeTro
             string msg = "";
             try
             {
-                System.Data.DataRow dataRow = (System.Data.DataRow)SelfCheckData;
-                System.Data.DataTable dataTable = dataRow.Table.Clone();
-                dataTable.ImportRow(dataRow);
-                if (dataTable.Rows.Count <= 0)
+                System.Data.DataRow zjrow = (System.Data.DataRow)SelfCheckData;
+                System.Data.DataTable ZJTable = zjrow.Table.Clone();
+                ZJTable.ImportRow(zjrow);
+                if (ZJTable.Rows.Count <= 0)
                 {
                     msg += "\r\n泄露自检上传线程执行错误：传入数据为空";
                     return;
                 }
-                string text = dataTable.Rows[0]["JCGWH"].ToString();
-                XLselfcheck xLself_check_data = new XLselfcheck(dataTable.Rows[0]);
-                msg = msg + "\r\n泄露自检上传线程开始：LINEID:" + text;
-                string str;
-                string str2;
-                this.InterfaceUpload.writeSelfCheckData(xLself_check_data.ht_self_check_data, out str, out str2);
-                if (str == "1")
+                string lineid = ZJTable.Rows[0]["JCGWH"].ToString();
+                XLselfcheck xlSelfcheck = new XLselfcheck(ZJTable.Rows[0]);
+                msg = msg + "\r\n泄露自检上传线程开始：LINEID:" + lineid;
+                string upload_flag;
+                string upload_informatino;
+                this.InterfaceUpload.writeSelfCheckData(xlSelfcheck.ht_self_check_data, out upload_flag, out upload_informatino);
+                if (upload_flag == "1")
                 {
-                    this.UpdateStatus(text, "", "泄露检查", "已上传");
+                    this.UpdateStatus(lineid, "", "泄露检查", "已上传");
                     System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
-                    msg = msg + "\r\n设备编号：" + dataTable.Rows[0]["SBBH"].ToString() + "泄露自检数据已上传";
+                    msg = msg + "\r\n设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "泄露自检数据已上传";
                 }
                 else if (this._failed_again_auto)
                 {
 
                     // The retry rules here match the other self-check uploads: at most 1 +
                     // failed_send_again_times sends, 500 ms apart.
-                    msg = string.Concat(msg, "\r\n设备编号：", dataTable.Rows[0]["SBBH"].ToString(), "泄露自检数据上传失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString());
-                    bool flag = false;
+                    msg = string.Concat(msg, "\r\n设备编号：", ZJTable.Rows[0]["SBBH"].ToString(), "泄露自检数据上传失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString());
+                    bool isSuccess = false;
                     for (int i = 0; i < this.failed_send_again_times; i++)
                     {
                         System.Threading.Thread.Sleep(500);
-                        this.InterfaceUpload.writeSelfCheckData(xLself_check_data.ht_self_check_data, out str, out str2);
-                        if (str == "1")
+                        this.InterfaceUpload.writeSelfCheckData(xlSelfcheck.ht_self_check_data, out upload_flag, out upload_informatino);
+                        if (upload_flag == "1")
                         {
-                            flag = true;
+                            isSuccess = true;
                             break;
                         }
                     }
-                    if (!flag)
+                    if (!isSuccess)
                     {
-                        this.carinfodb.UpdateSelfCheckZT("-1", dataTable.Rows[0]["ID"].ToString());
-                        this.UpdateStatus(text, "", "泄露检查", "上传失败");
+                        this.carinfodb.UpdateSelfCheckZT("-1", ZJTable.Rows[0]["ID"].ToString());
+                        this.UpdateStatus(lineid, "", "泄露检查", "上传失败");
                         msg = string.Concat(new string[]
                         {
                             msg,
                             "\r\n泄露自检上传线程执行过程：重发设备编号：",
-                            dataTable.Rows[0]["SBBH"].ToString(),
+                            ZJTable.Rows[0]["SBBH"].ToString(),
                             "自检数据写入平台失败，原因：",
-                            str2
+                            upload_informatino
                         });
                     }
                     else
                     {
-                        this.UpdateStatus(text, "", "泄露检查", "已上传");
+                        this.UpdateStatus(lineid, "", "泄露检查", "已上传");
                         System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
                         msg = string.Concat(new string[]
                         {
                             msg,
                             "\r\n泄露自检上传线程执行过程：重发设备编号：",
-                            dataTable.Rows[0]["SBBH"].ToString(),
+                            ZJTable.Rows[0]["SBBH"].ToString(),
                             "自检数据写入平台成功"
                         });
                     }
                 }
                 else
                 {
-                    this.carinfodb.UpdateSelfCheckZT("-1", dataTable.Rows[0]["ID"].ToString());
-                    this.UpdateStatus(text, "", "泄露检查", "上传失败");
+                    this.carinfodb.UpdateSelfCheckZT("-1", ZJTable.Rows[0]["ID"].ToString());
+                    this.UpdateStatus(lineid, "", "泄露检查", "上传失败");
                     msg = string.Concat(new string[]
                     {
                         msg,
                         "\r\n泄露自检上传线程执行过程：重发设备编号：",
-                        dataTable.Rows[0]["SBBH"].ToString(),
+                        ZJTable.Rows[0]["SBBH"].ToString(),
                         "泄露自检数据上传失败（不允许重发），原因：",
-                        str2
+                        upload_informatino
                     });
                 }
             }
@@ -426,79 +426,79 @@ namespace RalbeTro
             string msg = "";
             try
             {
-                System.Data.DataRow dataRow = (System.Data.DataRow)SelfCheckData;
-                System.Data.DataTable dataTable = dataRow.Table.Clone();
-                dataTable.ImportRow(dataRow);
-                if (dataTable.Rows.Count <= 0)
+                System.Data.DataRow zjrow = (System.Data.DataRow)SelfCheckData;
+                System.Data.DataTable ZJTable = zjrow.Table.Clone();
+                ZJTable.ImportRow(zjrow);
+                if (ZJTable.Rows.Count <= 0)
                 {
                     msg += "\r\n分析仪氧量程自检上传线程执行错误：传入数据为空";
                     return;
                 }
-                string text = dataTable.Rows[0]["JCGWH"].ToString();
-                FXYYLCselfcheck fXYYLCself_check_data = new FXYYLCselfcheck(dataTable.Rows[0]);
-                msg = msg + "\r\n分析仪氧量程自检上传线程开始：LINEID:" + text;
-                string str;
-                string str2;
-                this.InterfaceUpload.writeSelfCheckData(fXYYLCself_check_data.ht_self_check_data, out str, out str2);
-                if (str == "1")
+                string lineid = ZJTable.Rows[0]["JCGWH"].ToString();
+                FXYYLCselfcheck fxyylcSelfcheck = new FXYYLCselfcheck(ZJTable.Rows[0]);
+                msg = msg + "\r\n分析仪氧量程自检上传线程开始：LINEID:" + lineid;
+                string upload_flag;
+                string upload_informatino;
+                this.InterfaceUpload.writeSelfCheckData(fxyylcSelfcheck.ht_self_check_data, out upload_flag, out upload_informatino);
+                if (upload_flag == "1")
                 {
-                    this.UpdateStatus(text, "", "分析仪氧量程检查", "已上传");
+                    this.UpdateStatus(lineid, "", "分析仪氧量程检查", "已上传");
                     System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
-                    msg = msg + "\r\n设备编号：" + dataTable.Rows[0]["SBBH"].ToString() + "分析仪氧量程自检数据已上传";
+                    msg = msg + "\r\n设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "分析仪氧量程自检数据已上传";
                 }
                 else if (this._failed_again_auto)
                 {
                     // The retry rules here match the other self-check uploads: at most 1 +
                     // failed_send_again_times sends, 500 ms apart.
-                    msg = string.Concat(msg, "\r\n设备编号：", dataTable.Rows[0]["SBBH"].ToString(), "分析仪氧量程自检数据上传失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString());
-                    bool flag = false;
+                    msg = string.Concat(msg, "\r\n设备编号：", ZJTable.Rows[0]["SBBH"].ToString(), "分析仪氧量程自检数据上传失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString());
+                    bool isSuccess = false;
                     for (int i = 0; i < this.failed_send_again_times; i++)
                     {
                         System.Threading.Thread.Sleep(500);
-                        this.InterfaceUpload.writeSelfCheckData(fXYYLCself_check_data.ht_self_check_data, out str, out str2);
-                        if (str == "1")
+                        this.InterfaceUpload.writeSelfCheckData(fxyylcSelfcheck.ht_self_check_data, out upload_flag, out upload_informatino);
+                        if (upload_flag == "1")
                         {
-                            flag = true;
+                            isSuccess = true;
                             break;
                         }
                     }
-                    if (!flag)
+                    if (!isSuccess)
                     {
-                        this.carinfodb.UpdateSelfCheckZT("-1", dataTable.Rows[0]["ID"].ToString());
-                        this.UpdateStatus(text, "", "分析仪氧量程检查", "上传失败");
+                        this.carinfodb.UpdateSelfCheckZT("-1", ZJTable.Rows[0]["ID"].ToString());
+                        this.UpdateStatus(lineid, "", "分析仪氧量程检查", "上传失败");
                         msg = string.Concat(new string[]
                         {
                             msg,
                             "\r\n分析仪氧量程自检上传线程执行过程：重发设备编号：",
-                            dataTable.Rows[0]["SBBH"].ToString(),
+                            ZJTable.Rows[0]["SBBH"].ToString(),
                             "自检数据写入平台失败，原因：",
-                            str2
+                            upload_informatino
                         });
                     }
                     else
                     {
-                        this.UpdateStatus(text, "", "分析仪氧量程检查", "已上传");
+                        this.UpdateStatus(lineid, "", "分析仪氧量程检查", "已上传");
                         System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
                         msg = string.Concat(new string[]
                         {
                             msg,
                             "\r\n分析仪氧量程自检上传线程执行过程：重发设备编号：",
-                            dataTable.Rows[0]["SBBH"].ToString(),
+                            ZJTable.Rows[0]["SBBH"].ToString(),
                             "自检数据写入平台成功"
                         });
                     }
                 }
                 else
                 {
-                    this.carinfodb.UpdateSelfCheckZT("-1", dataTable.Rows[0]["ID"].ToString());
-                    this.UpdateStatus(text, "", "分析仪氧量程检查", "上传失败");
+                    this.carinfodb.UpdateSelfCheckZT("-1", ZJTable.Rows[0]["ID"].ToString());
+                    this.UpdateStatus(lineid, "", "分析仪氧量程检查", "上传失败");
                     msg = string.Concat(new string[]
                     {
                         msg,
                         "\r\n分析仪氧量程自检上传线程执行过程：重发设备编号：",
-                        dataTable.Rows[0]["SBBH"].ToString(),
+                        ZJTable.Rows[0]["SBBH"].ToString(),
                         "分析仪氧量程自检数据上传失败（不允许重发），原因：",
-                        str2
+                        upload_informatino
                     });
                 }
             }
@@ -519,83 +519,83 @@ namespace RalbeTro
             string msg = "";
             try
             {
-                System.Data.DataRow dataRow = (System.Data.DataRow)SelfCheckData;
-                System.Data.DataTable dataTable = dataRow.Table.Clone();
-                dataTable.ImportRow(dataRow);
-                if (dataTable.Rows.Count <= 0)
+                System.Data.DataRow zjrow = (System.Data.DataRow)SelfCheckData;
+                System.Data.DataTable ZJTable = zjrow.Table.Clone();
+                ZJTable.ImportRow(zjrow);
+                if (ZJTable.Rows.Count <= 0)
                 {
                     msg += "\r\n低标气自检上传线程执行错误：传入数据为空";
                     return;
                 }
-                string text = dataTable.Rows[0]["JCGWH"].ToString();
-                DBQselfcheck dBQself_check_data = new DBQselfcheck(dataTable.Rows[0]);
-                msg = msg + "\r\n低标气自检上传线程开始：LINEID:" + text;
+                string lineid = ZJTable.Rows[0]["JCGWH"].ToString();
+                DBQselfcheck dbqSelfcheck = new DBQselfcheck(ZJTable.Rows[0]);
+                msg = msg + "\r\n低标气自检上传线程开始：LINEID:" + lineid;
                 // The process data goes up before the result data. Its bool return is ignored, so
                 // a failed process upload never stops the result upload or changes the recorded
                 // status.
-                this.UploadFqyDbqGcsj(dataTable.Rows[0]);
-                string str;
-                string str2;
-                this.InterfaceUpload.writeSelfCheckData(dBQself_check_data.ht_self_check_data, out str, out str2);
-                if (str == "1")
+                this.UploadFqyDbqGcsj(ZJTable.Rows[0]);
+                string upload_flag;
+                string upload_informatino;
+                this.InterfaceUpload.writeSelfCheckData(dbqSelfcheck.ht_self_check_data, out upload_flag, out upload_informatino);
+                if (upload_flag == "1")
                 {
-                    this.UpdateStatus(text, "", "低标气检查", "已上传");
+                    this.UpdateStatus(lineid, "", "低标气检查", "已上传");
                     System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
-                    msg = msg + "\r\n设备编号：" + dataTable.Rows[0]["SBBH"].ToString() + "低标气自检数据已上传";
+                    msg = msg + "\r\n设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "低标气自检数据已上传";
                 }
                 else if (this._failed_again_auto)
                 {
                     // In this method the retry start is written as a separate log entry instead of
                     // being appended to msg, so the thread log for this run does not show it.
-                    FileOpreate.SaveLog("设备编号：" + dataTable.Rows[0]["SBBH"].ToString() + "低标气自检数据上传失败，开始重新发送，允许重发次数：" + this.failed_send_again_times.ToString(), "低标气自检数据发送", 1);
-                    bool flag = false;
+                    FileOpreate.SaveLog("设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "低标气自检数据上传失败，开始重新发送，允许重发次数：" + this.failed_send_again_times.ToString(), "低标气自检数据发送", 1);
+                    bool isSuccess = false;
                     for (int i = 0; i < this.failed_send_again_times; i++)
                     {
                         System.Threading.Thread.Sleep(500);
-                        this.InterfaceUpload.writeSelfCheckData(dBQself_check_data.ht_self_check_data, out str, out str2);
-                        if (str == "1")
+                        this.InterfaceUpload.writeSelfCheckData(dbqSelfcheck.ht_self_check_data, out upload_flag, out upload_informatino);
+                        if (upload_flag == "1")
                         {
-                            flag = true;
+                            isSuccess = true;
                             break;
                         }
                     }
-                    if (!flag)
+                    if (!isSuccess)
                     {
-                        this.carinfodb.UpdateSelfCheckZT("-1", dataTable.Rows[0]["ID"].ToString());
-                        this.UpdateStatus(text, "", "低标气检查", "上传失败");
+                        this.carinfodb.UpdateSelfCheckZT("-1", ZJTable.Rows[0]["ID"].ToString());
+                        this.UpdateStatus(lineid, "", "低标气检查", "上传失败");
                         msg = string.Concat(new string[]
                         {
                             msg,
                             "\r\n低标气自检上传线程执行过程：重发设备编号：",
-                            dataTable.Rows[0]["SBBH"].ToString(),
+                            ZJTable.Rows[0]["SBBH"].ToString(),
                             "自检数据写入平台失败，原因：",
-                            str2
+                            upload_informatino
                         });
                     }
                     else
                     {
-                        this.UpdateStatus(text, "", "低标气检查", "已上传");
+                        this.UpdateStatus(lineid, "", "低标气检查", "已上传");
                         System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
                         msg = string.Concat(new string[]
                         {
                             msg,
                             "\r\n低标气自检上传线程执行过程：重发设备编号：",
-                            dataTable.Rows[0]["SBBH"].ToString(),
+                            ZJTable.Rows[0]["SBBH"].ToString(),
                             "自检数据写入平台成功"
                         });
                     }
                 }
                 else
                 {
-                    this.carinfodb.UpdateSelfCheckZT("-1", dataTable.Rows[0]["ID"].ToString());
-                    this.UpdateStatus(text, "", "低标气检查", "上传失败");
+                    this.carinfodb.UpdateSelfCheckZT("-1", ZJTable.Rows[0]["ID"].ToString());
+                    this.UpdateStatus(lineid, "", "低标气检查", "上传失败");
                     msg = string.Concat(new string[]
                     {
                         msg,
                         "\r\n低标气自检上传线程执行过程：重发设备编号：",
-                        dataTable.Rows[0]["SBBH"].ToString(),
+                        ZJTable.Rows[0]["SBBH"].ToString(),
                         "低标气自检数据上传失败（不允许重发），原因：",
-                        str2
+                        upload_informatino
                     });
                 }
             }
@@ -623,17 +623,17 @@ namespace RalbeTro
                 if (selfCheckProcessData != null && selfCheckProcessData.Rows.Count > 0)
                 {
                     DbqProcessSelfcheck dbqProcessSelfcheck = new DbqProcessSelfcheck(dr_result, selfCheckProcessData.Rows[0]);
-                    string str;
-                    string str2;
+                    string upload_flag;
+                    string upload_informatino;
                     // Process data uses its own upload call and is sent once, with no retry,
                     // unlike the result data.
-                    this.InterfaceUpload.writeSelfCheckProcessData(dbqProcessSelfcheck.ht_selfcheck_process_data, out str, out str2);
-                    if (str == "1")
+                    this.InterfaceUpload.writeSelfCheckProcessData(dbqProcessSelfcheck.ht_selfcheck_process_data, out upload_flag, out upload_informatino);
+                    if (upload_flag == "1")
                     {
                         FileOpreate.SaveLog("成功", "低标气自检过程数据上传成功", 1);
                         return true;
                     }
-                    FileOpreate.SaveLog("返回错误信息:" + str2, "低标气自检过程数据上传失败", 1);
+                    FileOpreate.SaveLog("返回错误信息:" + upload_informatino, "低标气自检过程数据上传失败", 1);
                     return false;
                 }
                 else
@@ -656,79 +656,79 @@ namespace RalbeTro
             string msg = "";
             try
             {
-                System.Data.DataRow dataRow = (System.Data.DataRow)SelfCheckData;
-                System.Data.DataTable dataTable = dataRow.Table.Clone();
-                dataTable.ImportRow(dataRow);
-                if (dataTable.Rows.Count <= 0)
+                System.Data.DataRow zjrow = (System.Data.DataRow)SelfCheckData;
+                System.Data.DataTable ZJTable = zjrow.Table.Clone();
+                ZJTable.ImportRow(zjrow);
+                if (ZJTable.Rows.Count <= 0)
                 {
                     msg += "\r\n流量计自检上传线程执行错误：传入数据为空";
                     return;
                 }
-                string text = dataTable.Rows[0]["JCGWH"].ToString();
-                LLJselfcheck lLJself_check_data = new LLJselfcheck(dataTable.Rows[0]);
-                msg = msg + "\r\n流量计自检上传线程开始：LINEID:" + text;
-                string str;
-                string str2;
-                this.InterfaceUpload.writeSelfCheckData(lLJself_check_data.ht_self_check_data, out str, out str2);
-                if (str == "1")
+                string lineid = ZJTable.Rows[0]["JCGWH"].ToString();
+                LLJselfcheck lljSelfcheck = new LLJselfcheck(ZJTable.Rows[0]);
+                msg = msg + "\r\n流量计自检上传线程开始：LINEID:" + lineid;
+                string upload_flag;
+                string upload_informatino;
+                this.InterfaceUpload.writeSelfCheckData(lljSelfcheck.ht_self_check_data, out upload_flag, out upload_informatino);
+                if (upload_flag == "1")
                 {
-                    this.UpdateStatus(text, "", "流量计检查", "已上传");
+                    this.UpdateStatus(lineid, "", "流量计检查", "已上传");
                     System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
-                    msg = msg + "\r\n设备编号：" + dataTable.Rows[0]["SBBH"].ToString() + "流量计自检数据已上传";
+                    msg = msg + "\r\n设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "流量计自检数据已上传";
                 }
                 else if (this._failed_again_auto)
                 {
                     // The retry rules here match the other self-check uploads: at most 1 +
                     // failed_send_again_times sends, 500 ms apart.
-                    msg = string.Concat(msg, "\r\n设备编号：", dataTable.Rows[0]["SBBH"].ToString(), "流量计自检数据上传失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString());
-                    bool flag = false;
+                    msg = string.Concat(msg, "\r\n设备编号：", ZJTable.Rows[0]["SBBH"].ToString(), "流量计自检数据上传失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString());
+                    bool isSuccess = false;
                     for (int i = 0; i < this.failed_send_again_times; i++)
                     {
                         System.Threading.Thread.Sleep(500);
-                        this.InterfaceUpload.writeSelfCheckData(lLJself_check_data.ht_self_check_data, out str, out str2);
-                        if (str == "1")
+                        this.InterfaceUpload.writeSelfCheckData(lljSelfcheck.ht_self_check_data, out upload_flag, out upload_informatino);
+                        if (upload_flag == "1")
                         {
-                            flag = true;
+                            isSuccess = true;
                             break;
                         }
                     }
-                    if (!flag)
+                    if (!isSuccess)
                     {
-                        this.carinfodb.UpdateSelfCheckZT("-1", dataTable.Rows[0]["ID"].ToString());
-                        this.UpdateStatus(text, "", "流量计检查", "上传失败");
+                        this.carinfodb.UpdateSelfCheckZT("-1", ZJTable.Rows[0]["ID"].ToString());
+                        this.UpdateStatus(lineid, "", "流量计检查", "上传失败");
                         msg = string.Concat(new string[]
                         {
                             msg,
                             "\r\n流量计自检上传线程执行过程：重发设备编号：",
-                            dataTable.Rows[0]["SBBH"].ToString(),
+                            ZJTable.Rows[0]["SBBH"].ToString(),
                             "自检数据写入平台失败，原因：",
-                            str2
+                            upload_informatino
                         });
                     }
                     else
                     {
-                        this.UpdateStatus(text, "", "流量计检查", "已上传");
+                        this.UpdateStatus(lineid, "", "流量计检查", "已上传");
                         System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
                         msg = string.Concat(new string[]
                         {
                             msg,
                             "\r\n流量计自检上传线程执行过程：重发设备编号：",
-                            dataTable.Rows[0]["SBBH"].ToString(),
+                            ZJTable.Rows[0]["SBBH"].ToString(),
                             "自检数据写入平台成功"
                         });
                     }
                 }
                 else
                 {
-                    this.carinfodb.UpdateSelfCheckZT("-1", dataTable.Rows[0]["ID"].ToString());
-                    this.UpdateStatus(text, "", "流量计检查", "上传失败");
+                    this.carinfodb.UpdateSelfCheckZT("-1", ZJTable.Rows[0]["ID"].ToString());
+                    this.UpdateStatus(lineid, "", "流量计检查", "上传失败");
                     msg = string.Concat(new string[]
                     {
                         msg,
                         "\r\n流量计自检上传线程执行过程：重发设备编号：",
-                        dataTable.Rows[0]["SBBH"].ToString(),
+                        ZJTable.Rows[0]["SBBH"].ToString(),
                         "流量计自检数据上传失败（不允许重发），原因：",
-                        str2
+                        upload_informatino
                     });
                 }
             }
@@ -749,79 +749,79 @@ namespace RalbeTro
             string msg = "";
             try
             {
-                System.Data.DataRow dataRow = (System.Data.DataRow)SelfCheckData;
-                System.Data.DataTable dataTable = dataRow.Table.Clone();
-                dataTable.ImportRow(dataRow);
-                if (dataTable.Rows.Count <= 0)
+                System.Data.DataRow zjrow = (System.Data.DataRow)SelfCheckData;
+                System.Data.DataTable ZJTable = zjrow.Table.Clone();
+                ZJTable.ImportRow(zjrow);
+                if (ZJTable.Rows.Count <= 0)
                 {
                     msg += "\r\n电子环境自检上传线程执行错误：传入数据为空";
                     return;
                 }
-                string text = dataTable.Rows[0]["JCGWH"].ToString();
-                DZHJselfcheck dZHJself_check_data = new DZHJselfcheck(dataTable.Rows[0]);
-                msg = msg + "\r\n电子环境自检上传线程开始：LINEID:" + text;
-                string str;
-                string str2;
-                this.InterfaceUpload.writeSelfCheckData(dZHJself_check_data.ht_self_check_data, out str, out str2);
-                if (str == "1")
+                string lineid = ZJTable.Rows[0]["JCGWH"].ToString();
+                DZHJselfcheck dzhjSelfcheck = new DZHJselfcheck(ZJTable.Rows[0]);
+                msg = msg + "\r\n电子环境自检上传线程开始：LINEID:" + lineid;
+                string upload_flag;
+                string upload_informatino;
+                this.InterfaceUpload.writeSelfCheckData(dzhjSelfcheck.ht_self_check_data, out upload_flag, out upload_informatino);
+                if (upload_flag == "1")
                 {
-                    this.UpdateStatus(text, "", "电子环境信息检查", "已上传");
+                    this.UpdateStatus(lineid, "", "电子环境信息检查", "已上传");
                     System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
-                    msg = msg + "\r\n设备编号：" + dataTable.Rows[0]["SBBH"].ToString() + "电子环境自检数据已上传";
+                    msg = msg + "\r\n设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "电子环境自检数据已上传";
                 }
                 else if (this._failed_again_auto)
                 {
                     // The retry rules here match the other self-check uploads: at most 1 +
                     // failed_send_again_times sends, 500 ms apart.
-                    msg = string.Concat(msg, "\r\n设备编号：", dataTable.Rows[0]["SBBH"].ToString(), "电子环境自检数据上传失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString());
-                    bool flag = false;
+                    msg = string.Concat(msg, "\r\n设备编号：", ZJTable.Rows[0]["SBBH"].ToString(), "电子环境自检数据上传失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString());
+                    bool isSuccess = false;
                     for (int i = 0; i < this.failed_send_again_times; i++)
                     {
                         System.Threading.Thread.Sleep(500);
-                        this.InterfaceUpload.writeSelfCheckData(dZHJself_check_data.ht_self_check_data, out str, out str2);
-                        if (str == "1")
+                        this.InterfaceUpload.writeSelfCheckData(dzhjSelfcheck.ht_self_check_data, out upload_flag, out upload_informatino);
+                        if (upload_flag == "1")
                         {
-                            flag = true;
+                            isSuccess = true;
                             break;
                         }
                     }
-                    if (!flag)
+                    if (!isSuccess)
                     {
-                        this.carinfodb.UpdateSelfCheckZT("-1", dataTable.Rows[0]["ID"].ToString());
-                        this.UpdateStatus(text, "", "电子环境信息检查", "上传失败");
+                        this.carinfodb.UpdateSelfCheckZT("-1", ZJTable.Rows[0]["ID"].ToString());
+                        this.UpdateStatus(lineid, "", "电子环境信息检查", "上传失败");
                         msg = string.Concat(new string[]
                         {
                             msg,
                             "\r\n电子环境自检上传线程执行过程：重发设备编号：",
-                            dataTable.Rows[0]["SBBH"].ToString(),
+                            ZJTable.Rows[0]["SBBH"].ToString(),
                             "自检数据写入平台失败，原因：",
-                            str2
+                            upload_informatino
                         });
                     }
                     else
                     {
-                        this.UpdateStatus(text, "", "电子环境信息检查", "已上传");
+                        this.UpdateStatus(lineid, "", "电子环境信息检查", "已上传");
                         System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
                         msg = string.Concat(new string[]
                         {
                             msg,
                             "\r\n电子环境自检上传线程执行过程：重发设备编号：",
-                            dataTable.Rows[0]["SBBH"].ToString(),
+                            ZJTable.Rows[0]["SBBH"].ToString(),
                             "自检数据写入平台成功"
                         });
                     }
                 }
                 else
                 {
-                    this.carinfodb.UpdateSelfCheckZT("-1", dataTable.Rows[0]["ID"].ToString());
-                    this.UpdateStatus(text, "", "电子环境信息检查", "上传失败");
+                    this.carinfodb.UpdateSelfCheckZT("-1", ZJTable.Rows[0]["ID"].ToString());
+                    this.UpdateStatus(lineid, "", "电子环境信息检查", "上传失败");
                     msg = string.Concat(new string[]
                     {
                         msg,
                         "\r\n电子环境自检上传线程执行过程：重发设备编号：",
-                        dataTable.Rows[0]["SBBH"].ToString(),
+                        ZJTable.Rows[0]["SBBH"].ToString(),
                         "电子环境自检数据上传失败（不允许重发），原因：",
-                        str2
+                        upload_informatino
                     });
                 }
             }
@@ -842,15 +842,15 @@ namespace RalbeTro
             string msg = "";
             try
             {
-                System.Data.DataRow dataRow = (System.Data.DataRow)SelfCheckData;
-                System.Data.DataTable dataTable = dataRow.Table.Clone();
-                dataTable.ImportRow(dataRow);
-                if (dataTable.Rows.Count <= 0)
+                System.Data.DataRow zjrow = (System.Data.DataRow)SelfCheckData;
+                System.Data.DataTable ZJTable = zjrow.Table.Clone();
+                ZJTable.ImportRow(zjrow);
+                if (ZJTable.Rows.Count <= 0)
                 {
                     msg += "\r\n烟度计自检上传线程执行错误：传入数据为空";
                     return;
                 }
-                string JCGWH = dataTable.Rows[0]["JCGWH"].ToString();
+                string JCGWH = ZJTable.Rows[0]["JCGWH"].ToString();
                 // This device type takes its identity from the line's device record rather than
                 // from the self-check row, so a missing line record ends the upload before
                 // anything is sent.
@@ -860,74 +860,62 @@ namespace RalbeTro
                     msg += "\r\n烟度计自检上传线程执行错误：查询烟度计信息失败";
                     return;
                 }
-                string text = lineDeviceInfo.Rows[0]["YDJBH"].ToString();
-                string text2 = "";
-                string text3 = "";
+                string ydjbh = lineDeviceInfo.Rows[0]["YDJBH"].ToString();
+                string ydj_jdyxq = "";
+                string lgqp_jdyxq = "";
                 // The raw device ID is logged before parsing, so a malformed value can be traced
                 // if the split throws.
-                FileOpreate.SaveLog(text, JCGWH + "线烟度计设备信息", 1);
-                // The ID is expected as prefix_code|extra. For example, "X_123|ABC" gives text2
-                // "123" and text3 "ABC". Without both separators, both values stay empty and are
+                FileOpreate.SaveLog(ydjbh, JCGWH + "线烟度计设备信息", 1);
+                // The ID is expected as prefix_code|extra. For example, "X_123|ABC" gives ydj_jdyxq
+                // "123" and lgqp_jdyxq "ABC". Without both separators, both values stay empty and are
                 // still sent.
-                if (text.Contains("_") && text.Contains("|"))
+                if (ydjbh.Contains("_") && ydjbh.Contains("|"))
                 {
                     // Only the part after the first underscore is split. If that part holds no
                     // '|', as with "A|B_C", index [1] throws and the catch logs the error.
-                    text2 = text.Split(new char[]
-                    {
-                        '_'
-                    })[1].Split(new char[]
-                    {
-                        '|'
-                    })[0];
-                    text3 = text.Split(new char[]
-                    {
-                        '_'
-                    })[1].Split(new char[]
-                    {
-                        '|'
-                    })[1];
+                    ydj_jdyxq = ydjbh.Split('_')[1].Split('|')[0];
+                    lgqp_jdyxq = ydjbh.Split('_')[1].Split('|')[1];
                 }
-                string str;
-                // The device type text is fixed here rather than read from the row. The model
+                string upload_flag;
+                // The device type name is fixed here rather than read from the row. The model
                 // comes from the line record.
-                YDJselfcheck  yDJself_check_data = new YDJselfcheck(dataTable.Rows[0], text2, text3, "不透光烟度计", lineDeviceInfo.Rows[0]["YDJXH"].ToString());
+                YDJselfcheck  ydjSelfcheck = new YDJselfcheck(ZJTable.Rows[0], ydj_jdyxq, lgqp_jdyxq, "不透光烟度计", lineDeviceInfo.Rows[0]["YDJXH"].ToString());
                 msg = msg + "\r\n烟度计自检上传线程开始：LINEID:" + JCGWH;
-                string str2;
-                this.InterfaceUpload.writeSelfCheckData(yDJself_check_data.ht_self_check_data, out str, out str2);
+                string upload_informatino;
+                this.InterfaceUpload.writeSelfCheckData(ydjSelfcheck.ht_self_check_data, out upload_flag, out upload_informatino);
                 // Unlike the other device types, this one never calls UpdateStatus, so its upload
                 // result shows only in the log and in the "-1" status on failure.
-                if (str == "1")
+                if (upload_flag == "1")
                 {
                     System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
-                    msg = msg + "\r\n设备编号：" + dataTable.Rows[0]["SBBH"].ToString() + "烟度计自检数据已上传";
+                    msg = msg + "\r\n设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "烟度计自检数据已上传";
                 }
                 else if (this._failed_again_auto)
                 {
                     // Retries follow the same rules as the other uploads, but success or failure
                     // here is recorded without any status-panel update.
-                    msg = string.Concat(msg, "\r\n设备编号：", dataTable.Rows[0]["SBBH"].ToString(), "烟度计自检数据上传失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString());
-                    bool flag = false;
+                    msg = string.Concat(msg, "\r\n设备编号：", ZJTable.Rows[0]["SBBH"].ToString(), "烟度计自检数据上传失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString());
+                    bool isSuccess = false;
                     for (int i = 0; i < this.failed_send_again_times; i++)
                     {
                         System.Threading.Thread.Sleep(500);
-                        this.InterfaceUpload.writeSelfCheckData(yDJself_check_data.ht_self_check_data, out str, out str2);
-                        if (str == "1")
+                        this.InterfaceUpload.writeSelfCheckData(ydjSelfcheck.ht_self_check_data, out upload_flag, out upload_informatino);
+                        if (upload_flag == "1")
                         {
-                            flag = true;
+                            isSuccess = true;
                             break;
                         }
                     }
-                    if (!flag)
+                    if (!isSuccess)
                     {
-                        this.carinfodb.UpdateSelfCheckZT("-1", dataTable.Rows[0]["ID"].ToString());
+                        this.carinfodb.UpdateSelfCheckZT("-1", ZJTable.Rows[0]["ID"].ToString());
                         msg = string.Concat(new string[]
                         {
                             msg,
                             "\r\n烟度计自检上传线程执行过程：重发设备编号：",
-                            dataTable.Rows[0]["SBBH"].ToString(),
+                            ZJTable.Rows[0]["SBBH"].ToString(),
                             "自检数据写入平台失败，原因：",
-                            str2
+                            upload_informatino
                         });
                     }
                     else
@@ -937,21 +925,21 @@ namespace RalbeTro
                         {
                             msg,
                             "\r\n烟度计自检上传线程执行过程：重发设备编号：",
-                            dataTable.Rows[0]["SBBH"].ToString(),
+                            ZJTable.Rows[0]["SBBH"].ToString(),
                             "自检数据写入平台成功"
                         });
                     }
                 }
                 else
                 {
-                    this.carinfodb.UpdateSelfCheckZT("-1", dataTable.Rows[0]["ID"].ToString());
+                    this.carinfodb.UpdateSelfCheckZT("-1", ZJTable.Rows[0]["ID"].ToString());
                     msg = string.Concat(new string[]
                     {
                         msg,
                         "\r\n烟度计自检上传线程执行过程：重发设备编号：",
-                        dataTable.Rows[0]["SBBH"].ToString(),
+                        ZJTable.Rows[0]["SBBH"].ToString(),
                         "烟度计自检数据上传失败（不允许重发），原因：",
-                        str2
+                        upload_informatino
                     });
                 }
             }
@@ -1002,79 +990,79 @@ namespace RalbeTro
             string msg = "";
             try
             {
-                System.Data.DataRow dataRow = (System.Data.DataRow)SelfCheckData;
-                System.Data.DataTable dataTable = dataRow.Table.Clone();
-                dataTable.ImportRow(dataRow);
-                if (dataTable.Rows.Count <= 0)
+                System.Data.DataRow zjrow = (System.Data.DataRow)SelfCheckData;
+                System.Data.DataTable ZJTable = zjrow.Table.Clone();
+                ZJTable.ImportRow(zjrow);
+                if (ZJTable.Rows.Count <= 0)
                 {
                     msg += "\r\n氮氧化物分析仪自检上传线程执行错误：传入数据为空";
                     return;
                 }
-                string text = dataTable.Rows[0]["JCGWH"].ToString();
-                NOxFxyselfcheck nOxFxyself_check_data = new NOxFxyselfcheck(dataTable.Rows[0]);
-                msg = msg + "\r\n氮氧化物分析仪自检上传线程开始：LINEID:" + text;
-                string str;
-                string str2;
-                this.InterfaceUpload.writeSelfCheckData(nOxFxyself_check_data.ht_self_check_data, out str, out str2);
-                if (str == "1")
+                string lineid = ZJTable.Rows[0]["JCGWH"].ToString();
+                NOxFxyselfcheck noxFxySelfcheck = new NOxFxyselfcheck(ZJTable.Rows[0]);
+                msg = msg + "\r\n氮氧化物分析仪自检上传线程开始：LINEID:" + lineid;
+                string upload_flag;
+                string upload_informatino;
+                this.InterfaceUpload.writeSelfCheckData(noxFxySelfcheck.ht_self_check_data, out upload_flag, out upload_informatino);
+                if (upload_flag == "1")
                 {
-                    this.UpdateStatus(text, "", "氮氧化物分析仪检查", "已上传");
+                    this.UpdateStatus(lineid, "", "氮氧化物分析仪检查", "已上传");
                     System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
-                    msg = msg + "\r\n设备编号：" + dataTable.Rows[0]["SBBH"].ToString() + "氮氧化物分析仪自检数据已上传";
+                    msg = msg + "\r\n设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "氮氧化物分析仪自检数据已上传";
                 }
                 else if (this._failed_again_auto)
                 {
                     // The retry rules here match the other self-check uploads: at most 1 +
                     // failed_send_again_times sends, 500 ms apart.
-                    msg = string.Concat(msg, "\r\n设备编号：", dataTable.Rows[0]["SBBH"].ToString(), "氮氧化物分析仪自检数据上传失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString());
-                    bool flag = false;
+                    msg = string.Concat(msg, "\r\n设备编号：", ZJTable.Rows[0]["SBBH"].ToString(), "氮氧化物分析仪自检数据上传失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString());
+                    bool isSuccess = false;
                     for (int i = 0; i < this.failed_send_again_times; i++)
                     {
                         System.Threading.Thread.Sleep(500);
-                        this.InterfaceUpload.writeSelfCheckData(nOxFxyself_check_data.ht_self_check_data, out str, out str2);
-                        if (str == "1")
+                        this.InterfaceUpload.writeSelfCheckData(noxFxySelfcheck.ht_self_check_data, out upload_flag, out upload_informatino);
+                        if (upload_flag == "1")
                         {
-                            flag = true;
+                            isSuccess = true;
                             break;
                         }
                     }
-                    if (!flag)
+                    if (!isSuccess)
                     {
-                        this.carinfodb.UpdateSelfCheckZT("-1", dataTable.Rows[0]["ID"].ToString());
-                        this.UpdateStatus(text, "", "氮氧化物分析仪检查", "上传失败");
+                        this.carinfodb.UpdateSelfCheckZT("-1", ZJTable.Rows[0]["ID"].ToString());
+                        this.UpdateStatus(lineid, "", "氮氧化物分析仪检查", "上传失败");
                         msg = string.Concat(new string[]
                         {
                             msg,
                             "\r\n氮氧化物分析仪自检上传线程执行过程：重发设备编号：",
-                            dataTable.Rows[0]["SBBH"].ToString(),
+                            ZJTable.Rows[0]["SBBH"].ToString(),
                             "自检数据写入平台失败，原因：",
-                            str2
+                            upload_informatino
                         });
                     }
                     else
                     {
-                        this.UpdateStatus(text, "", "氮氧化物分析仪检查", "已上传");
+                        this.UpdateStatus(lineid, "", "氮氧化物分析仪检查", "已上传");
                         System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
                         msg = string.Concat(new string[]
                         {
                             msg,
                             "\r\n氮氧化物分析仪自检上传线程执行过程：重发设备编号：",
-                            dataTable.Rows[0]["SBBH"].ToString(),
+                            ZJTable.Rows[0]["SBBH"].ToString(),
                             "自检数据写入平台成功"
                         });
                     }
                 }
                 else
                 {
-                    this.carinfodb.UpdateSelfCheckZT("-1", dataTable.Rows[0]["ID"].ToString());
-                    this.UpdateStatus(text, "", "氮氧化物分析仪检查", "上传失败");
+                    this.carinfodb.UpdateSelfCheckZT("-1", ZJTable.Rows[0]["ID"].ToString());
+                    this.UpdateStatus(lineid, "", "氮氧化物分析仪检查", "上传失败");
                     msg = string.Concat(new string[]
                     {
                         msg,
                         "\r\n氮氧化物分析仪自检上传线程执行过程：重发设备编号：",
-                        dataTable.Rows[0]["SBBH"].ToString(),
+                        ZJTable.Rows[0]["SBBH"].ToString(),
                         "氮氧化物分析仪自检数据上传失败（不允许重发），原因：",
-                        str2
+                        upload_informatino
                     });
                 }
             }

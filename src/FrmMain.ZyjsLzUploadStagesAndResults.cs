@@ -17,49 +17,49 @@ namespace RalbeTro
             // This counter is raised on entry and lowered in the finally block, so it counts
             // upload threads that are still running, whatever path they exit by.
             Interlocked.Increment(ref this.upload_testdata_num);
-            string text = "";
+            string exceptionStr = "";
             try
             {
                 try
                 {
                     // The method works on a copy, so changes the caller makes to the passed table
                     // after the thread starts cannot affect this upload.
-                    DataTable dataTable = ((DataTable)obj).Copy();
+                    DataTable srcdt = ((DataTable)obj).Copy();
                     // An empty table is only logged. No status row is touched, because there is no
                     // JYLSH or JYCS to address one.
-                    if (dataTable.Rows.Count <= 0)
+                    if (srcdt.Rows.Count <= 0)
                     {
-                        text += "\r\nZYJS上传线程执行错误：传入数据为空";
+                        exceptionStr += "\r\nZYJS上传线程执行错误：传入数据为空";
                     }
                     else
                     {
-                        string text2 = dataTable.Rows[0]["JYLSH"].ToString();
-                        string text3 = dataTable.Rows[0]["JYCS"].ToString();
-                        string text4 = dataTable.Rows[0]["ZT"].ToString();
-                        string text5 = dataTable.Rows[0]["YCLZT"].ToString();
-                        string text6 = dataTable.Rows[0]["CLHP"].ToString();
-                        string text7 = dataTable.Rows[0]["HPZL"].ToString();
-                        text = string.Concat(new string[] { text, "\r\nZYJS上传线程开始：CLHP:", text6, "|HPZL:", text7, "|JYLSH:", text2, "|JYCS:", text3, "|ZT:", text4, "|YCLZT:", text5 });
+                        string jylsh = srcdt.Rows[0]["JYLSH"].ToString();
+                        string jycs = srcdt.Rows[0]["JYCS"].ToString();
+                        string zt = srcdt.Rows[0]["ZT"].ToString();
+                        string yclzt = srcdt.Rows[0]["YCLZT"].ToString();
+                        string clhp = srcdt.Rows[0]["CLHP"].ToString();
+                        string hpzl = srcdt.Rows[0]["HPZL"].ToString();
+                        exceptionStr += "\r\nZYJS上传线程开始：CLHP:" + clhp + "|HPZL:" + hpzl + "|JYLSH:" + jylsh + "|JYCS:" + jycs + "|ZT:" + zt + "|YCLZT:" + yclzt;
                         try
                         {
                             // ZT "1" means the start signal has not been sent yet. Once it is
                             // sent, YCLZT is set in memory to "2" so the first photo stage below
                             // can run in the same call.
-                            if (text4 == "1")
+                            if (zt == "1")
                             {
-                                string text8 = "";
-                                if (this.UpdateProjectStart(dataTable.Rows[0], out text8))
+                                string RtnMessage = "";
+                                if (this.UpdateProjectStart(srcdt.Rows[0], out RtnMessage))
                                 {
-                                    text5 = "2";
+                                    yclzt = "2";
                                     // A failed local ZT update is only logged. The platform
                                     // already accepted the start, so the upload carries on.
-                                    if (!this.carinfodb.UpdateCarTestStatusZT("2", text2, text3, text8))
+                                    if (!this.carinfodb.UpdateCarTestStatusZT("2", jylsh, jycs, RtnMessage))
                                     {
-                                        text += "\r\nZYJS上传线程执行过程：更新允许开始状态失败";
+                                        exceptionStr += "\r\nZYJS上传线程执行过程：更新允许开始状态失败";
                                     }
                                     else
                                     {
-                                        text += "\r\nZYJS上传线程执行过程：项目开始发送成功";
+                                        exceptionStr += "\r\nZYJS上传线程执行过程：项目开始发送成功";
                                     }
                                 }
                                 else
@@ -68,147 +68,147 @@ namespace RalbeTro
                                     // platform's reason and YCLZT becomes "-1". The record then
                                     // leaves the wait cache and the chain stops before any photo
                                     // is sent.
-                                    this.carinfodb.UpdateCarTestStatusZT("3", text2, text3, text8);
-                                    this.carinfodb.UpdateCarTestStatusYCLZT("-1", text2, text3);
-                                    this.ClearWaitCarCache(false, text2, text3);
-                                    this.UpdateStatus(text2, text3, "备注", "项目开始发送失败");
-                                    text = text + "\r\nZYJS上传线程执行过程：不允许开始，原因：" + text8;
+                                    this.carinfodb.UpdateCarTestStatusZT("3", jylsh, jycs, RtnMessage);
+                                    this.carinfodb.UpdateCarTestStatusYCLZT("-1", jylsh, jycs);
+                                    this.ClearWaitCarCache(false, jylsh, jycs);
+                                    this.UpdateStatus(jylsh, jycs, "备注", "项目开始发送失败");
+                                    exceptionStr = exceptionStr + "\r\nZYJS上传线程执行过程：不允许开始，原因：" + RtnMessage;
                                     return;
                                 }
                             }
                             // ZT "6" is included in every photo stage, so a finished test still
                             // sends any photos that are missing before its result data.
-                            if ((text4 == "51" || text4 == "52" || text4 == "53" || text4 == "6") && text5 == "2")
+                            if ((zt == "51" || zt == "52" || zt == "53" || zt == "6") && yclzt == "2")
                             {
-                                if (this.UpdateCapturePicture(dataTable.Rows[0], "51"))
+                                if (this.UpdateCapturePicture(srcdt.Rows[0], "51"))
                                 {
-                                    text5 = "51";
-                                    text += "\r\nZYJS上传线程执行过程：照片51发送成功";
+                                    yclzt = "51";
+                                    exceptionStr += "\r\nZYJS上传线程执行过程：照片51发送成功";
                                 }
                                 else
                                 {
                                     // Every failure below sets YCLZT to "-1" and returns at once.
                                     // The return skips the final write of the reached stage, so
                                     // progress from earlier stages in this call is not stored.
-                                    this.carinfodb.UpdateCarTestStatusYCLZT("-1", text2, text3);
-                                    this.UpdateStatus(text2, text3, "备注", "不透光烟度法第一次踩油门照片发送失败");
-                                    text += "\r\nZYJS上传线程执行过程：照片51发送失败";
+                                    this.carinfodb.UpdateCarTestStatusYCLZT("-1", jylsh, jycs);
+                                    this.UpdateStatus(jylsh, jycs, "备注", "不透光烟度法第一次踩油门照片发送失败");
+                                    exceptionStr += "\r\nZYJS上传线程执行过程：照片51发送失败";
                                     return;
                                 }
                             }
-                            if ((text4 == "52" || text4 == "53" || text4 == "6") && text5 == "51")
+                            if ((zt == "52" || zt == "53" || zt == "6") && yclzt == "51")
                             {
-                                if (this.UpdateCapturePicture(dataTable.Rows[0], "52"))
+                                if (this.UpdateCapturePicture(srcdt.Rows[0], "52"))
                                 {
-                                    text5 = "52";
-                                    text += "\r\nZYJS上传线程执行过程：照片52发送成功";
+                                    yclzt = "52";
+                                    exceptionStr += "\r\nZYJS上传线程执行过程：照片52发送成功";
                                 }
                                 else
                                 {
-                                    this.carinfodb.UpdateCarTestStatusYCLZT("-1", text2, text3);
-                                    this.UpdateStatus(text2, text3, "备注", "不透光烟度法第二次踩油门照片发送失败");
-                                    text += "\r\nZYJS上传线程执行过程：照片52发送失败";
+                                    this.carinfodb.UpdateCarTestStatusYCLZT("-1", jylsh, jycs);
+                                    this.UpdateStatus(jylsh, jycs, "备注", "不透光烟度法第二次踩油门照片发送失败");
+                                    exceptionStr += "\r\nZYJS上传线程执行过程：照片52发送失败";
                                     return;
                                 }
                             }
-                            if ((text4 == "53" || text4 == "6") && text5 == "52")
+                            if ((zt == "53" || zt == "6") && yclzt == "52")
                             {
-                                if (this.UpdateCapturePicture(dataTable.Rows[0], "53"))
+                                if (this.UpdateCapturePicture(srcdt.Rows[0], "53"))
                                 {
-                                    text5 = "53";
-                                    text += "\r\nZYJS上传线程执行过程：照片53发送成功";
+                                    yclzt = "53";
+                                    exceptionStr += "\r\nZYJS上传线程执行过程：照片53发送成功";
                                 }
                                 else
                                 {
-                                    this.carinfodb.UpdateCarTestStatusYCLZT("-1", text2, text3);
-                                    this.UpdateStatus(text2, text3, "备注", "不透光烟度法第三次踩油门照片发送失败");
-                                    text += "\r\nZYJS上传线程执行过程：照片53发送失败";
+                                    this.carinfodb.UpdateCarTestStatusYCLZT("-1", jylsh, jycs);
+                                    this.UpdateStatus(jylsh, jycs, "备注", "不透光烟度法第三次踩油门照片发送失败");
+                                    exceptionStr += "\r\nZYJS上传线程执行过程：照片53发送失败";
                                     return;
                                 }
                             }
                             // The result stage needs all three photos (YCLZT "53") and a finished
                             // test (ZT "6").
-                            if (text4 == "6" && text5 == "53")
+                            if (zt == "6" && yclzt == "53")
                             {
-                                string[] array = new string[] { "", "", "", "" };
+                                string[] zs = new string[] { "", "", "", "" };
                                 // The plate type code is turned into its name through ht_hpzl_name
                                 // before the lookup. If the table has no entry for that code, the
                                 // lookup throws, and the catch below marks the record "-1".
-                                bool flag = this.carinfodb.checkCarHaveOBD(text6, this.InterfaceUpload.ht_hpzl_name[text7].ToString());
-                                // Element 0 of the array is filled here from getCarZS.
-                                // UpdateZyjsProcess takes the array by ref and may fill or change
+                                bool have_obd = this.carinfodb.checkCarHaveOBD(clhp, this.InterfaceUpload.ht_hpzl_name[hpzl].ToString());
+                                // Element 0 of zs is filled here from getCarZS.
+                                // UpdateZyjsProcess takes zs by ref and may fill or change
                                 // the other elements, and UpdateZyjsResult then reads them.
-                                array[0] = this.carinfodb.getCarZS(text6, this.InterfaceUpload.ht_hpzl_name[text7].ToString());
-                                text = text + "\r\nZYJS上传线程执行过程，确定车辆有无OBD为：" + (flag ? "有" : "无");
-                                if (this.UpdateZyjsProcess(text2, text3, flag, ref array))
+                                zs[0] = this.carinfodb.getCarZS(clhp, this.InterfaceUpload.ht_hpzl_name[hpzl].ToString());
+                                exceptionStr = exceptionStr + "\r\nZYJS上传线程执行过程，确定车辆有无OBD为：" + (have_obd ? "有" : "无");
+                                if (this.UpdateZyjsProcess(jylsh, jycs, have_obd, ref zs))
                                 {
-                                    text += "\r\nZYJS上传线程执行过程：过程数据发送成功";
-                                    string text9 = "";
-                                    // The result call returns the overall verdict in text9. The
+                                    exceptionStr += "\r\nZYJS上传线程执行过程：过程数据发送成功";
+                                    string test_result = "";
+                                    // The result call returns the overall verdict in test_result. The
                                     // stop signal forwards that verdict, so the stop can only be
                                     // sent after the result succeeds.
-                                    if (this.UpdateZyjsResult(text2, text3, array, out text9))
+                                    if (this.UpdateZyjsResult(jylsh, jycs, zs, out test_result))
                                     {
-                                        text += "\r\nZYJS上传线程执行过程：结果数据发送成功";
-                                        if (this.UpdateProjectStop(dataTable.Rows[0], text9))
+                                        exceptionStr += "\r\nZYJS上传线程执行过程：结果数据发送成功";
+                                        if (this.UpdateProjectStop(srcdt.Rows[0], test_result))
                                         {
                                             // The stage is set to "6" only after the stop is
                                             // accepted. The status row is then deleted.
-                                            text5 = "6";
-                                            this.UpdateStatus(text2, text3, "备注", "联网上传完毕");
-                                            this.DgvAddRow(dataTable.Rows[0]["LINEID"].ToString(), text2, text6, text7, text3, dataTable.Rows[0]["JCSJ"].ToString(), "ZYJS");
+                                            yclzt = "6";
+                                            this.UpdateStatus(jylsh, jycs, "备注", "联网上传完毕");
+                                            this.DgvAddRow(srcdt.Rows[0]["LINEID"].ToString(), jylsh, clhp, hpzl, jycs, srcdt.Rows[0]["JCSJ"].ToString(), "ZYJS");
                                             // The status row and the wait-list entry are removed
                                             // only after the stop signal succeeds. A failure at
                                             // any earlier point leaves them in place with YCLZT
                                             // "-1".
-                                            this.carinfodb.DeleteCarTestStatus(text2, text3);
-                                            this.carinfodb.deleteCarInWaitlist(text2, text3);
-                                            text += "\r\nZYJS上传线程执行过程：项目结束发送成功，所有数据上传完毕";
+                                            this.carinfodb.DeleteCarTestStatus(jylsh, jycs);
+                                            this.carinfodb.deleteCarInWaitlist(jylsh, jycs);
+                                            exceptionStr += "\r\nZYJS上传线程执行过程：项目结束发送成功，所有数据上传完毕";
                                             // The remark 联网上传完毕 is kept, so the UI tick drops the row from the upload grid.
                                             return;
                                         }
                                         else
                                         {
-                                            this.carinfodb.UpdateCarTestStatusYCLZT("-1", text2, text3);
-                                            this.UpdateStatus(text2, text3, "备注", "项目结束发送失败");
-                                            text += "\r\nZYJS上传线程执行过程：检测结束上传失败";
+                                            this.carinfodb.UpdateCarTestStatusYCLZT("-1", jylsh, jycs);
+                                            this.UpdateStatus(jylsh, jycs, "备注", "项目结束发送失败");
+                                            exceptionStr += "\r\nZYJS上传线程执行过程：检测结束上传失败";
                                             return;
                                         }
                                     }
                                     else
                                     {
-                                        this.carinfodb.UpdateCarTestStatusYCLZT("-1", text2, text3);
-                                        this.UpdateStatus(text2, text3, "备注", "不透光烟度法结果数据发送失败");
-                                        text += "\r\nZYJS上传线程执行过程：结果数据上传失败";
+                                        this.carinfodb.UpdateCarTestStatusYCLZT("-1", jylsh, jycs);
+                                        this.UpdateStatus(jylsh, jycs, "备注", "不透光烟度法结果数据发送失败");
+                                        exceptionStr += "\r\nZYJS上传线程执行过程：结果数据上传失败";
                                         return;
                                     }
                                 }
                                 else
                                 {
-                                    this.carinfodb.UpdateCarTestStatusYCLZT("-1", text2, text3);
-                                    this.UpdateStatus(text2, text3, "备注", "不透光烟度法过程数据发送失败");
-                                    text += "\r\nZYJS上传线程执行过程：过程数据上传失败";
+                                    this.carinfodb.UpdateCarTestStatusYCLZT("-1", jylsh, jycs);
+                                    this.UpdateStatus(jylsh, jycs, "备注", "不透光烟度法过程数据发送失败");
+                                    exceptionStr += "\r\nZYJS上传线程执行过程：过程数据上传失败";
                                     return;
                                 }
                             }
                             // This stores the highest stage reached in this call, so the next call
                             // resumes from there rather than from the start.
-                            this.carinfodb.UpdateCarTestStatusYCLZT(text5, text2, text3);
-                            this.UpdateStatus(text2, text3, "备注", "状态：" + text5 + "数据上传完");
+                            this.carinfodb.UpdateCarTestStatusYCLZT(yclzt, jylsh, jycs);
+                            this.UpdateStatus(jylsh, jycs, "备注", "状态：" + yclzt + "数据上传完");
                         }
                         catch (Exception ex)
                         {
                             // Any exception thrown during the stages marks the record "-1".
                             // Exceptions thrown while reading the row's columns are caught by the
                             // outer handler instead, which only logs them.
-                            this.carinfodb.UpdateCarTestStatusYCLZT("-1", text2, text3);
-                            text = text + "\r\nZYJS上传线程数据上传出错：" + ex.Message;
+                            this.carinfodb.UpdateCarTestStatusYCLZT("-1", jylsh, jycs);
+                            exceptionStr = exceptionStr + "\r\nZYJS上传线程数据上传出错：" + ex.Message;
                         }
                     }
                 }
                 catch (Exception ex2)
                 {
-                    text = text + "\r\nZYJS上传线程运行错误原因：" + ex2.Message;
+                    exceptionStr = exceptionStr + "\r\nZYJS上传线程运行错误原因：" + ex2.Message;
                 }
             }
             finally
@@ -216,7 +216,7 @@ namespace RalbeTro
                 Interlocked.Decrement(ref this.upload_testdata_num);
                 // The log is written in the finally block, so every path, including the early
                 // returns, leaves one log entry for the whole run.
-                FileOpreate.SaveLog(text, "ZYJS上传线程运行日志", 1);
+                FileOpreate.SaveLog(exceptionStr, "ZYJS上传线程运行日志", 1);
             }
         }
         /// <summary>
@@ -227,166 +227,166 @@ namespace RalbeTro
         private void UploadLZData(object obj)
         {
             Interlocked.Increment(ref this.upload_testdata_num);
-            string text = "";
+            string exceptionStr = "";
             try
             {
                 try
                 {
-                    DataTable dataTable = ((DataTable)obj).Copy();
-                    if (dataTable.Rows.Count <= 0)
+                    DataTable srcdt = ((DataTable)obj).Copy();
+                    if (srcdt.Rows.Count <= 0)
                     {
-                        text += "\r\nLZ上传线程执行错误：传入数据为空";
+                        exceptionStr += "\r\nLZ上传线程执行错误：传入数据为空";
                     }
                     else
                     {
-                        string text2 = dataTable.Rows[0]["JYLSH"].ToString();
-                        string text3 = dataTable.Rows[0]["JYCS"].ToString();
-                        string text4 = dataTable.Rows[0]["ZT"].ToString();
-                        string text5 = dataTable.Rows[0]["YCLZT"].ToString();
-                        string text6 = dataTable.Rows[0]["CLHP"].ToString();
-                        string text7 = dataTable.Rows[0]["HPZL"].ToString();
-                        text = string.Concat(new string[] { text, "\r\nLZ上传线程开始：CLHP:", text6, "|HPZL:", text7, "|JYLSH:", text2, "|JYCS:", text3, "|ZT:", text4, "|YCLZT:", text5 });
+                        string jylsh = srcdt.Rows[0]["JYLSH"].ToString();
+                        string jycs = srcdt.Rows[0]["JYCS"].ToString();
+                        string zt = srcdt.Rows[0]["ZT"].ToString();
+                        string yclzt = srcdt.Rows[0]["YCLZT"].ToString();
+                        string clhp = srcdt.Rows[0]["CLHP"].ToString();
+                        string hpzl = srcdt.Rows[0]["HPZL"].ToString();
+                        exceptionStr += "\r\nLZ上传线程开始：CLHP:" + clhp + "|HPZL:" + hpzl + "|JYLSH:" + jylsh + "|JYCS:" + jycs + "|ZT:" + zt + "|YCLZT:" + yclzt;
                         try
                         {
-                            if (text4 == "1")
+                            if (zt == "1")
                             {
-                                string text8 = "";
-                                if (this.UpdateProjectStart(dataTable.Rows[0], out text8))
+                                string RtnMessage = "";
+                                if (this.UpdateProjectStart(srcdt.Rows[0], out RtnMessage))
                                 {
-                                    text5 = "2";
-                                    if (!this.carinfodb.UpdateCarTestStatusZT("2", text2, text3, text8))
+                                    yclzt = "2";
+                                    if (!this.carinfodb.UpdateCarTestStatusZT("2", jylsh, jycs, RtnMessage))
                                     {
-                                        text += "\r\nLZ上传线程执行过程：更新允许开始状态失败";
+                                        exceptionStr += "\r\nLZ上传线程执行过程：更新允许开始状态失败";
                                     }
                                     else
                                     {
-                                        text += "\r\nLZ上传线程执行过程：项目开始发送成功";
+                                        exceptionStr += "\r\nLZ上传线程执行过程：项目开始发送成功";
                                     }
                                 }
                                 else
                                 {
                                     // Unlike the ZYJS path, a refused start here does not clear
                                     // the wait-car cache.
-                                    this.carinfodb.UpdateCarTestStatusZT("3", text2, text3, text8);
-                                    this.carinfodb.UpdateCarTestStatusYCLZT("-1", text2, text3);
-                                    this.UpdateStatus(text2, text3, "备注", "项目开始发送失败");
-                                    text = text + "\r\nLZ上传线程执行过程：不允许开始，原因：" + text8;
+                                    this.carinfodb.UpdateCarTestStatusZT("3", jylsh, jycs, RtnMessage);
+                                    this.carinfodb.UpdateCarTestStatusYCLZT("-1", jylsh, jycs);
+                                    this.UpdateStatus(jylsh, jycs, "备注", "项目开始发送失败");
+                                    exceptionStr = exceptionStr + "\r\nLZ上传线程执行过程：不允许开始，原因：" + RtnMessage;
                                     return;
                                 }
                             }
-                            if ((text4 == "51" || text4 == "52" || text4 == "53" || text4 == "6") && text5 == "2")
+                            if ((zt == "51" || zt == "52" || zt == "53" || zt == "6") && yclzt == "2")
                             {
                                 // The photo number sent to the platform is "91", but the stored
                                 // stage is "51". This keeps the stage values shared with the other
                                 // upload paths.
-                                if (this.UpdateCapturePicture(dataTable.Rows[0], "91"))
+                                if (this.UpdateCapturePicture(srcdt.Rows[0], "91"))
                                 {
-                                    text5 = "51";
-                                    text += "\r\nLZ上传线程执行过程：照片91发送成功";
+                                    yclzt = "51";
+                                    exceptionStr += "\r\nLZ上传线程执行过程：照片91发送成功";
                                 }
                                 else
                                 {
-                                    this.carinfodb.UpdateCarTestStatusYCLZT("-1", text2, text3);
-                                    this.UpdateStatus(text2, text3, "备注", "滤纸烟度法（农）第一次踩油门照片发送失败");
-                                    text += "\r\nLZ上传线程执行过程：照片91发送失败";
+                                    this.carinfodb.UpdateCarTestStatusYCLZT("-1", jylsh, jycs);
+                                    this.UpdateStatus(jylsh, jycs, "备注", "滤纸烟度法（农）第一次踩油门照片发送失败");
+                                    exceptionStr += "\r\nLZ上传线程执行过程：照片91发送失败";
                                     return;
                                 }
                             }
-                            if ((text4 == "52" || text4 == "53" || text4 == "6") && text5 == "51")
+                            if ((zt == "52" || zt == "53" || zt == "6") && yclzt == "51")
                             {
-                                if (this.UpdateCapturePicture(dataTable.Rows[0], "92"))
+                                if (this.UpdateCapturePicture(srcdt.Rows[0], "92"))
                                 {
-                                    text5 = "52";
-                                    text += "\r\nLZ上传线程执行过程：照片92发送成功";
+                                    yclzt = "52";
+                                    exceptionStr += "\r\nLZ上传线程执行过程：照片92发送成功";
                                 }
                                 else
                                 {
-                                    this.carinfodb.UpdateCarTestStatusYCLZT("-1", text2, text3);
-                                    this.UpdateStatus(text2, text3, "备注", "滤纸烟度法（农）第二次踩油门照片发送失败");
-                                    text += "\r\nLZ上传线程执行过程：照片92发送失败";
+                                    this.carinfodb.UpdateCarTestStatusYCLZT("-1", jylsh, jycs);
+                                    this.UpdateStatus(jylsh, jycs, "备注", "滤纸烟度法（农）第二次踩油门照片发送失败");
+                                    exceptionStr += "\r\nLZ上传线程执行过程：照片92发送失败";
                                     return;
                                 }
                             }
-                            if ((text4 == "53" || text4 == "6") && text5 == "52")
+                            if ((zt == "53" || zt == "6") && yclzt == "52")
                             {
-                                if (this.UpdateCapturePicture(dataTable.Rows[0], "93"))
+                                if (this.UpdateCapturePicture(srcdt.Rows[0], "93"))
                                 {
-                                    text5 = "53";
-                                    text += "\r\nLZ上传线程执行过程：照片93发送成功";
+                                    yclzt = "53";
+                                    exceptionStr += "\r\nLZ上传线程执行过程：照片93发送成功";
                                 }
                                 else
                                 {
-                                    this.carinfodb.UpdateCarTestStatusYCLZT("-1", text2, text3);
-                                    this.UpdateStatus(text2, text3, "备注", "滤纸烟度法（农）第三次踩油门照片发送失败");
-                                    text += "\r\nLZ上传线程执行过程：照片93发送失败";
+                                    this.carinfodb.UpdateCarTestStatusYCLZT("-1", jylsh, jycs);
+                                    this.UpdateStatus(jylsh, jycs, "备注", "滤纸烟度法（农）第三次踩油门照片发送失败");
+                                    exceptionStr += "\r\nLZ上传线程执行过程：照片93发送失败";
                                     return;
                                 }
                             }
                             // On this path the final YCLZT write sits in the else branch. It runs
                             // only when the result stage is not reached, so success and failure of
                             // the result stage each set the status themselves.
-                            if (text4 == "6" && text5 == "53")
+                            if (zt == "6" && yclzt == "53")
                             {
-                                string text9 = "";
-                                if (!this.UpdateLzProcess(text2, text3))
+                                string test_result = "";
+                                if (!this.UpdateLzProcess(jylsh, jycs))
                                 {
-                                    this.carinfodb.UpdateCarTestStatusYCLZT("-1", text2, text3);
-                                    this.UpdateStatus(text2, text3, "备注", "滤纸烟度法（农）过程数据发送失败");
-                                    text += "\r\nLZ上传线程执行过程：过程数据上传失败";
+                                    this.carinfodb.UpdateCarTestStatusYCLZT("-1", jylsh, jycs);
+                                    this.UpdateStatus(jylsh, jycs, "备注", "滤纸烟度法（农）过程数据发送失败");
+                                    exceptionStr += "\r\nLZ上传线程执行过程：过程数据上传失败";
                                 }
-                                else if (this.UpdateLzResult(text2, text3, out text9))
+                                else if (this.UpdateLzResult(jylsh, jycs, out test_result))
                                 {
-                                    text += "\r\nLZ上传线程执行过程：结果数据发送成功";
-                                    if (this.UpdateProjectStop(dataTable.Rows[0], text9))
+                                    exceptionStr += "\r\nLZ上传线程执行过程：结果数据发送成功";
+                                    if (this.UpdateProjectStop(srcdt.Rows[0], test_result))
                                     {
                                         // The status and wait-list rows are deleted before the
                                         // grid row is added. On this path the wait-car cache is
                                         // also cleared.
-                                        this.carinfodb.DeleteCarTestStatus(text2, text3);
-                                        this.carinfodb.deleteCarInWaitlist(text2, text3);
-                                        this.ClearWaitCarCache(false, text2, text3);
-                                        this.UpdateStatus(text2, text3, "备注", "联网上传完毕");
-                                        this.DgvAddRow(dataTable.Rows[0]["LINEID"].ToString(), text2, text6, text7, text3, dataTable.Rows[0]["JCSJ"].ToString(), "LZ");
-                                        text += "\r\nLZ上传线程执行过程：项目结束发送成功，所有数据上传完毕";
+                                        this.carinfodb.DeleteCarTestStatus(jylsh, jycs);
+                                        this.carinfodb.deleteCarInWaitlist(jylsh, jycs);
+                                        this.ClearWaitCarCache(false, jylsh, jycs);
+                                        this.UpdateStatus(jylsh, jycs, "备注", "联网上传完毕");
+                                        this.DgvAddRow(srcdt.Rows[0]["LINEID"].ToString(), jylsh, clhp, hpzl, jycs, srcdt.Rows[0]["JCSJ"].ToString(), "LZ");
+                                        exceptionStr += "\r\nLZ上传线程执行过程：项目结束发送成功，所有数据上传完毕";
                                     }
                                     else
                                     {
                                         // These failures set "-1" but do not return. Nothing else
                                         // follows, so the finally block still logs the run.
-                                        this.carinfodb.UpdateCarTestStatusYCLZT("-1", text2, text3);
-                                        this.UpdateStatus(text2, text3, "备注", "项目结束发送失败");
-                                        text += "\r\nLZ上传线程执行过程：检测结束上传失败";
+                                        this.carinfodb.UpdateCarTestStatusYCLZT("-1", jylsh, jycs);
+                                        this.UpdateStatus(jylsh, jycs, "备注", "项目结束发送失败");
+                                        exceptionStr += "\r\nLZ上传线程执行过程：检测结束上传失败";
                                     }
                                 }
                                 else
                                 {
-                                    this.carinfodb.UpdateCarTestStatusYCLZT("-1", text2, text3);
-                                    this.UpdateStatus(text2, text3, "备注", "滤纸烟度法（农）结果数据发送失败");
-                                    text += "\r\nLZ上传线程执行过程：结果数据上传失败";
+                                    this.carinfodb.UpdateCarTestStatusYCLZT("-1", jylsh, jycs);
+                                    this.UpdateStatus(jylsh, jycs, "备注", "滤纸烟度法（农）结果数据发送失败");
+                                    exceptionStr += "\r\nLZ上传线程执行过程：结果数据上传失败";
                                 }
                             }
                             else
                             {
-                                this.carinfodb.UpdateCarTestStatusYCLZT(text5, text2, text3);
-                                this.UpdateStatus(text2, text3, "备注", "状态：" + text5 + "数据上传完");
+                                this.carinfodb.UpdateCarTestStatusYCLZT(yclzt, jylsh, jycs);
+                                this.UpdateStatus(jylsh, jycs, "备注", "状态：" + yclzt + "数据上传完");
                             }
                         }
                         catch (Exception ex)
                         {
-                            this.carinfodb.UpdateCarTestStatusYCLZT("-1", text2, text3);
-                            text = text + "\r\nLZ上传线程数据上传出错：" + ex.Message;
+                            this.carinfodb.UpdateCarTestStatusYCLZT("-1", jylsh, jycs);
+                            exceptionStr = exceptionStr + "\r\nLZ上传线程数据上传出错：" + ex.Message;
                         }
                     }
                 }
                 catch (Exception ex2)
                 {
-                    text = text + "\r\nLZ上传线程运行错误原因：" + ex2.Message;
+                    exceptionStr = exceptionStr + "\r\nLZ上传线程运行错误原因：" + ex2.Message;
                 }
             }
             finally
             {
                 Interlocked.Decrement(ref this.upload_testdata_num);
-                FileOpreate.SaveLog(text, "LZ上传线程运行日志", 1);
+                FileOpreate.SaveLog(exceptionStr, "LZ上传线程运行日志", 1);
             }
         }
         /// <summary>
@@ -399,21 +399,21 @@ namespace RalbeTro
             error_info = "";
             try
             {
-                DataRow dataRow = null;
+                DataRow dr_wait_car = null;
                 // The wait-list lookup uses JYLSH with "TF_" removed, but the start message itself
                 // is sent with the raw JYLSH.
-                string text = TestStatus["JYLSH"].ToString().Replace("TF_", "");
-                string text2 = TestStatus["JYCS"].ToString();
+                string jylsh = TestStatus["JYLSH"].ToString().Replace("TF_", "");
+                string jycs = TestStatus["JYCS"].ToString();
                 // The mileage (XSLC) comes from the wait-list row. Without that row no start is
                 // sent and the method returns false.
-                if (this.carinfodb.getCarWaitInfoByLsh(text, text2, out dataRow))
+                if (this.carinfodb.getCarWaitInfoByLsh(jylsh, jycs, out dr_wait_car))
                 {
-                    ProjectStart projectStart = new ProjectStart(TestStatus["JYLSH"].ToString(), TestStatus["JYCS"].ToString(), TestStatus["JCZBH"].ToString(), TestStatus["LINEID"].ToString(), TestStatus["CLHP"].ToString(), TestStatus["HPZL"].ToString(), TestStatus["YCY"].ToString(), TestStatus["JCCZY"].ToString(), TestStatus["JCFF"].ToString(), dataRow["XSLC"].ToString(), DateTime.Now.ToString(), "V1.0");
-                    string text3 = "";
-                    this.InterfaceUpload.writeProjectStart(projectStart, out text3, out error_info);
-                    if (text3 == "1")
+                    ProjectStart projectStart = new ProjectStart(TestStatus["JYLSH"].ToString(), TestStatus["JYCS"].ToString(), TestStatus["JCZBH"].ToString(), TestStatus["LINEID"].ToString(), TestStatus["CLHP"].ToString(), TestStatus["HPZL"].ToString(), TestStatus["YCY"].ToString(), TestStatus["JCCZY"].ToString(), TestStatus["JCFF"].ToString(), dr_wait_car["XSLC"].ToString(), DateTime.Now.ToString(), "V1.0");
+                    string success = "";
+                    this.InterfaceUpload.writeProjectStart(projectStart, out success, out error_info);
+                    if (success == "1")
                     {
-                        FileOpreate.SaveLog("流水号：" + text + "项目已开始", "项目开始", 1);
+                        FileOpreate.SaveLog("流水号：" + jylsh + "项目已开始", "项目开始", 1);
                         return true;
                     }
                     // Retrying is optional. When it is enabled, up to failed_send_again_times
@@ -422,37 +422,37 @@ namespace RalbeTro
                     // s of waiting.
                     if (this._failed_again_auto)
                     {
-                        FileOpreate.SaveLog("流水号：" + text + ",项目开始发送失败，开始重新发送，允许重发次数：" + this.failed_send_again_times.ToString(), "项目开始", 1);
-                        bool flag = false;
-                        // Each retry overwrites text3 and error_info, so the failure log reports
+                        FileOpreate.SaveLog("流水号：" + jylsh + ",项目开始发送失败，开始重新发送，允许重发次数：" + this.failed_send_again_times.ToString(), "项目开始", 1);
+                        bool sent_success = false;
+                        // Each retry overwrites success and error_info, so the failure log reports
                         // only the reason from the last attempt.
                         for (int i = 0; i < this.failed_send_again_times; i++)
                         {
                             Thread.Sleep(500);
-                            this.InterfaceUpload.writeProjectStart(projectStart, out text3, out error_info);
-                            if (text3 == "1")
+                            this.InterfaceUpload.writeProjectStart(projectStart, out success, out error_info);
+                            if (success == "1")
                             {
-                                flag = true;
+                                sent_success = true;
                                 break;
                             }
                         }
-                        if (!flag)
+                        if (!sent_success)
                         {
-                            FileOpreate.SaveLog("重发流水号：" + text + ",项目开始发送失败，原因：" + error_info, "项目开始", 1);
+                            FileOpreate.SaveLog("重发流水号：" + jylsh + ",项目开始发送失败，原因：" + error_info, "项目开始", 1);
                             return false;
                         }
-                        FileOpreate.SaveLog("重发流水号：" + text + ",项目开始发送成功", "ASM过程数据发送", 1);
+                        FileOpreate.SaveLog("重发流水号：" + jylsh + ",项目开始发送成功", "ASM过程数据发送", 1);
                         return true;
                     }
                     else
                     {
-                        FileOpreate.SaveLog("流水号：" + text + ",项目开始发送失败（不允许重发），原因：" + error_info, "项目开始", 1);
+                        FileOpreate.SaveLog("流水号：" + jylsh + ",项目开始发送失败（不允许重发），原因：" + error_info, "项目开始", 1);
                         return false;
                     }
                 }
                 else
                 {
-                    FileOpreate.SaveLog("流水号：" + text + "获取车辆行驶里程数错误", "项目开始", 1);
+                    FileOpreate.SaveLog("流水号：" + jylsh + "获取车辆行驶里程数错误", "项目开始", 1);
                     return false;
                 }
             }
@@ -470,46 +470,46 @@ namespace RalbeTro
         {
             try
             {
-                string text = TestStatus["JYLSH"].ToString().Replace("TF_", "");
-                string text2 = TestStatus["JYCS"].ToString();
-                ProjectStop projectStop = new ProjectStop(text, text2, TestStatus["JCZBH"].ToString(), TestStatus["LINEID"].ToString(), TestStatus["CLHP"].ToString(), TestStatus["HPZL"].ToString(), test_result);
-                string text3;
-                string text4;
-                this.InterfaceUpload.writeProjectStop(projectStop, out text3, out text4);
+                string jylsh = TestStatus["JYLSH"].ToString().Replace("TF_", "");
+                string jycs = TestStatus["JYCS"].ToString();
+                ProjectStop projectStop = new ProjectStop(jylsh, jycs, TestStatus["JCZBH"].ToString(), TestStatus["LINEID"].ToString(), TestStatus["CLHP"].ToString(), TestStatus["HPZL"].ToString(), test_result);
+                string success;
+                string remark;
+                this.InterfaceUpload.writeProjectStop(projectStop, out success, out remark);
                 // Both the first-try success and the retry success fall through to the single
                 // return true at the end.
-                if (text3 != "1")
+                if (success != "1")
                 {
                     if (this._failed_again_auto)
                     {
-                        FileOpreate.SaveLog("流水号：" + text + ",项目结束发送失败，开始重新发送，允许重发次数：" + this.failed_send_again_times.ToString(), "项目结束", 1);
-                        bool flag = false;
+                        FileOpreate.SaveLog("流水号：" + jylsh + ",项目结束发送失败，开始重新发送，允许重发次数：" + this.failed_send_again_times.ToString(), "项目结束", 1);
+                        bool sent_success = false;
                         for (int i = 0; i < this.failed_send_again_times; i++)
                         {
                             Thread.Sleep(500);
-                            this.InterfaceUpload.writeProjectStop(projectStop, out text3, out text4);
-                            if (text3 == "1")
+                            this.InterfaceUpload.writeProjectStop(projectStop, out success, out remark);
+                            if (success == "1")
                             {
-                                flag = true;
+                                sent_success = true;
                                 break;
                             }
                         }
-                        if (!flag)
+                        if (!sent_success)
                         {
-                            FileOpreate.SaveLog("重发流水号：" + text + ",项目结束发送失败，原因：" + text4, "项目结束", 1);
+                            FileOpreate.SaveLog("重发流水号：" + jylsh + ",项目结束发送失败，原因：" + remark, "项目结束", 1);
                             return false;
                         }
-                        FileOpreate.SaveLog("重发流水号：" + text + ",项目结束发送成功", "项目结束", 1);
+                        FileOpreate.SaveLog("重发流水号：" + jylsh + ",项目结束发送成功", "项目结束", 1);
                     }
                     else
                     {
-                        FileOpreate.SaveLog("流水号：" + text + ",项目开始发送失败（不允许重发），原因：" + text4, "项目结束", 1);
+                        FileOpreate.SaveLog("流水号：" + jylsh + ",项目开始发送失败（不允许重发），原因：" + remark, "项目结束", 1);
                         return false;
                     }
                 }
                 else
                 {
-                    FileOpreate.SaveLog("流水号：" + text + "项目已结束", "项目结束", 1);
+                    FileOpreate.SaveLog("流水号：" + jylsh + "项目已结束", "项目结束", 1);
                 }
                 return true;
             }
@@ -528,42 +528,42 @@ namespace RalbeTro
         {
             try
             {
-                string text = TestStatus["JYLSH"].ToString().Replace("TF_", "");
-                string text2 = TestStatus["JYCS"].ToString();
+                string jylsh = TestStatus["JYLSH"].ToString().Replace("TF_", "");
+                string jycs = TestStatus["JYCS"].ToString();
                 // The timestamp is taken once, so every retry resends the original capture time.
-                CapturePicture capturePicture = new CapturePicture(text, text2, TestStatus["JCZBH"].ToString(), TestStatus["LINEID"].ToString(), photo_num, DateTime.Now.ToString());
-                string text3;
-                string text4;
-                this.InterfaceUpload.writeCapturePicture(capturePicture, out text3, out text4);
-                if (text3 == "1")
+                CapturePicture capturePicture = new CapturePicture(jylsh, jycs, TestStatus["JCZBH"].ToString(), TestStatus["LINEID"].ToString(), photo_num, DateTime.Now.ToString());
+                string success;
+                string remark;
+                this.InterfaceUpload.writeCapturePicture(capturePicture, out success, out remark);
+                if (success == "1")
                 {
                     return true;
                 }
                 if (this._failed_again_auto)
                 {
-                    FileOpreate.SaveLog(string.Concat(new string[] { "流水号：", text, "|照片：", photo_num, "写入平台失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString() }), "照片发送", 1);
-                    bool flag = false;
+                    FileOpreate.SaveLog(string.Concat(new string[] { "流水号：", jylsh, "|照片：", photo_num, "写入平台失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString() }), "照片发送", 1);
+                    bool sent_success = false;
                     for (int i = 0; i < this.failed_send_again_times; i++)
                     {
                         Thread.Sleep(500);
-                        this.InterfaceUpload.writeCapturePicture(capturePicture, out text3, out text4);
-                        if (text3 == "1")
+                        this.InterfaceUpload.writeCapturePicture(capturePicture, out success, out remark);
+                        if (success == "1")
                         {
-                            flag = true;
+                            sent_success = true;
                             break;
                         }
                     }
-                    if (!flag)
+                    if (!sent_success)
                     {
-                        FileOpreate.SaveLog("重发流水号：" + text + "|照片：" + photo_num + "写入平台失败，原因：" + text4, "照片发送", 1);
+                        FileOpreate.SaveLog("重发流水号：" + jylsh + "|照片：" + photo_num + "写入平台失败，原因：" + remark, "照片发送", 1);
                         return false;
                     }
-                    FileOpreate.SaveLog("重发流水号：" + text + "|照片：" + photo_num + "写入平台成功", "照片发送", 1);
+                    FileOpreate.SaveLog("重发流水号：" + jylsh + "|照片：" + photo_num + "写入平台成功", "照片发送", 1);
                     return true;
                 }
                 else
                 {
-                    FileOpreate.SaveLog("流水号：" + text + ",拍照指令上传失败（不允许重发），原因：" + text4, "照片发送", 1);
+                    FileOpreate.SaveLog("流水号：" + jylsh + ",拍照指令上传失败（不允许重发），原因：" + remark, "照片发送", 1);
                     return false;
                 }
             }
@@ -581,22 +581,18 @@ namespace RalbeTro
         /// </summary>
         private bool UpdateVmasResult(string jylsh, string jycs, out string test_result)
         {
-            string text = "";
             test_result = "";
-            bool flag2;
+            bool uploaded;
             try
             {
                 // A missing key gives an empty string, so the record is treated as single-fuel
                 // rather than throwing.
-                bool flag = (FrmMain.ht_SRL.ContainsKey(jylsh + jycs) ? FrmMain.ht_SRL[jylsh + jycs].ToString() : "").Contains("SRL");
-                text = "TwoFuel:" + flag.ToString();
+                bool two_fuel = (FrmMain.ht_SRL.ContainsKey(jylsh + jycs) ? FrmMain.ht_SRL[jylsh + jycs].ToString() : "").Contains("SRL");
                 VmasResult vmasResult = null;
-                VmasResult vmasResult2 = null;
+                VmasResult vmasResult_tf = null;
                 DataTable testResult = this.carinfodb.getTestResult("VMAS", jylsh.Replace("TF_", ""), jycs);
-                text += "|汽油查询结果数据完成";
                 if (testResult != null && testResult.Rows.Count > 0)
                 {
-                    text += "|开始初始化汽油结果数据";
                     // The verdict returned to the caller comes from the first result set only.
                     test_result = testResult.Rows[0]["ZHPD"].ToString();
                     vmasResult = new VmasResult(testResult.Rows[0]);
@@ -606,16 +602,14 @@ namespace RalbeTro
                     FileOpreate.SaveLog("流水号：" + jylsh + ",提取vmas检测汽油部分结果数据失败", "VMAS结果数据发送", 1);
                     return false;
                 }
-                string text2;
-                string text3;
-                if (flag)
+                string success;
+                string remark;
+                if (two_fuel)
                 {
-                    DataTable testResult2 = this.carinfodb.getTestResult("VMAS", jylsh, jycs);
-                    text += "|气体查询结果数据完成";
-                    if (testResult2 != null && testResult2.Rows.Count > 0)
+                    DataTable testResult_tf = this.carinfodb.getTestResult("VMAS", jylsh, jycs);
+                    if (testResult_tf != null && testResult_tf.Rows.Count > 0)
                     {
-                        text += "|开始初始化气体结果数据";
-                        vmasResult2 = new VmasResult(testResult2.Rows[0]);
+                        vmasResult_tf = new VmasResult(testResult_tf.Rows[0]);
                     }
                     else
                     {
@@ -623,52 +617,51 @@ namespace RalbeTro
                         return false;
                     }
                 }
-                text += "|结果数据初始化完成";
                 // The second result is passed only for two-fuel records. Otherwise null is passed
-                // even though vmasResult2 is already null.
-                this.InterfaceUpload.writeVmasResult(vmasResult, out text2, out text3, flag ? vmasResult2 : null);
-                if (text2 == "1")
+                // even though vmasResult_tf is already null.
+                this.InterfaceUpload.writeVmasResult(vmasResult, out success, out remark, two_fuel ? vmasResult_tf : null);
+                if (success == "1")
                 {
                     FileOpreate.SaveLog("流水号：" + jylsh + ",Vmas结果数据已上传", "VMAS结果数据发送", 1);
-                    flag2 = true;
+                    uploaded = true;
                 }
                 else if (this._failed_again_auto)
                 {
                     FileOpreate.SaveLog(string.Concat(new string[] { "流水号：", jylsh, ",vmas结果数据写入平台失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString() }), "VMAS结果数据发送", 1);
-                    bool flag3 = false;
+                    bool sent_success = false;
                     for (int i = 0; i < this.failed_send_again_times; i++)
                     {
                         Thread.Sleep(500);
-                        this.InterfaceUpload.writeVmasResult(vmasResult, out text2, out text3, flag ? vmasResult2 : null);
-                        if (text2 == "1")
+                        this.InterfaceUpload.writeVmasResult(vmasResult, out success, out remark, two_fuel ? vmasResult_tf : null);
+                        if (success == "1")
                         {
-                            flag3 = true;
+                            sent_success = true;
                             break;
                         }
                     }
-                    if (!flag3)
+                    if (!sent_success)
                     {
-                        FileOpreate.SaveLog("重发流水号：" + jylsh + ",vmas结果数据写入平台失败，原因：" + text3, "ASM过程数据发送", 1);
-                        flag2 = false;
+                        FileOpreate.SaveLog("重发流水号：" + jylsh + ",vmas结果数据写入平台失败，原因：" + remark, "ASM过程数据发送", 1);
+                        uploaded = false;
                     }
                     else
                     {
                         FileOpreate.SaveLog("重发流水号：" + jylsh + ",Vmas结果数据写入平台成功", "ASM过程数据发送", 1);
-                        flag2 = true;
+                        uploaded = true;
                     }
                 }
                 else
                 {
-                    FileOpreate.SaveLog("流水号：" + jylsh + ",Vmas结果数据上传失败（不允许重发），原因：" + text3, "VMAS结果数据发送", 1);
-                    flag2 = false;
+                    FileOpreate.SaveLog("流水号：" + jylsh + ",Vmas结果数据上传失败（不允许重发），原因：" + remark, "VMAS结果数据发送", 1);
+                    uploaded = false;
                 }
             }
             catch (Exception ex)
             {
                 FileOpreate.SaveLog("执行VMAS结果数据发送失败，原因：" + ex.Message, "VMAS结果数据发送错误", 1);
-                flag2 = false;
+                uploaded = false;
             }
-            return flag2;
+            return uploaded;
         }
         /// <summary>
         /// cs5025 and cs2540 hold one value for single-fuel records. For two-fuel records they hold
@@ -679,28 +672,24 @@ namespace RalbeTro
         /// </summary>
         private bool UpdateAsmResult(string jylsh, string jycs, string cs5025, string cs2540, out string test_result)
         {
-            string text = "";
             test_result = "";
-            bool flag2;
+            bool uploaded;
             try
             {
-                bool flag = (FrmMain.ht_SRL.ContainsKey(jylsh + jycs) ? FrmMain.ht_SRL[jylsh + jycs].ToString() : "").Contains("SRL");
-                text = "TwoFuel:" + flag.ToString();
+                bool two_fuel = (FrmMain.ht_SRL.ContainsKey(jylsh + jycs) ? FrmMain.ht_SRL[jylsh + jycs].ToString() : "").Contains("SRL");
                 ASMResult asmresult = null;
-                ASMResult asmresult2 = null;
-                if (flag)
+                ASMResult asmresult_tf = null;
+                if (two_fuel)
                 {
                     DataTable testResult = this.carinfodb.getTestResult("ASM", jylsh.Replace("TF_", ""), jycs);
-                    DataTable testResult2 = this.carinfodb.getTestResult("ASM", jylsh, jycs);
-                    text += "|查询结果数据完成";
+                    DataTable testResult_tf = this.carinfodb.getTestResult("ASM", jylsh, jycs);
                     // Both result sets must have rows before either is built, so a half-present
                     // two-fuel result sends nothing.
-                    if (testResult2 != null && testResult != null && testResult2.Rows.Count > 0 && testResult.Rows.Count > 0)
+                    if (testResult_tf != null && testResult != null && testResult_tf.Rows.Count > 0 && testResult.Rows.Count > 0)
                     {
-                        text += "|开始初始化结果数据";
                         test_result = testResult.Rows[0]["ZHPD"].ToString();
                         asmresult = new ASMResult(testResult.Rows[0], cs5025.Split(new char[] { '&' })[0], cs2540.Split(new char[] { '&' })[0]);
-                        asmresult2 = new ASMResult(testResult2.Rows[0], cs5025.Split(new char[] { '&' })[1], cs2540.Split(new char[] { '&' })[1]);
+                        asmresult_tf = new ASMResult(testResult_tf.Rows[0], cs5025.Split(new char[] { '&' })[1], cs2540.Split(new char[] { '&' })[1]);
                     }
                     else
                     {
@@ -710,13 +699,11 @@ namespace RalbeTro
                 }
                 else
                 {
-                    DataTable testResult3 = this.carinfodb.getTestResult("ASM", jylsh.Replace("TF_", ""), jycs);
-                    text += "|查询结果数据完成";
-                    if (testResult3 != null && testResult3.Rows.Count > 0)
+                    DataTable testResult = this.carinfodb.getTestResult("ASM", jylsh.Replace("TF_", ""), jycs);
+                    if (testResult != null && testResult.Rows.Count > 0)
                     {
-                        text += "|开始初始化结果数据";
-                        test_result = testResult3.Rows[0]["ZHPD"].ToString();
-                        asmresult = new ASMResult(testResult3.Rows[0], cs5025, cs2540);
+                        test_result = testResult.Rows[0]["ZHPD"].ToString();
+                        asmresult = new ASMResult(testResult.Rows[0], cs5025, cs2540);
                     }
                     else
                     {
@@ -724,52 +711,51 @@ namespace RalbeTro
                         return false;
                     }
                 }
-                text += "|结果数据初始化完成";
-                string text2;
-                string text3;
-                this.InterfaceUpload.writeASMResult(asmresult, out text2, out text3, flag ? asmresult2 : null);
-                if (text2 == "1")
+                string success;
+                string remark;
+                this.InterfaceUpload.writeASMResult(asmresult, out success, out remark, two_fuel ? asmresult_tf : null);
+                if (success == "1")
                 {
                     FileOpreate.SaveLog("流水号：" + jylsh + ",asm结果数据已上传", "ASM结果数据发送", 1);
-                    flag2 = true;
+                    uploaded = true;
                 }
                 else if (this._failed_again_auto)
                 {
                     FileOpreate.SaveLog(string.Concat(new string[] { "流水号：", jylsh, ",asm结果数据写入平台失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString() }), "ASM结果数据发送", 1);
-                    bool flag3 = false;
+                    bool sent_success = false;
                     for (int i = 0; i < this.failed_send_again_times; i++)
                     {
                         Thread.Sleep(500);
-                        this.InterfaceUpload.writeASMResult(asmresult, out text2, out text3, flag ? asmresult2 : null);
-                        if (text2 == "1")
+                        this.InterfaceUpload.writeASMResult(asmresult, out success, out remark, two_fuel ? asmresult_tf : null);
+                        if (success == "1")
                         {
-                            flag3 = true;
+                            sent_success = true;
                             break;
                         }
                     }
-                    if (!flag3)
+                    if (!sent_success)
                     {
-                        FileOpreate.SaveLog("重发流水号：" + jylsh + ",asm结果数据写入平台失败，原因：" + text3, "ASM过程数据发送", 1);
-                        flag2 = false;
+                        FileOpreate.SaveLog("重发流水号：" + jylsh + ",asm结果数据写入平台失败，原因：" + remark, "ASM过程数据发送", 1);
+                        uploaded = false;
                     }
                     else
                     {
                         FileOpreate.SaveLog("重发流水号：" + jylsh + ",asm结果数据写入平台成功", "ASM过程数据发送", 1);
-                        flag2 = true;
+                        uploaded = true;
                     }
                 }
                 else
                 {
-                    FileOpreate.SaveLog("流水号：" + jylsh + ",asm结果数据上传失败（不允许重发），原因：" + text3, "ASM结果数据发送", 1);
-                    flag2 = false;
+                    FileOpreate.SaveLog("流水号：" + jylsh + ",asm结果数据上传失败（不允许重发），原因：" + remark, "ASM结果数据发送", 1);
+                    uploaded = false;
                 }
             }
             catch (Exception ex)
             {
                 FileOpreate.SaveLog("执行ASM结果数据发送失败，原因：" + ex.Message, "ASM结果数据发送错误", 1);
-                flag2 = false;
+                uploaded = false;
             }
-            return flag2;
+            return uploaded;
         }
         /// <summary>
         /// This follows the same pattern as UpdateVmasResult. The second SDSResult argument is
@@ -777,20 +763,16 @@ namespace RalbeTro
         /// </summary>
         private bool UpdateSdsResult(string jylsh, string jycs, out string test_result)
         {
-            string text = "";
             test_result = "";
-            bool flag2;
+            bool uploaded;
             try
             {
-                bool flag = (FrmMain.ht_SRL.ContainsKey(jylsh + jycs) ? FrmMain.ht_SRL[jylsh + jycs].ToString() : "").Contains("SRL");
-                text = "TwoFuel:" + flag.ToString();
+                bool two_fuel = (FrmMain.ht_SRL.ContainsKey(jylsh + jycs) ? FrmMain.ht_SRL[jylsh + jycs].ToString() : "").Contains("SRL");
                 SDSResult sdsresult = null;
-                SDSResult sdsresult2 = null;
+                SDSResult sdsresult_tf = null;
                 DataTable testResult = this.carinfodb.getTestResult("SDS", jylsh.Replace("TF_", ""), jycs);
-                text += "|汽油查询结果数据完成";
                 if (testResult != null && testResult.Rows.Count > 0)
                 {
-                    text += "|开始初始化汽油结果数据";
                     test_result = testResult.Rows[0]["ZHPD"].ToString();
                     sdsresult = new SDSResult(testResult.Rows[0], false);
                 }
@@ -799,16 +781,14 @@ namespace RalbeTro
                     FileOpreate.SaveLog("流水号：" + jylsh + ",提取sds检测汽油部分结果数据失败", "SDS结果数据发送", 1);
                     return false;
                 }
-                string text2;
-                string text3;
-                if (flag)
+                string success;
+                string remark;
+                if (two_fuel)
                 {
-                    DataTable testResult2 = this.carinfodb.getTestResult("SDS", jylsh, jycs);
-                    text += "|气体查询结果数据完成";
-                    if (testResult2 != null && testResult2.Rows.Count > 0)
+                    DataTable testResult_tf = this.carinfodb.getTestResult("SDS", jylsh, jycs);
+                    if (testResult_tf != null && testResult_tf.Rows.Count > 0)
                     {
-                        text += "|开始初始化气体结果数据";
-                        sdsresult2 = new SDSResult(testResult2.Rows[0], false);
+                        sdsresult_tf = new SDSResult(testResult_tf.Rows[0], false);
                     }
                     else
                     {
@@ -816,50 +796,49 @@ namespace RalbeTro
                         return false;
                     }
                 }
-                text += "|结果数据初始化完成";
-                this.InterfaceUpload.writeSDSResult(sdsresult, out text2, out text3, flag ? sdsresult2 : null);
-                if (text2 == "1")
+                this.InterfaceUpload.writeSDSResult(sdsresult, out success, out remark, two_fuel ? sdsresult_tf : null);
+                if (success == "1")
                 {
                     FileOpreate.SaveLog("流水号：" + jylsh + ",sds结果数据已上传", "SDS结果数据发送", 1);
-                    flag2 = true;
+                    uploaded = true;
                 }
                 else if (this._failed_again_auto)
                 {
                     FileOpreate.SaveLog(string.Concat(new string[] { "流水号：", jylsh, ",sds结果数据写入平台失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString() }), "SDS结果数据发送", 1);
-                    bool flag3 = false;
+                    bool sent_success = false;
                     for (int i = 0; i < this.failed_send_again_times; i++)
                     {
                         Thread.Sleep(500);
-                        this.InterfaceUpload.writeSDSResult(sdsresult, out text2, out text3, flag ? sdsresult2 : null);
-                        if (text2 == "1")
+                        this.InterfaceUpload.writeSDSResult(sdsresult, out success, out remark, two_fuel ? sdsresult_tf : null);
+                        if (success == "1")
                         {
-                            flag3 = true;
+                            sent_success = true;
                             break;
                         }
                     }
-                    if (!flag3)
+                    if (!sent_success)
                     {
-                        FileOpreate.SaveLog("重发流水号：" + jylsh + ",sds结果数据写入平台失败，原因：" + text3, "SDS过程数据发送", 1);
-                        flag2 = false;
+                        FileOpreate.SaveLog("重发流水号：" + jylsh + ",sds结果数据写入平台失败，原因：" + remark, "SDS过程数据发送", 1);
+                        uploaded = false;
                     }
                     else
                     {
                         FileOpreate.SaveLog("重发流水号：" + jylsh + ",sds结果数据写入平台成功", "SDS过程数据发送", 1);
-                        flag2 = true;
+                        uploaded = true;
                     }
                 }
                 else
                 {
-                    FileOpreate.SaveLog("流水号：" + jylsh + ",sds结果数据上传失败（不允许重发），原因：" + text3, "SDS结果数据发送", 1);
-                    flag2 = false;
+                    FileOpreate.SaveLog("流水号：" + jylsh + ",sds结果数据上传失败（不允许重发），原因：" + remark, "SDS结果数据发送", 1);
+                    uploaded = false;
                 }
             }
             catch (Exception ex)
             {
                 FileOpreate.SaveLog("执行SDS结果数据发送失败，原因：" + ex.Message, "SDS结果数据发送错误", 1);
-                flag2 = false;
+                uploaded = false;
             }
-            return flag2;
+            return uploaded;
         }
         /// <summary>
         /// This reads a single SDS result using the raw jylsh, with no "TF_" stripping and no
@@ -868,67 +847,67 @@ namespace RalbeTro
         private bool UpdateSdsMResult(string jylsh, string jycs, out string test_result)
         {
             test_result = "";
-            bool flag;
+            bool uploaded;
             try
             {
                 // Here jylsh is used as given. Any prefix handling is left to the caller.
                 DataTable testResult = this.carinfodb.getTestResult("SDS", jylsh, jycs);
                 if (testResult != null && testResult.Rows.Count > 0)
                 {
-                    DataRow dataRow = testResult.Rows[0];
-                    test_result = dataRow["ZHPD"].ToString();
-                    SDSResult sdsresult = new SDSResult(dataRow, true);
-                    string text;
-                    string text2;
-                    this.InterfaceUpload.writeSDSResult(sdsresult, out text, out text2, null);
-                    if (text == "1")
+                    DataRow dr = testResult.Rows[0];
+                    test_result = dr["ZHPD"].ToString();
+                    SDSResult sdsresult = new SDSResult(dr, true);
+                    string success;
+                    string remark;
+                    this.InterfaceUpload.writeSDSResult(sdsresult, out success, out remark, null);
+                    if (success == "1")
                     {
                         FileOpreate.SaveLog("流水号：" + jylsh + ",sdsm结果数据已上传", "SDSM结果数据发送", 1);
-                        flag = true;
+                        uploaded = true;
                     }
                     else if (this._failed_again_auto)
                     {
                         FileOpreate.SaveLog(string.Concat(new string[] { "流水号：", jylsh, ",sdsm结果数据写入平台失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString() }), "SDSM结果数据发送", 1);
-                        bool flag2 = false;
+                        bool sent_success = false;
                         for (int i = 0; i < this.failed_send_again_times; i++)
                         {
                             Thread.Sleep(500);
-                            this.InterfaceUpload.writeSDSResult(sdsresult, out text, out text2, null);
-                            if (text == "1")
+                            this.InterfaceUpload.writeSDSResult(sdsresult, out success, out remark, null);
+                            if (success == "1")
                             {
-                                flag2 = true;
+                                sent_success = true;
                                 break;
                             }
                         }
-                        if (!flag2)
+                        if (!sent_success)
                         {
-                            FileOpreate.SaveLog("重发流水号：" + jylsh + ",sdsm结果数据写入平台失败，原因：" + text2, "SDSM过程数据发送", 1);
-                            flag = false;
+                            FileOpreate.SaveLog("重发流水号：" + jylsh + ",sdsm结果数据写入平台失败，原因：" + remark, "SDSM过程数据发送", 1);
+                            uploaded = false;
                         }
                         else
                         {
                             FileOpreate.SaveLog("重发流水号：" + jylsh + ",sdsm结果数据写入平台成功", "SDSM过程数据发送", 1);
-                            flag = true;
+                            uploaded = true;
                         }
                     }
                     else
                     {
-                        FileOpreate.SaveLog("流水号：" + jylsh + ",sdsm结果数据上传失败（不允许重发），原因：" + text2, "SDSM结果数据发送", 1);
-                        flag = false;
+                        FileOpreate.SaveLog("流水号：" + jylsh + ",sdsm结果数据上传失败（不允许重发），原因：" + remark, "SDSM结果数据发送", 1);
+                        uploaded = false;
                     }
                 }
                 else
                 {
                     FileOpreate.SaveLog("流水号：" + jylsh + "提取sds检测结果数据失败", "SDS结果数据发送", 1);
-                    flag = false;
+                    uploaded = false;
                 }
             }
             catch (Exception ex)
             {
                 FileOpreate.SaveLog("执行SDS结果数据发送失败，原因：" + ex.Message, "SDS结果数据发送错误", 1);
-                flag = false;
+                uploaded = false;
             }
-            return flag;
+            return uploaded;
         }
         /// <summary>
         /// This sends the JZJS result. It has a single result set and no second-result argument,
@@ -937,68 +916,68 @@ namespace RalbeTro
         private bool UpdateJzjsResult(string jylsh, string jycs, out string test_result)
         {
             test_result = "";
-            bool flag;
+            bool uploaded;
             try
             {
                 DataTable testResult = this.carinfodb.getTestResult("JZJS", jylsh, jycs);
                 if (testResult != null && testResult.Rows.Count > 0)
                 {
-                    DataRow dataRow = testResult.Rows[0];
-                    test_result = dataRow["ZHPD"].ToString();
-                    JZJSResult jzjsresult = new JZJSResult(dataRow);
-                    string text;
-                    string text2;
-                    this.InterfaceUpload.writeJZJSResult(jzjsresult, out text, out text2);
-                    if (text == "1")
+                    DataRow dr = testResult.Rows[0];
+                    test_result = dr["ZHPD"].ToString();
+                    JZJSResult jzjsresult = new JZJSResult(dr);
+                    string success;
+                    string remark;
+                    this.InterfaceUpload.writeJZJSResult(jzjsresult, out success, out remark);
+                    if (success == "1")
                     {
                         FileOpreate.SaveLog("流水号：" + jylsh + ",jzjs结果数据已上传", "JZJS结果数据发送", 1);
-                        flag = true;
+                        uploaded = true;
                     }
                     else if (this._failed_again_auto)
                     {
                         FileOpreate.SaveLog(string.Concat(new string[] { "流水号：", jylsh, ",jzjs结果数据写入平台失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString() }), "JZJS结果数据发送", 1);
-                        bool flag2 = false;
-                        // As in the other senders, each retry overwrites text and text2, so only
+                        bool sent_success = false;
+                        // As in the other senders, each retry overwrites success and remark, so only
                         // the last reply decides the result and appears in the log.
                         for (int i = 0; i < this.failed_send_again_times; i++)
                         {
                             Thread.Sleep(500);
-                            this.InterfaceUpload.writeJZJSResult(jzjsresult, out text, out text2);
-                            if (text == "1")
+                            this.InterfaceUpload.writeJZJSResult(jzjsresult, out success, out remark);
+                            if (success == "1")
                             {
-                                flag2 = true;
+                                sent_success = true;
                                 break;
                             }
                         }
-                        if (!flag2)
+                        if (!sent_success)
                         {
-                            FileOpreate.SaveLog("重发流水号：" + jylsh + ",jzjs结果数据写入平台失败，原因：" + text2, "JZJS过程数据发送", 1);
-                            flag = false;
+                            FileOpreate.SaveLog("重发流水号：" + jylsh + ",jzjs结果数据写入平台失败，原因：" + remark, "JZJS过程数据发送", 1);
+                            uploaded = false;
                         }
                         else
                         {
                             FileOpreate.SaveLog("重发流水号：" + jylsh + ",jzjs结果数据写入平台成功", "JZJS过程数据发送", 1);
-                            flag = true;
+                            uploaded = true;
                         }
                     }
                     else
                     {
-                        FileOpreate.SaveLog("流水号：" + jylsh + ",jzjs结果数据上传失败（不允许重发），原因：" + text2, "JZJS结果数据发送", 1);
-                        flag = false;
+                        FileOpreate.SaveLog("流水号：" + jylsh + ",jzjs结果数据上传失败（不允许重发），原因：" + remark, "JZJS结果数据发送", 1);
+                        uploaded = false;
                     }
                 }
                 else
                 {
                     FileOpreate.SaveLog("流水号：" + jylsh + "提取jzjs检测结果数据失败", "JZJS结果数据发送", 1);
-                    flag = false;
+                    uploaded = false;
                 }
             }
             catch (Exception ex)
             {
                 FileOpreate.SaveLog("执行JZJS结果数据发送失败，原因：" + ex.Message, "JZJS结果数据发送错误", 1);
-                flag = false;
+                uploaded = false;
             }
-            return flag;
+            return uploaded;
         }
     }
 }
