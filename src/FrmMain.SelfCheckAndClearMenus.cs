@@ -58,7 +58,7 @@ namespace RalbeTro
                 }
                 else if (this._failed_again_auto)
                 {
-                    msg = string.Concat(msg, "\r\n设备编号：", ZJTable.Rows[0]["SBBH"].ToString(), "加载滑行自检数据上传失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString());
+                    msg = msg + "\r\n设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "加载滑行自检数据上传失败，开始重新发送，允许重发次数：" + this.failed_send_again_times.ToString();
                     bool isSuccess = false;
                     // The first send plus this loop makes at most 1 + failed_send_again_times
                     // calls, with 500 ms between them. With 3, that is up to 4 calls and 1.5 s of
@@ -87,26 +87,13 @@ namespace RalbeTro
                         // upload never touches this status, in either the first try or a retry.
                         this.carinfodb.UpdateSelfCheckZT("-1", ZJTable.Rows[0]["ID"].ToString());
                         this.UpdateStatus(lineid, "", "加载滑行检查", "上传失败");
-                        msg = string.Concat(new string[]
-                        {
-                            msg,
-                            "\r\n加载滑行自检上传线程执行过程：重发设备编号：",
-                            ZJTable.Rows[0]["SBBH"].ToString(),
-                            "自检数据写入平台失败，原因：",
-                            upload_informatino
-                        });
+                        msg = msg + "\r\n加载滑行自检上传线程执行过程：重发设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "自检数据写入平台失败，原因：" + upload_informatino;
                     }
                     else
                     {
                         this.UpdateStatus(lineid, "", "加载滑行检查", "已上传");
                         System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
-                        msg = string.Concat(new string[]
-                        {
-                            msg,
-                            "\r\n加载滑行自检上传线程执行过程：重发设备编号：",
-                            ZJTable.Rows[0]["SBBH"].ToString(),
-                            "自检数据写入平台成功"
-                        });
+                        msg = msg + "\r\n加载滑行自检上传线程执行过程：重发设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "自检数据写入平台成功";
                     }
                 }
                 else
@@ -115,14 +102,7 @@ namespace RalbeTro
                     // once, with no retry.
                     this.carinfodb.UpdateSelfCheckZT("-1", ZJTable.Rows[0]["ID"].ToString());
                     this.UpdateStatus(lineid, "", "加载滑行检查", "上传失败");
-                    msg = string.Concat(new string[]
-                    {
-                        msg,
-                        "\r\n加载滑行自检上传线程执行过程：重发设备编号：",
-                        ZJTable.Rows[0]["SBBH"].ToString(),
-                        "加载滑行自检数据上传失败（不允许重发），原因：",
-                        upload_informatino
-                    });
+                    msg = msg + "\r\n加载滑行自检上传线程执行过程：重发设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "加载滑行自检数据上传失败（不允许重发），原因：" + upload_informatino;
                 }
             }
             catch (System.Exception ex)
@@ -170,7 +150,7 @@ namespace RalbeTro
                 {
                     // The retry rules here match the other self-check uploads: at most 1 +
                     // failed_send_again_times sends, 500 ms apart.
-                    msg = string.Concat(msg, "\r\n设备编号：", ZJTable.Rows[0]["SBBH"].ToString(), "附加功率损失自检数据上传失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString());
+                    msg = msg + "\r\n设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "附加功率损失自检数据上传失败，开始重新发送，允许重发次数：" + this.failed_send_again_times.ToString();
                     bool isSuccess = false;
                     for (int i = 0; i < this.failed_send_again_times; i++)
                     {
@@ -186,40 +166,20 @@ namespace RalbeTro
                     {
                         this.carinfodb.UpdateSelfCheckZT("-1", ZJTable.Rows[0]["ID"].ToString());
                         this.UpdateStatus(lineid, "", "附加功率损失检查", "上传失败");
-                        msg = string.Concat(new string[]
-                        {
-                            msg,
-                            "\r\n附加功率损失自检上传线程执行过程：重发设备编号：",
-                            ZJTable.Rows[0]["SBBH"].ToString(),
-                            "自检数据写入平台失败，原因：",
-                            upload_informatino
-                        });
+                        msg = msg + "\r\n附加功率损失自检上传线程执行过程：重发设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "自检数据写入平台失败，原因：" + upload_informatino;
                     }
                     else
                     {
                         this.UpdateStatus(lineid, "", "附加功率损失检查", "已上传");
                         System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
-                        msg = string.Concat(new string[]
-                        {
-                            msg,
-                            "\r\n附加功率损失自检上传线程执行过程：重发设备编号：",
-                            ZJTable.Rows[0]["SBBH"].ToString(),
-                            "自检数据写入平台成功"
-                        });
+                        msg = msg + "\r\n附加功率损失自检上传线程执行过程：重发设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "自检数据写入平台成功";
                     }
                 }
                 else
                 {
                     this.carinfodb.UpdateSelfCheckZT("-1", ZJTable.Rows[0]["ID"].ToString());
                     this.UpdateStatus(lineid, "", "附加功率损失检查", "上传失败");
-                    msg = string.Concat(new string[]
-                    {
-                        msg,
-                        "\r\n附加功率损失自检上传线程执行过程：重发设备编号：",
-                        ZJTable.Rows[0]["SBBH"].ToString(),
-                        "附加功率损失自检数据上传失败（不允许重发），原因：",
-                        upload_informatino
-                    });
+                    msg = msg + "\r\n附加功率损失自检上传线程执行过程：重发设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "附加功率损失自检数据上传失败（不允许重发），原因：" + upload_informatino;
                 }
             }
             catch (System.Exception ex)
@@ -263,7 +223,7 @@ namespace RalbeTro
                 {
                     // The retry rules here match the other self-check uploads: at most 1 +
                     // failed_send_again_times sends, 500 ms apart.
-                    msg = string.Concat(msg, "\r\n设备编号：", ZJTable.Rows[0]["SBBH"].ToString(), "分析仪自检数据上传失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString());
+                    msg = msg + "\r\n设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "分析仪自检数据上传失败，开始重新发送，允许重发次数：" + this.failed_send_again_times.ToString();
                     bool isSuccess = false;
                     for (int i = 0; i < this.failed_send_again_times; i++)
                     {
@@ -279,40 +239,20 @@ namespace RalbeTro
                     {
                         this.carinfodb.UpdateSelfCheckZT("-1", ZJTable.Rows[0]["ID"].ToString());
                         this.UpdateStatus(lineid, "", "分析仪检查", "上传失败");
-                        msg = string.Concat(new string[]
-                        {
-                            msg,
-                            "\r\n分析仪自检上传线程执行过程：重发设备编号：",
-                            ZJTable.Rows[0]["SBBH"].ToString(),
-                            "自检数据写入平台失败，原因：",
-                            upload_informatino
-                        });
+                        msg = msg + "\r\n分析仪自检上传线程执行过程：重发设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "自检数据写入平台失败，原因：" + upload_informatino;
                     }
                     else
                     {
                         this.UpdateStatus(lineid, "", "分析仪检查", "已上传");
                         System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
-                        msg = string.Concat(new string[]
-                        {
-                            msg,
-                            "\r\n分析仪自检上传线程执行过程：重发设备编号：",
-                            ZJTable.Rows[0]["SBBH"].ToString(),
-                            "自检数据写入平台成功"
-                        });
+                        msg = msg + "\r\n分析仪自检上传线程执行过程：重发设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "自检数据写入平台成功";
                     }
                 }
                 else
                 {
                     this.carinfodb.UpdateSelfCheckZT("-1", ZJTable.Rows[0]["ID"].ToString());
                     this.UpdateStatus(lineid, "", "分析仪检查", "上传失败");
-                    msg = string.Concat(new string[]
-                    {
-                        msg,
-                        "\r\n分析仪自检上传线程执行过程：重发设备编号：",
-                        ZJTable.Rows[0]["SBBH"].ToString(),
-                        "分析仪自检数据上传失败（不允许重发），原因：",
-                        upload_informatino
-                    });
+                    msg = msg + "\r\n分析仪自检上传线程执行过程：重发设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "分析仪自检数据上传失败（不允许重发），原因：" + upload_informatino;
                 }
             }
             catch (System.Exception ex)
@@ -357,7 +297,7 @@ namespace RalbeTro
 
                     // The retry rules here match the other self-check uploads: at most 1 +
                     // failed_send_again_times sends, 500 ms apart.
-                    msg = string.Concat(msg, "\r\n设备编号：", ZJTable.Rows[0]["SBBH"].ToString(), "泄露自检数据上传失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString());
+                    msg = msg + "\r\n设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "泄露自检数据上传失败，开始重新发送，允许重发次数：" + this.failed_send_again_times.ToString();
                     bool isSuccess = false;
                     for (int i = 0; i < this.failed_send_again_times; i++)
                     {
@@ -373,40 +313,20 @@ namespace RalbeTro
                     {
                         this.carinfodb.UpdateSelfCheckZT("-1", ZJTable.Rows[0]["ID"].ToString());
                         this.UpdateStatus(lineid, "", "泄露检查", "上传失败");
-                        msg = string.Concat(new string[]
-                        {
-                            msg,
-                            "\r\n泄露自检上传线程执行过程：重发设备编号：",
-                            ZJTable.Rows[0]["SBBH"].ToString(),
-                            "自检数据写入平台失败，原因：",
-                            upload_informatino
-                        });
+                        msg = msg + "\r\n泄露自检上传线程执行过程：重发设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "自检数据写入平台失败，原因：" + upload_informatino;
                     }
                     else
                     {
                         this.UpdateStatus(lineid, "", "泄露检查", "已上传");
                         System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
-                        msg = string.Concat(new string[]
-                        {
-                            msg,
-                            "\r\n泄露自检上传线程执行过程：重发设备编号：",
-                            ZJTable.Rows[0]["SBBH"].ToString(),
-                            "自检数据写入平台成功"
-                        });
+                        msg = msg + "\r\n泄露自检上传线程执行过程：重发设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "自检数据写入平台成功";
                     }
                 }
                 else
                 {
                     this.carinfodb.UpdateSelfCheckZT("-1", ZJTable.Rows[0]["ID"].ToString());
                     this.UpdateStatus(lineid, "", "泄露检查", "上传失败");
-                    msg = string.Concat(new string[]
-                    {
-                        msg,
-                        "\r\n泄露自检上传线程执行过程：重发设备编号：",
-                        ZJTable.Rows[0]["SBBH"].ToString(),
-                        "泄露自检数据上传失败（不允许重发），原因：",
-                        upload_informatino
-                    });
+                    msg = msg + "\r\n泄露自检上传线程执行过程：重发设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "泄露自检数据上传失败（不允许重发），原因：" + upload_informatino;
                 }
             }
             catch (System.Exception ex)
@@ -450,7 +370,7 @@ namespace RalbeTro
                 {
                     // The retry rules here match the other self-check uploads: at most 1 +
                     // failed_send_again_times sends, 500 ms apart.
-                    msg = string.Concat(msg, "\r\n设备编号：", ZJTable.Rows[0]["SBBH"].ToString(), "分析仪氧量程自检数据上传失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString());
+                    msg = msg + "\r\n设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "分析仪氧量程自检数据上传失败，开始重新发送，允许重发次数：" + this.failed_send_again_times.ToString();
                     bool isSuccess = false;
                     for (int i = 0; i < this.failed_send_again_times; i++)
                     {
@@ -466,40 +386,20 @@ namespace RalbeTro
                     {
                         this.carinfodb.UpdateSelfCheckZT("-1", ZJTable.Rows[0]["ID"].ToString());
                         this.UpdateStatus(lineid, "", "分析仪氧量程检查", "上传失败");
-                        msg = string.Concat(new string[]
-                        {
-                            msg,
-                            "\r\n分析仪氧量程自检上传线程执行过程：重发设备编号：",
-                            ZJTable.Rows[0]["SBBH"].ToString(),
-                            "自检数据写入平台失败，原因：",
-                            upload_informatino
-                        });
+                        msg = msg + "\r\n分析仪氧量程自检上传线程执行过程：重发设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "自检数据写入平台失败，原因：" + upload_informatino;
                     }
                     else
                     {
                         this.UpdateStatus(lineid, "", "分析仪氧量程检查", "已上传");
                         System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
-                        msg = string.Concat(new string[]
-                        {
-                            msg,
-                            "\r\n分析仪氧量程自检上传线程执行过程：重发设备编号：",
-                            ZJTable.Rows[0]["SBBH"].ToString(),
-                            "自检数据写入平台成功"
-                        });
+                        msg = msg + "\r\n分析仪氧量程自检上传线程执行过程：重发设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "自检数据写入平台成功";
                     }
                 }
                 else
                 {
                     this.carinfodb.UpdateSelfCheckZT("-1", ZJTable.Rows[0]["ID"].ToString());
                     this.UpdateStatus(lineid, "", "分析仪氧量程检查", "上传失败");
-                    msg = string.Concat(new string[]
-                    {
-                        msg,
-                        "\r\n分析仪氧量程自检上传线程执行过程：重发设备编号：",
-                        ZJTable.Rows[0]["SBBH"].ToString(),
-                        "分析仪氧量程自检数据上传失败（不允许重发），原因：",
-                        upload_informatino
-                    });
+                    msg = msg + "\r\n分析仪氧量程自检上传线程执行过程：重发设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "分析仪氧量程自检数据上传失败（不允许重发），原因：" + upload_informatino;
                 }
             }
             catch (System.Exception ex)
@@ -563,40 +463,20 @@ namespace RalbeTro
                     {
                         this.carinfodb.UpdateSelfCheckZT("-1", ZJTable.Rows[0]["ID"].ToString());
                         this.UpdateStatus(lineid, "", "低标气检查", "上传失败");
-                        msg = string.Concat(new string[]
-                        {
-                            msg,
-                            "\r\n低标气自检上传线程执行过程：重发设备编号：",
-                            ZJTable.Rows[0]["SBBH"].ToString(),
-                            "自检数据写入平台失败，原因：",
-                            upload_informatino
-                        });
+                        msg = msg + "\r\n低标气自检上传线程执行过程：重发设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "自检数据写入平台失败，原因：" + upload_informatino;
                     }
                     else
                     {
                         this.UpdateStatus(lineid, "", "低标气检查", "已上传");
                         System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
-                        msg = string.Concat(new string[]
-                        {
-                            msg,
-                            "\r\n低标气自检上传线程执行过程：重发设备编号：",
-                            ZJTable.Rows[0]["SBBH"].ToString(),
-                            "自检数据写入平台成功"
-                        });
+                        msg = msg + "\r\n低标气自检上传线程执行过程：重发设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "自检数据写入平台成功";
                     }
                 }
                 else
                 {
                     this.carinfodb.UpdateSelfCheckZT("-1", ZJTable.Rows[0]["ID"].ToString());
                     this.UpdateStatus(lineid, "", "低标气检查", "上传失败");
-                    msg = string.Concat(new string[]
-                    {
-                        msg,
-                        "\r\n低标气自检上传线程执行过程：重发设备编号：",
-                        ZJTable.Rows[0]["SBBH"].ToString(),
-                        "低标气自检数据上传失败（不允许重发），原因：",
-                        upload_informatino
-                    });
+                    msg = msg + "\r\n低标气自检上传线程执行过程：重发设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "低标气自检数据上传失败（不允许重发），原因：" + upload_informatino;
                 }
             }
             catch (System.Exception ex)
@@ -680,7 +560,7 @@ namespace RalbeTro
                 {
                     // The retry rules here match the other self-check uploads: at most 1 +
                     // failed_send_again_times sends, 500 ms apart.
-                    msg = string.Concat(msg, "\r\n设备编号：", ZJTable.Rows[0]["SBBH"].ToString(), "流量计自检数据上传失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString());
+                    msg = msg + "\r\n设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "流量计自检数据上传失败，开始重新发送，允许重发次数：" + this.failed_send_again_times.ToString();
                     bool isSuccess = false;
                     for (int i = 0; i < this.failed_send_again_times; i++)
                     {
@@ -696,40 +576,20 @@ namespace RalbeTro
                     {
                         this.carinfodb.UpdateSelfCheckZT("-1", ZJTable.Rows[0]["ID"].ToString());
                         this.UpdateStatus(lineid, "", "流量计检查", "上传失败");
-                        msg = string.Concat(new string[]
-                        {
-                            msg,
-                            "\r\n流量计自检上传线程执行过程：重发设备编号：",
-                            ZJTable.Rows[0]["SBBH"].ToString(),
-                            "自检数据写入平台失败，原因：",
-                            upload_informatino
-                        });
+                        msg = msg + "\r\n流量计自检上传线程执行过程：重发设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "自检数据写入平台失败，原因：" + upload_informatino;
                     }
                     else
                     {
                         this.UpdateStatus(lineid, "", "流量计检查", "已上传");
                         System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
-                        msg = string.Concat(new string[]
-                        {
-                            msg,
-                            "\r\n流量计自检上传线程执行过程：重发设备编号：",
-                            ZJTable.Rows[0]["SBBH"].ToString(),
-                            "自检数据写入平台成功"
-                        });
+                        msg = msg + "\r\n流量计自检上传线程执行过程：重发设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "自检数据写入平台成功";
                     }
                 }
                 else
                 {
                     this.carinfodb.UpdateSelfCheckZT("-1", ZJTable.Rows[0]["ID"].ToString());
                     this.UpdateStatus(lineid, "", "流量计检查", "上传失败");
-                    msg = string.Concat(new string[]
-                    {
-                        msg,
-                        "\r\n流量计自检上传线程执行过程：重发设备编号：",
-                        ZJTable.Rows[0]["SBBH"].ToString(),
-                        "流量计自检数据上传失败（不允许重发），原因：",
-                        upload_informatino
-                    });
+                    msg = msg + "\r\n流量计自检上传线程执行过程：重发设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "流量计自检数据上传失败（不允许重发），原因：" + upload_informatino;
                 }
             }
             catch (System.Exception ex)
@@ -773,7 +633,7 @@ namespace RalbeTro
                 {
                     // The retry rules here match the other self-check uploads: at most 1 +
                     // failed_send_again_times sends, 500 ms apart.
-                    msg = string.Concat(msg, "\r\n设备编号：", ZJTable.Rows[0]["SBBH"].ToString(), "电子环境自检数据上传失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString());
+                    msg = msg + "\r\n设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "电子环境自检数据上传失败，开始重新发送，允许重发次数：" + this.failed_send_again_times.ToString();
                     bool isSuccess = false;
                     for (int i = 0; i < this.failed_send_again_times; i++)
                     {
@@ -789,40 +649,20 @@ namespace RalbeTro
                     {
                         this.carinfodb.UpdateSelfCheckZT("-1", ZJTable.Rows[0]["ID"].ToString());
                         this.UpdateStatus(lineid, "", "电子环境信息检查", "上传失败");
-                        msg = string.Concat(new string[]
-                        {
-                            msg,
-                            "\r\n电子环境自检上传线程执行过程：重发设备编号：",
-                            ZJTable.Rows[0]["SBBH"].ToString(),
-                            "自检数据写入平台失败，原因：",
-                            upload_informatino
-                        });
+                        msg = msg + "\r\n电子环境自检上传线程执行过程：重发设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "自检数据写入平台失败，原因：" + upload_informatino;
                     }
                     else
                     {
                         this.UpdateStatus(lineid, "", "电子环境信息检查", "已上传");
                         System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
-                        msg = string.Concat(new string[]
-                        {
-                            msg,
-                            "\r\n电子环境自检上传线程执行过程：重发设备编号：",
-                            ZJTable.Rows[0]["SBBH"].ToString(),
-                            "自检数据写入平台成功"
-                        });
+                        msg = msg + "\r\n电子环境自检上传线程执行过程：重发设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "自检数据写入平台成功";
                     }
                 }
                 else
                 {
                     this.carinfodb.UpdateSelfCheckZT("-1", ZJTable.Rows[0]["ID"].ToString());
                     this.UpdateStatus(lineid, "", "电子环境信息检查", "上传失败");
-                    msg = string.Concat(new string[]
-                    {
-                        msg,
-                        "\r\n电子环境自检上传线程执行过程：重发设备编号：",
-                        ZJTable.Rows[0]["SBBH"].ToString(),
-                        "电子环境自检数据上传失败（不允许重发），原因：",
-                        upload_informatino
-                    });
+                    msg = msg + "\r\n电子环境自检上传线程执行过程：重发设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "电子环境自检数据上传失败（不允许重发），原因：" + upload_informatino;
                 }
             }
             catch (System.Exception ex)
@@ -894,7 +734,7 @@ namespace RalbeTro
                 {
                     // Retries follow the same rules as the other uploads, but success or failure
                     // here is recorded without any status-panel update.
-                    msg = string.Concat(msg, "\r\n设备编号：", ZJTable.Rows[0]["SBBH"].ToString(), "烟度计自检数据上传失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString());
+                    msg = msg + "\r\n设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "烟度计自检数据上传失败，开始重新发送，允许重发次数：" + this.failed_send_again_times.ToString();
                     bool isSuccess = false;
                     for (int i = 0; i < this.failed_send_again_times; i++)
                     {
@@ -909,38 +749,18 @@ namespace RalbeTro
                     if (!isSuccess)
                     {
                         this.carinfodb.UpdateSelfCheckZT("-1", ZJTable.Rows[0]["ID"].ToString());
-                        msg = string.Concat(new string[]
-                        {
-                            msg,
-                            "\r\n烟度计自检上传线程执行过程：重发设备编号：",
-                            ZJTable.Rows[0]["SBBH"].ToString(),
-                            "自检数据写入平台失败，原因：",
-                            upload_informatino
-                        });
+                        msg = msg + "\r\n烟度计自检上传线程执行过程：重发设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "自检数据写入平台失败，原因：" + upload_informatino;
                     }
                     else
                     {
                         System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
-                        msg = string.Concat(new string[]
-                        {
-                            msg,
-                            "\r\n烟度计自检上传线程执行过程：重发设备编号：",
-                            ZJTable.Rows[0]["SBBH"].ToString(),
-                            "自检数据写入平台成功"
-                        });
+                        msg = msg + "\r\n烟度计自检上传线程执行过程：重发设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "自检数据写入平台成功";
                     }
                 }
                 else
                 {
                     this.carinfodb.UpdateSelfCheckZT("-1", ZJTable.Rows[0]["ID"].ToString());
-                    msg = string.Concat(new string[]
-                    {
-                        msg,
-                        "\r\n烟度计自检上传线程执行过程：重发设备编号：",
-                        ZJTable.Rows[0]["SBBH"].ToString(),
-                        "烟度计自检数据上传失败（不允许重发），原因：",
-                        upload_informatino
-                    });
+                    msg = msg + "\r\n烟度计自检上传线程执行过程：重发设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "烟度计自检数据上传失败（不允许重发），原因：" + upload_informatino;
                 }
             }
             catch (System.Exception ex)
@@ -1014,7 +834,7 @@ namespace RalbeTro
                 {
                     // The retry rules here match the other self-check uploads: at most 1 +
                     // failed_send_again_times sends, 500 ms apart.
-                    msg = string.Concat(msg, "\r\n设备编号：", ZJTable.Rows[0]["SBBH"].ToString(), "氮氧化物分析仪自检数据上传失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString());
+                    msg = msg + "\r\n设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "氮氧化物分析仪自检数据上传失败，开始重新发送，允许重发次数：" + this.failed_send_again_times.ToString();
                     bool isSuccess = false;
                     for (int i = 0; i < this.failed_send_again_times; i++)
                     {
@@ -1030,40 +850,20 @@ namespace RalbeTro
                     {
                         this.carinfodb.UpdateSelfCheckZT("-1", ZJTable.Rows[0]["ID"].ToString());
                         this.UpdateStatus(lineid, "", "氮氧化物分析仪检查", "上传失败");
-                        msg = string.Concat(new string[]
-                        {
-                            msg,
-                            "\r\n氮氧化物分析仪自检上传线程执行过程：重发设备编号：",
-                            ZJTable.Rows[0]["SBBH"].ToString(),
-                            "自检数据写入平台失败，原因：",
-                            upload_informatino
-                        });
+                        msg = msg + "\r\n氮氧化物分析仪自检上传线程执行过程：重发设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "自检数据写入平台失败，原因：" + upload_informatino;
                     }
                     else
                     {
                         this.UpdateStatus(lineid, "", "氮氧化物分析仪检查", "已上传");
                         System.Threading.Interlocked.Increment(ref this.bdzj_ysc_num);
-                        msg = string.Concat(new string[]
-                        {
-                            msg,
-                            "\r\n氮氧化物分析仪自检上传线程执行过程：重发设备编号：",
-                            ZJTable.Rows[0]["SBBH"].ToString(),
-                            "自检数据写入平台成功"
-                        });
+                        msg = msg + "\r\n氮氧化物分析仪自检上传线程执行过程：重发设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "自检数据写入平台成功";
                     }
                 }
                 else
                 {
                     this.carinfodb.UpdateSelfCheckZT("-1", ZJTable.Rows[0]["ID"].ToString());
                     this.UpdateStatus(lineid, "", "氮氧化物分析仪检查", "上传失败");
-                    msg = string.Concat(new string[]
-                    {
-                        msg,
-                        "\r\n氮氧化物分析仪自检上传线程执行过程：重发设备编号：",
-                        ZJTable.Rows[0]["SBBH"].ToString(),
-                        "氮氧化物分析仪自检数据上传失败（不允许重发），原因：",
-                        upload_informatino
-                    });
+                    msg = msg + "\r\n氮氧化物分析仪自检上传线程执行过程：重发设备编号：" + ZJTable.Rows[0]["SBBH"].ToString() + "氮氧化物分析仪自检数据上传失败（不允许重发），原因：" + upload_informatino;
                 }
             }
             catch (System.Exception ex)

@@ -541,7 +541,7 @@ namespace RalbeTro
                 }
                 if (this._failed_again_auto)
                 {
-                    FileOpreate.SaveLog(string.Concat(new string[] { "流水号：", jylsh, "|照片：", photo_num, "写入平台失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString() }), "照片发送", 1);
+                    FileOpreate.SaveLog("流水号：" + jylsh + "|照片：" + photo_num + "写入平台失败，开始重新发送，允许重发次数：" + this.failed_send_again_times.ToString(), "照片发送", 1);
                     bool sent_success = false;
                     for (int i = 0; i < this.failed_send_again_times; i++)
                     {
@@ -627,7 +627,7 @@ namespace RalbeTro
                 }
                 else if (this._failed_again_auto)
                 {
-                    FileOpreate.SaveLog(string.Concat(new string[] { "流水号：", jylsh, ",vmas结果数据写入平台失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString() }), "VMAS结果数据发送", 1);
+                    FileOpreate.SaveLog("流水号：" + jylsh + ",vmas结果数据写入平台失败，开始重新发送，允许重发次数：" + this.failed_send_again_times.ToString(), "VMAS结果数据发送", 1);
                     bool sent_success = false;
                     for (int i = 0; i < this.failed_send_again_times; i++)
                     {
@@ -721,7 +721,7 @@ namespace RalbeTro
                 }
                 else if (this._failed_again_auto)
                 {
-                    FileOpreate.SaveLog(string.Concat(new string[] { "流水号：", jylsh, ",asm结果数据写入平台失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString() }), "ASM结果数据发送", 1);
+                    FileOpreate.SaveLog("流水号：" + jylsh + ",asm结果数据写入平台失败，开始重新发送，允许重发次数：" + this.failed_send_again_times.ToString(), "ASM结果数据发送", 1);
                     bool sent_success = false;
                     for (int i = 0; i < this.failed_send_again_times; i++)
                     {
@@ -804,7 +804,7 @@ namespace RalbeTro
                 }
                 else if (this._failed_again_auto)
                 {
-                    FileOpreate.SaveLog(string.Concat(new string[] { "流水号：", jylsh, ",sds结果数据写入平台失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString() }), "SDS结果数据发送", 1);
+                    FileOpreate.SaveLog("流水号：" + jylsh + ",sds结果数据写入平台失败，开始重新发送，允许重发次数：" + this.failed_send_again_times.ToString(), "SDS结果数据发送", 1);
                     bool sent_success = false;
                     for (int i = 0; i < this.failed_send_again_times; i++)
                     {
@@ -867,7 +867,7 @@ namespace RalbeTro
                     }
                     else if (this._failed_again_auto)
                     {
-                        FileOpreate.SaveLog(string.Concat(new string[] { "流水号：", jylsh, ",sdsm结果数据写入平台失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString() }), "SDSM结果数据发送", 1);
+                        FileOpreate.SaveLog("流水号：" + jylsh + ",sdsm结果数据写入平台失败，开始重新发送，允许重发次数：" + this.failed_send_again_times.ToString(), "SDSM结果数据发送", 1);
                         bool sent_success = false;
                         for (int i = 0; i < this.failed_send_again_times; i++)
                         {
@@ -935,7 +935,7 @@ namespace RalbeTro
                     }
                     else if (this._failed_again_auto)
                     {
-                        FileOpreate.SaveLog(string.Concat(new string[] { "流水号：", jylsh, ",jzjs结果数据写入平台失败，开始重新发送，允许重发次数：", this.failed_send_again_times.ToString() }), "JZJS结果数据发送", 1);
+                        FileOpreate.SaveLog("流水号：" + jylsh + ",jzjs结果数据写入平台失败，开始重新发送，允许重发次数：" + this.failed_send_again_times.ToString(), "JZJS结果数据发送", 1);
                         bool sent_success = false;
                         // As in the other senders, each retry overwrites success and remark, so only
                         // the last reply decides the result and appears in the log.
