@@ -343,8 +343,8 @@ namespace RalbeTro
                             // Serial number plus test count identify one grid row. A new pair adds
                             // a row; an existing pair only has its two status columns updated, so
                             // the other columns keep their first values.
-                            DataRow[] ddd = dt_ShowTest.Select("检验流水号 = '" + dt.Rows[i]["JYLSH"].ToString() + "' and 检验次数 = '" + dt.Rows[i]["JYCS"].ToString() + "'");
-                            if (ddd.Count() == 0)
+                            DataRow[] shown_rows = dt_ShowTest.Select("检验流水号 = '" + dt.Rows[i]["JYLSH"].ToString() + "' and 检验次数 = '" + dt.Rows[i]["JYCS"].ToString() + "'");
+                            if (shown_rows.Count() == 0)
                             {
                                 DataRow dr1 = dt_ShowTest.NewRow();
                                 dr1["检测线号"] = dt.Rows[i]["LINEID"].ToString();
@@ -361,7 +361,7 @@ namespace RalbeTro
                             }
                             else
                             {
-                                int idx = dt_ShowTest.Rows.IndexOf(ddd[0]);
+                                int idx = dt_ShowTest.Rows.IndexOf(shown_rows[0]);
                                 dt_ShowTest.Rows[idx]["当前状态"] = GetStatusCodeText(dt.Rows[i]["ZT"].ToString());
                                 dt_ShowTest.Rows[idx]["已处理状态"] = GetStatusCodeText(dt.Rows[i]["YCLZT"].ToString());
                             }
@@ -514,12 +514,12 @@ namespace RalbeTro
                                     else
                                         delfinishstring += "本地车辆检测状态表删除记录失败 | ";
 
-                                    DataRow[] obj = dt_ShowTest.Select("检验流水号 = '" + llsh + "' and 检验次数 = '" + jccs + "'");
-                                    if (obj != null && obj.Count() > 0)
+                                    DataRow[] shown_rows = dt_ShowTest.Select("检验流水号 = '" + llsh + "' and 检验次数 = '" + jccs + "'");
+                                    if (shown_rows != null && shown_rows.Count() > 0)
                                     {
                                         // Marking the row "不存在项目" lets the next UI tick drop it
                                         // from the grid.
-                                        obj[0]["备注"] = "不存在项目";
+                                        shown_rows[0]["备注"] = "不存在项目";
                                     }
 
                                     delfinishstring += "软件缓存检测状态表删除记录完成 | ";
@@ -546,7 +546,7 @@ namespace RalbeTro
                         //添加平台有但本地没有的数据信息
                         for (int j = 0; j < dt_waitcartemp.Rows.Count; j++) //其余本地不存在的，但是存在与平台的信息则添加到本地数据中去
                         {
-                            string llsh = "", jccs = "", hpzl = "", clhp = "", zt = "";
+                            string llsh = "", jccs = "", clhp = "", zt = "";
                             llsh = dt_waitcartemp.Rows[j]["jylsh"].ToString();
                             jccs = dt_waitcartemp.Rows[j]["testtimes"].ToString();
                             clhp = dt_waitcartemp.Rows[j]["license"].ToString();

@@ -245,7 +245,7 @@ namespace RalbeTro
         #region 设备校准数据上传线程方法
 
         // 速度标定
-        void UpdateSpendBD(object BDData)
+        void UpdateSpeedBD(object BDData)
         {
             // The log is collected in one string and written once in finally, so each thread
             // leaves a single log entry whether it succeeds, fails or throws.

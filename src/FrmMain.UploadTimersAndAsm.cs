@@ -401,61 +401,61 @@ namespace RalbeTro
             #region 标定数据上传
             try
             {
-                DataTable _zjDataTable = carinfodb.getBDData("0");
-                if (_zjDataTable != null && _zjDataTable.Rows.Count > 0)
+                DataTable _bdDataTable = carinfodb.getBDData("0");
+                if (_bdDataTable != null && _bdDataTable.Rows.Count > 0)
                 {
                     tssl_status.Text = "启动上传标定数据......";
-                    FileOpreate.SaveLog("自动开始进行标定数据上传，总共有：" + _zjDataTable.Rows.Count + "行数据！", "标定数据上传", 1);
-                    for (int i = 0; i < _zjDataTable.Rows.Count; i++)
+                    FileOpreate.SaveLog("自动开始进行标定数据上传，总共有：" + _bdDataTable.Rows.Count + "行数据！", "标定数据上传", 1);
+                    for (int i = 0; i < _bdDataTable.Rows.Count; i++)
                     {
                         // Each calibration record is marked "1" just before its thread starts, and
                         // unknown BDLX values are marked "2". This loop has no per-row try block,
                         // so one exception ends it for the rest of the tick.
-                        switch (_zjDataTable.Rows[i]["BDLX"].ToString())
+                        switch (_bdDataTable.Rows[i]["BDLX"].ToString())
                         {
                             case "1":  //扭矩标定
                                 Thread thread_1 = new Thread(UpdateNlBD);
-                                carinfodb.UpdateBDZT("1", _zjDataTable.Rows[i]["ID"].ToString());
-                                thread_1.Start(_zjDataTable.Rows[i]);
+                                carinfodb.UpdateBDZT("1", _bdDataTable.Rows[i]["ID"].ToString());
+                                thread_1.Start(_bdDataTable.Rows[i]);
                                 break;
                             case "2":
-                                Thread thread_2 = new Thread(UpdateSpendBD);
-                                carinfodb.UpdateBDZT("1", _zjDataTable.Rows[i]["ID"].ToString());
-                                thread_2.Start(_zjDataTable.Rows[i]);
+                                Thread thread_2 = new Thread(UpdateSpeedBD);
+                                carinfodb.UpdateBDZT("1", _bdDataTable.Rows[i]["ID"].ToString());
+                                thread_2.Start(_bdDataTable.Rows[i]);
                                 break;
                             case "3":
                                 Thread thread_3 = new Thread(UpdateGlZJ);
-                                carinfodb.UpdateBDZT("1", _zjDataTable.Rows[i]["ID"].ToString());
-                                thread_3.Start(_zjDataTable.Rows[i]);
+                                carinfodb.UpdateBDZT("1", _bdDataTable.Rows[i]["ID"].ToString());
+                                thread_3.Start(_bdDataTable.Rows[i]);
                                 break;
                             case "4":
                                 Thread thread_4 = new Thread(UpdateJsglBD);
-                                carinfodb.UpdateBDZT("1", _zjDataTable.Rows[i]["ID"].ToString());
-                                thread_4.Start(_zjDataTable.Rows[i]);
+                                carinfodb.UpdateBDZT("1", _bdDataTable.Rows[i]["ID"].ToString());
+                                thread_4.Start(_bdDataTable.Rows[i]);
                                 break;
                             case "5":
                                 Thread thread_5 = new Thread(UpdateJzhxBD);
-                                carinfodb.UpdateBDZT("1", _zjDataTable.Rows[i]["ID"].ToString());
-                                thread_5.Start(_zjDataTable.Rows[i]);
+                                carinfodb.UpdateBDZT("1", _bdDataTable.Rows[i]["ID"].ToString());
+                                thread_5.Start(_bdDataTable.Rows[i]);
                                 break;
                             case "7":
                                 Thread thread_7 = new Thread(UpdateXysjZJ);
-                                carinfodb.UpdateBDZT("1", _zjDataTable.Rows[i]["ID"].ToString());
-                                thread_7.Start(_zjDataTable.Rows[i]);
+                                carinfodb.UpdateBDZT("1", _bdDataTable.Rows[i]["ID"].ToString());
+                                thread_7.Start(_bdDataTable.Rows[i]);
                                 break;
                             case "8":
                                 Thread thread_8 = new Thread(UpdateFqyBD);
-                                carinfodb.UpdateBDZT("1", _zjDataTable.Rows[i]["ID"].ToString());
-                                thread_8.Start(_zjDataTable.Rows[i]);
+                                carinfodb.UpdateBDZT("1", _bdDataTable.Rows[i]["ID"].ToString());
+                                thread_8.Start(_bdDataTable.Rows[i]);
                                 break;
                             case "9":
                                 Thread thread_9 = new Thread(UpdateYdjBD);
-                                carinfodb.UpdateBDZT("1", _zjDataTable.Rows[i]["ID"].ToString());
-                                thread_9.Start(_zjDataTable.Rows[i]);
+                                carinfodb.UpdateBDZT("1", _bdDataTable.Rows[i]["ID"].ToString());
+                                thread_9.Start(_bdDataTable.Rows[i]);
                                 break;
                             default:
-                                carinfodb.UpdateBDZT("2", _zjDataTable.Rows[i]["ID"].ToString());
-                                FileOpreate.SaveLog("当前项目：" + _zjDataTable.Rows[i]["BDLX"].ToString() + "不要求上传", "设备标定数据上传", 1);
+                                carinfodb.UpdateBDZT("2", _bdDataTable.Rows[i]["ID"].ToString());
+                                FileOpreate.SaveLog("当前项目：" + _bdDataTable.Rows[i]["BDLX"].ToString() + "不要求上传", "设备标定数据上传", 1);
                                 break;
                         }
                     }

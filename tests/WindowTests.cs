@@ -9,7 +9,7 @@ using Xunit;
 
 namespace RalbeTro.Tests
 {
-    /// <summary>The window's own jobs: end a test, delete a row, views, start/stop, database menus, clears.</summary>
+    /// <summary>What the window itself does: end a test, delete a row, views, start/stop, database menus, clears.</summary>
     public class WindowTests
     {
         const string Lsh = "320100202612140001";
