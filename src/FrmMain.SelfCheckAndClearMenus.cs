@@ -70,8 +70,8 @@ namespace RalbeTro
                         // UI thread.
                         System.Threading.Thread.Sleep(500);
                         // The same prepared data is re-sent unchanged. The out values are
-                        // overwritten, so after the loop upload_informatino holds the reason from the last
-                        // attempt.
+                        // overwritten, so after the loop upload_informatino holds the reason from
+                        // the last attempt.
                         this.InterfaceUpload.writeSelfCheckData(jzhxSelfcheck.ht_self_check_data, out upload_flag, out upload_informatino);
                         if (upload_flag == "1")
                         {

@@ -144,8 +144,8 @@ namespace RalbeTro
                                 {
                                     exceptionStr += "\r\nZYJS上传线程执行过程：过程数据发送成功";
                                     string test_result = "";
-                                    // The result call returns the overall verdict in test_result. The
-                                    // stop signal forwards that verdict, so the stop can only be
+                                    // The result call returns the overall verdict in test_result.
+                                    // The stop signal forwards that verdict, so the stop can only be
                                     // sent after the result succeeds.
                                     if (this.UpdateZyjsResult(jylsh, jycs, zs, out test_result))
                                     {
